@@ -232,7 +232,7 @@ namespace PelnoLor
             }
             catch (Exception ex)
             {
-                PelnoLor.Debugger.Log(string.Format("OnFinish error:{0}", ex));
+                Debugger.Log(string.Format("OnFinish error:{0}", ex));
             }
 
             this.m_isDone = true;
@@ -269,7 +269,7 @@ namespace PelnoLor
             }
             catch (Exception ex)
             {
-                PelnoLor.Debugger.Log(ex);
+                Debugger.Log(ex);
             }
         }
 

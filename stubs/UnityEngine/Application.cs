@@ -1,0 +1,113 @@
+// Stand-in for Unity's UnityEngine.Application (the engine is not on this machine). The paths are folders that
+// the host (player/Program.cs or a test) sets; platform says what the code branches on (LinuxPlayer unless set).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2
+    }
+
+    public enum SystemLanguage
+    {
+        Chinese = 6,
+        English = 10,
+        French = 14,
+        German = 15,
+        Indonesian = 20,
+        Italian = 21,
+        Polish = 29,
+        Portuguese = 30,
+        Russian = 32,
+        Spanish = 34,
+        Thai = 36,
+        Turkish = 37,
+        Vietnamese = 39,
+        ChineseSimplified = 40,
+        ChineseTraditional = 41
+    }
+
+    public enum ThreadPriority
+    {
+        Low = 0,
+        BelowNormal = 1,
+        Normal = 2,
+        High = 4
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
+
+        static readonly object s_LogLock = new object();
+        static string s_DataPath = Path.Combine(Directory.GetCurrentDirectory(), "Data");
+
+        public static event LogCallback logMessageReceived;
+
+        public static string dataPath
+        {
+            get { return s_DataPath; }
+            set
+            {
+                s_DataPath = value;
+                streamingAssetsPath = Path.Combine(value, "StreamingAssets");
+            }
+        }
+
+        public static string streamingAssetsPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "Data", "StreamingAssets");
+        public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "Persistent");
+        public static string temporaryCachePath { get; set; } = Path.Combine(Path.GetTempPath(), "unity-cache");
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
+        public static string bundleIdentifier { get; set; } = "";
+        public static int targetFrameRate { get; set; } = -1;
+        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
+        public static string lastOpenedURL { get; private set; }
+        public static bool quitRequested { get; private set; }
+
+        public static bool isPlaying
+        {
+            get { return true; }
+        }
+
+        public static void OpenURL(string url)
+        {
+            lastOpenedURL = url;
+        }
+
+        public static void Quit()
+        {
+            quitRequested = true;
+        }
+
+        internal static void Write(LogType type, object message, string stackTrace)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            lock (s_LogLock)
+            {
+                Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            }
+            LogCallback handler = logMessageReceived;
+            if (handler != null)
+                handler(text, stackTrace, type);
+        }
+    }
+}

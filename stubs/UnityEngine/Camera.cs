@@ -1,0 +1,126 @@
+// Stand-in for Unity's UnityEngine.Camera (the engine is not on this machine): projection between world,
+// screen and viewport points; Render draws nothing.
+namespace UnityEngine
+{
+    public sealed class Camera : Behaviour
+    {
+        public float orthographicSize = 5f;
+        public bool orthographic;
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public float depth;
+        public int cullingMask = -1;
+        public Color backgroundColor = Color.black;
+        public RenderTexture targetTexture;
+
+        public static Camera main
+        {
+            get
+            {
+                foreach (Camera c in FindObjectsOfType<Camera>())
+                {
+                    if (c.enabled && c.CompareTag("MainCamera"))
+                        return c;
+                }
+                return null;
+            }
+        }
+
+        public int pixelWidth
+        {
+            get { return targetTexture != null ? targetTexture.width : Screen.width; }
+        }
+
+        public int pixelHeight
+        {
+            get { return targetTexture != null ? targetTexture.height : Screen.height; }
+        }
+
+        public float aspect
+        {
+            get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; }
+        }
+
+        public void Render()
+        {
+        }
+
+        Vector2 HalfExtent(float distance)
+        {
+            float h = orthographic ? orthographicSize : distance * (float)System.Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Vector2(h * aspect, h);
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Vector2 half = HalfExtent(position.z);
+            Vector3 local = new Vector3((position.x * 2f - 1f) * half.x, (position.y * 2f - 1f) * half.y, position.z);
+            return transform.position + transform.rotation * local;
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            Vector2 half = HalfExtent(local.z);
+            float x = half.x == 0f ? 0f : local.x / half.x;
+            float y = half.y == 0f ? 0f : local.y / half.y;
+            return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = WorldToViewportPoint(position);
+            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            if (orthographic)
+                return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), transform.forward);
+            Vector3 far = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
+            return new Ray(transform.position, far - transform.position);
+        }
+    }
+
+    public struct Resolution
+    {
+        public int width;
+        public int height;
+        public int refreshRate;
+    }
+
+    /// <summary>The screen's size is a setting of the host (1280x720 unless set).</summary>
+    public static class Screen
+    {
+        public static int width { get; set; } = 1280;
+        public static int height { get; set; } = 720;
+        public static float dpi { get; set; } = 160f;
+        public static bool fullScreen { get; set; }
+
+        public static Resolution currentResolution
+        {
+            get { return new Resolution { width = width, height = height, refreshRate = 60 }; }
+        }
+
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            fullScreen = fullscreen;
+        }
+    }
+
+    public static class SystemInfo
+    {
+        public static bool supportsImageEffects
+        {
+            get { return true; }
+        }
+    }
+}

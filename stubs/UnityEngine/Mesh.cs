@@ -1,0 +1,191 @@
+// Stand-in for Unity's UnityEngine.Mesh (the engine is not on this machine): vertex attribute arrays and
+// submesh index lists, with bounds computed from the vertices. Getters return copies, as in Unity.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum MeshTopology
+    {
+        Triangles = 0,
+        Quads = 2,
+        Lines = 3,
+        LineStrip = 4,
+        Points = 5
+    }
+
+    public sealed class Mesh : Object
+    {
+        Vector3[] m_Vertices = new Vector3[0];
+        Vector3[] m_Normals = new Vector3[0];
+        Vector4[] m_Tangents = new Vector4[0];
+        Vector2[] m_UV = new Vector2[0];
+        Vector2[] m_UV2 = new Vector2[0];
+        Color[] m_Colors = new Color[0];
+        List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
+        Bounds m_Bounds;
+
+        public bool isReadable { get; set; } = true;
+
+        public int vertexCount
+        {
+            get { return m_Vertices.Length; }
+        }
+
+        public Bounds bounds
+        {
+            get { return m_Bounds; }
+            set { m_Bounds = value; }
+        }
+
+        public Vector3[] vertices
+        {
+            get { return (Vector3[])m_Vertices.Clone(); }
+            set
+            {
+                m_Vertices = (Vector3[])value.Clone();
+                RecalculateBounds();
+            }
+        }
+
+        public Vector3[] normals
+        {
+            get { return (Vector3[])m_Normals.Clone(); }
+            set { m_Normals = (Vector3[])value.Clone(); }
+        }
+
+        public Vector4[] tangents
+        {
+            get { return (Vector4[])m_Tangents.Clone(); }
+            set { m_Tangents = (Vector4[])value.Clone(); }
+        }
+
+        public Vector2[] uv
+        {
+            get { return (Vector2[])m_UV.Clone(); }
+            set { m_UV = (Vector2[])value.Clone(); }
+        }
+
+        public Vector2[] uv2
+        {
+            get { return (Vector2[])m_UV2.Clone(); }
+            set { m_UV2 = (Vector2[])value.Clone(); }
+        }
+
+        public Color[] colors
+        {
+            get { return (Color[])m_Colors.Clone(); }
+            set { m_Colors = (Color[])value.Clone(); }
+        }
+
+        public int subMeshCount
+        {
+            get { return m_SubMeshes.Count; }
+            set
+            {
+                while (m_SubMeshes.Count < value)
+                    m_SubMeshes.Add(new int[0]);
+                if (m_SubMeshes.Count > value)
+                    m_SubMeshes.RemoveRange(value, m_SubMeshes.Count - value);
+            }
+        }
+
+        public int[] triangles
+        {
+            get
+            {
+                List<int> all = new List<int>();
+                foreach (int[] s in m_SubMeshes)
+                    all.AddRange(s);
+                return all.ToArray();
+            }
+            set
+            {
+                m_SubMeshes = new List<int[]> { (int[])value.Clone() };
+            }
+        }
+
+        public int[] GetIndices(int submesh)
+        {
+            return (int[])m_SubMeshes[submesh].Clone();
+        }
+
+        public int[] GetTriangles(int submesh)
+        {
+            return GetIndices(submesh);
+        }
+
+        public void SetIndices(int[] indices, MeshTopology topology, int submesh)
+        {
+            if (submesh >= m_SubMeshes.Count)
+                subMeshCount = submesh + 1;
+            m_SubMeshes[submesh] = (int[])indices.Clone();
+        }
+
+        public void SetTriangles(int[] triangles, int submesh)
+        {
+            SetIndices(triangles, MeshTopology.Triangles, submesh);
+        }
+
+        public void SetTriangles(List<int> triangles, int submesh)
+        {
+            SetIndices(triangles.ToArray(), MeshTopology.Triangles, submesh);
+        }
+
+        public void SetVertices(List<Vector3> inVertices)
+        {
+            vertices = inVertices.ToArray();
+        }
+
+        public void SetNormals(List<Vector3> inNormals)
+        {
+            m_Normals = inNormals.ToArray();
+        }
+
+        public void SetTangents(List<Vector4> inTangents)
+        {
+            m_Tangents = inTangents.ToArray();
+        }
+
+        public void SetColors(List<Color> inColors)
+        {
+            m_Colors = inColors.ToArray();
+        }
+
+        public void SetUVs(int channel, List<Vector2> uvs)
+        {
+            if (channel == 0)
+                m_UV = uvs.ToArray();
+            else if (channel == 1)
+                m_UV2 = uvs.ToArray();
+        }
+
+        public void Clear()
+        {
+            m_Vertices = new Vector3[0];
+            m_Normals = new Vector3[0];
+            m_Tangents = new Vector4[0];
+            m_UV = new Vector2[0];
+            m_UV2 = new Vector2[0];
+            m_Colors = new Color[0];
+            m_SubMeshes = new List<int[]> { new int[0] };
+            m_Bounds = new Bounds();
+        }
+
+        public void RecalculateBounds()
+        {
+            if (m_Vertices.Length == 0)
+            {
+                m_Bounds = new Bounds();
+                return;
+            }
+            Vector3 min = m_Vertices[0], max = m_Vertices[0];
+            foreach (Vector3 v in m_Vertices)
+            {
+                min = Vector3.Min(min, v);
+                max = Vector3.Max(max, v);
+            }
+            m_Bounds = new Bounds((min + max) * 0.5f, max - min);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+// Stand-in for Unity's physics (the engine is not on this machine): colliders keep their shapes, a raycast
+// hits nothing; PolygonCollider2D.OverlapPoint tests its polygon.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public Vector3 normal;
+        public float distance;
+        public Collider collider;
+
+        public Transform transform
+        {
+            get { return collider != null ? collider.transform : null; }
+        }
+    }
+
+    public struct LayerMask
+    {
+        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+
+        public int value;
+
+        public static implicit operator int(LayerMask mask)
+        {
+            return mask.value;
+        }
+
+        public static implicit operator LayerMask(int intVal)
+        {
+            return new LayerMask { value = intVal };
+        }
+
+        public static int NameToLayer(string layerName)
+        {
+            return System.Array.IndexOf(s_Names, layerName);
+        }
+
+        public static string LayerToName(int layer)
+        {
+            return layer >= 0 && layer < s_Names.Length ? s_Names[layer] ?? "" : "";
+        }
+
+        public static int GetMask(params string[] layerNames)
+        {
+            int mask = 0;
+            foreach (string n in layerNames)
+            {
+                int layer = NameToLayer(n);
+                if (layer >= 0)
+                    mask |= 1 << layer;
+            }
+            return mask;
+        }
+    }
+
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public Vector2 offset;
+
+        public virtual bool OverlapPoint(Vector2 point)
+        {
+            return false;
+        }
+    }
+
+    public sealed class PolygonCollider2D : Collider2D
+    {
+        public Vector2[] points = new Vector2[0];
+
+        public override bool OverlapPoint(Vector2 point)
+        {
+            Vector3 p3 = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
+            Vector2 p = new Vector2(p3.x, p3.y) - offset;
+            bool inside = false;
+            for (int i = 0, j = points.Length - 1; i < points.Length; j = i++)
+            {
+                Vector2 a = points[i], b = points[j];
+                if ((a.y > p.y) != (b.y > p.y) && p.x < (b.x - a.x) * (p.y - a.y) / (b.y - a.y) + a.x)
+                    inside = !inside;
+            }
+            return inside;
+        }
+    }
+}

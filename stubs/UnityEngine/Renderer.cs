@@ -1,0 +1,140 @@
+// Stand-in for Unity's renderers and mesh holders (the engine is not on this machine): they keep the
+// materials, property block and settings the code gives them; nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        Material[] m_Materials = new Material[0];
+        bool m_Instanced;
+        MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
+
+        public bool enabled { get; set; } = true;
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public int lightmapIndex { get; set; } = -1;
+        public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
+        public bool receiveShadows { get; set; } = true;
+
+        public bool isVisible
+        {
+            get { return enabled && gameObject.activeInHierarchy; }
+        }
+
+        public Material sharedMaterial
+        {
+            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+            set
+            {
+                if (m_Materials.Length == 0)
+                    m_Materials = new Material[1];
+                m_Materials[0] = value;
+                m_Instanced = false;
+            }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_Materials.Clone(); }
+            set { m_Materials = (Material[])value.Clone(); m_Instanced = false; }
+        }
+
+        public Material material
+        {
+            get
+            {
+                Instance();
+                return sharedMaterial;
+            }
+            set { sharedMaterial = value; }
+        }
+
+        public Material[] materials
+        {
+            get
+            {
+                Instance();
+                return sharedMaterials;
+            }
+            set { sharedMaterials = value; }
+        }
+
+        void Instance()
+        {
+            if (m_Instanced)
+                return;
+            for (int i = 0; i < m_Materials.Length; i++)
+            {
+                if (m_Materials[i] != null)
+                {
+                    Material copy = new Material(m_Materials[i]);
+                    copy.name = m_Materials[i].name + " (Instance)";
+                    m_Materials[i] = copy;
+                }
+            }
+            m_Instanced = true;
+        }
+
+        public void GetPropertyBlock(MaterialPropertyBlock properties)
+        {
+            properties.m_Values = new Dictionary<int, object>(m_Block.m_Values);
+        }
+
+        public void SetPropertyBlock(MaterialPropertyBlock properties)
+        {
+            m_Block.m_Values = properties == null ? new Dictionary<int, object>() : new Dictionary<int, object>(properties.m_Values);
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class LineRenderer : Renderer
+    {
+        Vector3[] m_Positions = new Vector3[2];
+
+        public int positionCount
+        {
+            get { return m_Positions.Length; }
+            set { System.Array.Resize(ref m_Positions, value); }
+        }
+
+        public void SetPosition(int index, Vector3 position)
+        {
+            m_Positions[index] = position;
+        }
+
+        public Vector3 GetPosition(int index)
+        {
+            return m_Positions[index];
+        }
+    }
+
+    public sealed class MeshFilter : Component
+    {
+        Mesh m_Mesh;
+        bool m_Instanced;
+
+        public Mesh sharedMesh
+        {
+            get { return m_Mesh; }
+            set { m_Mesh = value; m_Instanced = false; }
+        }
+
+        public Mesh mesh
+        {
+            get
+            {
+                if (!m_Instanced && m_Mesh != null)
+                {
+                    m_Mesh = Instantiate(m_Mesh);
+                    m_Instanced = true;
+                }
+                return m_Mesh;
+            }
+            set { m_Mesh = value; m_Instanced = true; }
+        }
+    }
+}

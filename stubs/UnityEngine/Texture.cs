@@ -1,0 +1,179 @@
+// Stand-in for Unity's textures (the engine is not on this machine): Texture2D and RenderTexture keep real
+// pixels in memory; nothing reaches a GPU (Graphics.Blit leaves its target as it was).
+using System;
+
+namespace UnityEngine
+{
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5
+    }
+
+    public enum FilterMode
+    {
+        Point = 0,
+        Bilinear = 1,
+        Trilinear = 2
+    }
+
+    public enum TextureWrapMode
+    {
+        Repeat = 0,
+        Clamp = 1
+    }
+
+    public class Texture : Object
+    {
+        internal int m_Width;
+        internal int m_Height;
+
+        public virtual int width
+        {
+            get { return m_Width; }
+            set { m_Width = value; }
+        }
+
+        public virtual int height
+        {
+            get { return m_Height; }
+            set { m_Height = value; }
+        }
+
+        public FilterMode filterMode { get; set; }
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        internal Color[] m_Pixels;
+
+        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true)
+        {
+        }
+
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
+        {
+            m_Width = width;
+            m_Height = height;
+            format = textureFormat;
+            m_Pixels = new Color[width * height];
+        }
+
+        public TextureFormat format { get; private set; }
+
+        public Color GetPixel(int x, int y)
+        {
+            x = Mathf.Clamp(x, 0, m_Width - 1);
+            y = Mathf.Clamp(y, 0, m_Height - 1);
+            return m_Pixels[y * m_Width + x];
+        }
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
+                m_Pixels[y * m_Width + x] = color;
+        }
+
+        public Color[] GetPixels()
+        {
+            return (Color[])m_Pixels.Clone();
+        }
+
+        public void SetPixels(Color[] colors)
+        {
+            if (colors.Length != m_Pixels.Length)
+                throw new ArgumentException("Texture2D.SetPixels: size of data to be filled was larger than the size of data available.");
+            Array.Copy(colors, m_Pixels, colors.Length);
+        }
+
+        public Color32[] GetPixels32()
+        {
+            return Array.ConvertAll(m_Pixels, c => (Color32)c);
+        }
+
+        public void SetPixels32(Color32[] colors)
+        {
+            SetPixels(Array.ConvertAll(colors, c => (Color)c));
+        }
+
+        public void Apply()
+        {
+        }
+
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
+        {
+        }
+
+        public bool Resize(int width, int height)
+        {
+            m_Width = width;
+            m_Height = height;
+            m_Pixels = new Color[width * height];
+            return true;
+        }
+
+        /// <summary>Copies pixels of RenderTexture.active into this texture at (destX, destY).</summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            RenderTexture rt = RenderTexture.active;
+            if (rt == null)
+                return;
+            for (int y = 0; y < (int)source.height; y++)
+            {
+                for (int x = 0; x < (int)source.width; x++)
+                    SetPixel(destX + x, destY + y, rt.GetPixel((int)source.x + x, (int)source.y + y));
+            }
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        internal readonly Color[] m_Pixels;
+
+        public static RenderTexture active { get; set; }
+
+        public RenderTexture(int width, int height, int depth)
+        {
+            m_Width = width;
+            m_Height = height;
+            this.depth = depth;
+            m_Pixels = new Color[width * height];
+        }
+
+        public int depth { get; set; }
+
+        public bool Create()
+        {
+            return true;
+        }
+
+        public void Release()
+        {
+        }
+
+        internal Color GetPixel(int x, int y)
+        {
+            if (x < 0 || y < 0 || x >= m_Width || y >= m_Height)
+                return new Color(0f, 0f, 0f, 0f);
+            return m_Pixels[y * m_Width + x];
+        }
+    }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest)
+        {
+        }
+
+        public static void Blit(Texture source, RenderTexture dest, Material mat)
+        {
+        }
+
+        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
+        {
+        }
+    }
+}

@@ -1,4 +1,3 @@
-using Constants;
 using PelnoLor;
 using UnityEngine;
 using LuaInterface;

@@ -4,6 +4,7 @@ using SymeVo;
 using System;
 using System.Collections.Generic;
 using Object = System.Object;
+using LuaInterface;
 
 /// <summary>
 /// Tiles four snow emitters on a 3x3 grid of cells around followGo, each cell the size of an

@@ -36,6 +36,11 @@ namespace UnityEngine
 
     public static class GUILayout
     {
+        public static bool Button(string text, params GUILayoutOption[] options)
+        {
+            return false;
+        }
+
         public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options)
         {
             return false;

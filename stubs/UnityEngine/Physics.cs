@@ -65,6 +65,10 @@ namespace UnityEngine
         }
     }
 
+    public class Collision
+    {
+    }
+
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;

@@ -2,6 +2,12 @@
 // builders that the host registers by name.
 namespace UnityEngine.SceneManagement
 {
+    public enum LoadSceneMode
+    {
+        Single = 0,
+        Additive = 1
+    }
+
     public struct Scene
     {
         internal string m_Name;

@@ -1,0 +1,28 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrapped C# type with a Lua state, each under the module of its namespace.
+/// </summary>
+public static class LuaBinder
+{
+	public static void Bind(LuaState L)
+	{
+		L.BeginModule(null);
+		AudioCodecWrap.Register(L);
+		AudioConfigWrap.Register(L);
+		LuaBehaviourWrap.Register(L);
+		ScrollViewWrap.Register(L);
+		StartUpProcessWrap.Register(L);
+		L.BeginModule("PelnoLor");
+		PelnoLor_ChildRollWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("System");
+		System_EventArgsWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+		UnityEngine_DeviceOrientationWrap.Register(L);
+		UnityEngine_RenderTextureFormatWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+	}
+}

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Table of packages. CalculateABs fills each package's bundle list from its resource names.

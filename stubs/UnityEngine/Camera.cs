@@ -127,8 +127,24 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The device is this machine.</summary>
     public static class SystemInfo
     {
+        public static int processorCount
+        {
+            get { return System.Environment.ProcessorCount; }
+        }
+
+        public static string deviceModel
+        {
+            get { return System.Environment.OSVersion.ToString(); }
+        }
+
+        public static string deviceUniqueIdentifier
+        {
+            get { return System.Environment.MachineName; }
+        }
+
         public static bool supportsImageEffects
         {
             get { return true; }

@@ -19,6 +19,7 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroyOnLoad;
+        internal bool m_IsAsset;
         internal Scene m_Scene;
         Transform m_Transform;
 
@@ -54,6 +55,25 @@ namespace UnityEngine
         {
             m_Scene = SceneManager.GetActiveScene();
             s_All.Add(this);
+        }
+
+        /// <summary>A prefab: outside the scene, never awake; Instantiate copies it into the scene.</summary>
+        internal static GameObject CreateAsset(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.MakeAsset();
+            return go;
+        }
+
+        internal void MakeAsset()
+        {
+            bool wasActive = activeInHierarchy;
+            m_Transform.SetParent(null, false);
+            m_IsAsset = true;
+            if (wasActive)
+                PlayerLoop.HierarchyActivationChanged(this, false);
+            foreach (Transform t in GetComponentsInChildren<Transform>(true))
+                s_All.Remove(t.gameObject);
         }
 
         internal void Attach(Component c)
@@ -107,7 +127,7 @@ namespace UnityEngine
         {
             get
             {
-                if (m_Destroyed || !m_ActiveSelf)
+                if (m_Destroyed || !m_ActiveSelf || m_IsAsset)
                     return false;
                 Transform p = m_Transform.parent;
                 return p == null || p.gameObject.activeInHierarchy;

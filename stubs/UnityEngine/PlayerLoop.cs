@@ -28,6 +28,7 @@ namespace UnityEngine
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+        static readonly List<KeyValuePair<AsyncOperation, Action>> s_Deferred = new List<KeyValuePair<AsyncOperation, Action>>();
         static bool s_EndOfFrame;
 
         /// <summary>Runs count frames of frameSeconds each.</summary>
@@ -49,6 +50,7 @@ namespace UnityEngine
             s_Behaviours.Clear();
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
+            s_Deferred.Clear();
             Time.Reset();
         }
 
@@ -56,6 +58,19 @@ namespace UnityEngine
         {
             Time.BeginFrame(frameSeconds);
             s_EndOfFrame = false;
+            foreach (KeyValuePair<AsyncOperation, Action> d in s_Deferred.ToArray())
+            {
+                s_Deferred.Remove(d);
+                try
+                {
+                    d.Value();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
+                d.Key.SetDone();
+            }
             for (int started = -1; started != 0; )
             {
                 started = 0;
@@ -119,6 +134,12 @@ namespace UnityEngine
                     b.m_Invokes.Remove(inv);
                 Call(b, inv.method, null);
             }
+        }
+
+        /// <summary>Does the work of an asynchronous operation at the start of the next frame, then completes it.</summary>
+        internal static void Defer(AsyncOperation op, Action work)
+        {
+            s_Deferred.Add(new KeyValuePair<AsyncOperation, Action>(op, work));
         }
 
         internal static void ScheduleDestroy(Object obj, float delay)

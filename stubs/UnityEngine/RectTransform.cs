@@ -78,6 +78,28 @@ namespace UnityEngine
             }
         }
 
+        public Vector2 offsetMin
+        {
+            get { return anchoredPosition - new Vector2(m_SizeDelta.x * m_Pivot.x, m_SizeDelta.y * m_Pivot.y); }
+            set
+            {
+                Vector2 offset = value - offsetMin;
+                m_SizeDelta -= offset;
+                anchoredPosition += new Vector2(offset.x * (1f - m_Pivot.x), offset.y * (1f - m_Pivot.y));
+            }
+        }
+
+        public Vector2 offsetMax
+        {
+            get { return anchoredPosition + new Vector2(m_SizeDelta.x * (1f - m_Pivot.x), m_SizeDelta.y * (1f - m_Pivot.y)); }
+            set
+            {
+                Vector2 offset = value - offsetMax;
+                m_SizeDelta += offset;
+                anchoredPosition += new Vector2(offset.x * m_Pivot.x, offset.y * m_Pivot.y);
+            }
+        }
+
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
             Rect pr = ParentRect();

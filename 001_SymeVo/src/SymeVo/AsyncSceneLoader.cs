@@ -58,7 +58,7 @@ namespace SymeVo
 
 		protected override AsyncTask.Result OnUpdate()
 		{
-			return m_request != null && (!m_request.isDone || m_request.progress != 0 && m_request.progress != 1) ? Result.Progress : Result.Done;
+			return m_request != null && (!m_request.isDone || m_request.progress != 0 && m_request.progress != 1) ? Result.Running : Result.Completed;
 		}
 
 		internal override void CleanCallback()

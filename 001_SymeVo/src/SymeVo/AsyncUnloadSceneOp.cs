@@ -37,11 +37,11 @@ namespace SymeVo
 		{
 			if(m_request!= null && !m_request.isDone)
 			{
-				return Result.Progress;
+				return Result.Running;
 			}
 			else
 			{
-				return Result.Done;
+				return Result.Completed;
 			}
 		}
 

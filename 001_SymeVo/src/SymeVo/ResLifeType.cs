@@ -1,0 +1,12 @@
+namespace SymeVo
+{
+    /// <summary>
+    /// How long a loaded resource is kept (ResourceTypePriority.GetLifeType).
+    /// </summary>
+    public enum ResLifeType
+    {
+        Normal,
+        NeverDie,
+        LongLife
+    }
+}

@@ -15,11 +15,13 @@ public class DlgTipsCSharp
     {
         OK = 0,
         OK_Cancel,
+        PROMPT_CONTINUE,
     }
     public enum DlgCallBackType
     {
         YES = 0,
         NO,
+        OK = YES,
     }
     public LuaInterface.LuaFunction mLuaShowCallBack;
     static DlgTipsCSharp mInst = new DlgTipsCSharp();

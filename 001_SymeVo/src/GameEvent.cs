@@ -13,6 +13,20 @@ using UnityEngine;
 /// </summary>
 public class GameEvent
 {
+    public enum eStep
+    {
+        wait = 1,
+        server = 8,
+        Domain = 9,
+    }
+
+    public static class GameEvents
+    {
+        public const int BadInit = 8;
+    }
+
+    public static string SendGEUrl = "http://203.0.113.171:10001";
+
     private string m_DeviceModel;
     private string m_DeviceID;
     private static Dictionary<string, string> m_GameLog;
@@ -235,7 +249,7 @@ public class GameEvent
 
     public IEnumerator SendGE(string step)
     {
-        string url = "http://203.0.113.171:10001";
+        string url = SendGEUrl;
         Encoding encoding = Encoding.UTF8;
         int reqGateTimes = 3;
         string r = string.Empty;

@@ -10,6 +10,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		AudioCodecWrap.Register(L);
 		AudioConfigWrap.Register(L);
+		GameEventWrap.Register(L);
 		LuaBehaviourWrap.Register(L);
 		QuestionnaireSDKManagerWrap.Register(L);
 		ScrollViewWrap.Register(L);

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using UnityEngine;
 
 using Assets.Scripts.Tool;
-using Assets.Scripts.DataCenter.SuperSDK;
 
 using PelnoLor;
 

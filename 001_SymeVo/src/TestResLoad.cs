@@ -1,10 +1,8 @@
 using UnityEngine;
-using UGameTools;
 using SymeVo;
 using System.Collections.Generic;
 using System.Collections;
 using LuaInterface;
-using PelnoLor.UI;
 using UnityEngine.Networking;
 
 /// <summary>

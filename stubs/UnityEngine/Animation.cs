@@ -84,9 +84,27 @@ namespace UnityEngine
         }
     }
 
+    public class AnimatorControllerParameter
+    {
+        public string name;
+    }
+
     public class Animator : Behaviour
     {
         string m_State;
+
+        /// <summary>The controller's parameters (none: the controller is art that isn't here).</summary>
+        public AnimatorControllerParameter[] parameters
+        {
+            get { return new AnimatorControllerParameter[0]; }
+        }
+
+        public string lastTrigger { get; private set; }
+
+        public void SetTrigger(string name)
+        {
+            lastTrigger = name;
+        }
 
         public void Play(string stateName)
         {
@@ -104,7 +122,4 @@ namespace UnityEngine
         }
     }
 
-    public class ParticleSystem : Component
-    {
-    }
 }

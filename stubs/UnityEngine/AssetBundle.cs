@@ -167,11 +167,27 @@ namespace UnityEngine
                 type = asked == typeof(Object) ? typeof(GameObject) : asked;
             if (!asked.IsAssignableFrom(type))
                 return null;
-            loaded = Resources.Registered(assetName, type);
-            if (loaded == null)
-                loaded = Create(e, type, assetName);
+            loaded = Copy(Resources.Registered(assetName, type)) ?? Create(e, type, assetName);
             m_Loaded[assetName] = loaded;
             return loaded;
+        }
+
+        /// <summary>Each load of a bundle gets its own copy of a registered asset, which Unload(true) destroys.</summary>
+        static Object Copy(Object registered)
+        {
+            GameObject go = registered as GameObject;
+            if (go == null)
+            {
+                if (registered == null)
+                    return null;
+                Object c = ObjectCopier.CloneAsset(registered);
+                c.name = registered.name;
+                return c;
+            }
+            GameObject copy = ObjectCopier.CloneHierarchy(go, new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance));
+            copy.name = go.name;
+            copy.MakeAsset();
+            return copy;
         }
 
         static Object Create(JsonElement e, Type type, string assetName)

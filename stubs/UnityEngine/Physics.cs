@@ -63,6 +63,11 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             return false;
         }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        }
     }
 
     public class Collision

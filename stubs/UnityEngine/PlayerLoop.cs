@@ -29,6 +29,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
         static readonly List<KeyValuePair<AsyncOperation, Action>> s_Deferred = new List<KeyValuePair<AsyncOperation, Action>>();
+        internal static readonly List<Action> s_FrameHooks = new List<Action>();
         static bool s_EndOfFrame;
 
         /// <summary>Runs count frames of frameSeconds each.</summary>
@@ -38,9 +39,13 @@ namespace UnityEngine
                 RunFrame(frameSeconds);
         }
 
-        /// <summary>Destroys every object and clears the loop and the clock, for a fresh start.</summary>
+        /// <summary>
+        /// Finishes the asynchronous operations in flight, destroys every object and clears the loop and the clock,
+        /// for a fresh start.
+        /// </summary>
         public static void Reset()
         {
+            CompleteDeferred();
             foreach (GameObject go in GameObject.s_All.ToArray())
             {
                 if (go && go.transform.parent == null)
@@ -50,14 +55,11 @@ namespace UnityEngine
             s_Behaviours.Clear();
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
-            s_Deferred.Clear();
             Time.Reset();
         }
 
-        static void RunFrame(float frameSeconds)
+        static void CompleteDeferred()
         {
-            Time.BeginFrame(frameSeconds);
-            s_EndOfFrame = false;
             foreach (KeyValuePair<AsyncOperation, Action> d in s_Deferred.ToArray())
             {
                 s_Deferred.Remove(d);
@@ -71,6 +73,13 @@ namespace UnityEngine
                 }
                 d.Key.SetDone();
             }
+        }
+
+        static void RunFrame(float frameSeconds)
+        {
+            Time.BeginFrame(frameSeconds);
+            s_EndOfFrame = false;
+            CompleteDeferred();
             for (int started = -1; started != 0; )
             {
                 started = 0;
@@ -95,6 +104,8 @@ namespace UnityEngine
                     Step(c);
             }
             Broadcast("LateUpdate");
+            foreach (Action hook in s_FrameHooks.ToArray())
+                hook();
             Broadcast("OnGUI");
             s_EndOfFrame = true;
             foreach (Coroutine c in s_Coroutines.ToArray())

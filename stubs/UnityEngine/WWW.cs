@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.WWW and WWWForm (the engine is not on this machine): the request runs on
-// System.Net.Http (file:// and plain paths are read from disk); a coroutine waits on it until isDone.
+// System.Net.Http; file:// and plain paths are read from disk at the start of the next frame. A coroutine waits
+// on it until isDone.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +14,7 @@ namespace UnityEngine
     {
         internal readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
 
-        public void AddField(string fieldName, string value, Encoding e)
+        public void AddField(string fieldName, string value, Encoding e = null)
         {
             m_Fields.Add(new KeyValuePair<string, string>(fieldName, value));
         }
@@ -23,6 +24,7 @@ namespace UnityEngine
     {
         static readonly HttpClient s_Client = new HttpClient();
         readonly Task m_Task;
+        readonly AsyncOperation m_FileRead;
         byte[] m_Bytes = new byte[0];
         string m_Error;
         AssetBundle m_Bundle;
@@ -34,14 +36,21 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             this.url = url;
-            m_Task = Task.Run(() => Fetch(url, form));
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && !uri.IsFile)
+            {
+                m_Task = Task.Run(() => Fetch(uri, form));
+                return;
+            }
+            m_FileRead = new AsyncOperation();
+            PlayerLoop.Defer(m_FileRead, () => Read(uri != null ? uri.LocalPath : url));
         }
 
         public string url { get; private set; }
 
         public bool isDone
         {
-            get { return m_Task.IsCompleted; }
+            get { return m_Task != null ? m_Task.IsCompleted : m_FileRead.isDone; }
         }
 
         public float progress
@@ -88,22 +97,18 @@ namespace UnityEngine
         {
         }
 
-        void Fetch(string url, WWWForm form)
+        void Read(string path)
+        {
+            if (File.Exists(path))
+                m_Bytes = File.ReadAllBytes(path);
+            else
+                m_Error = "Couldn't open file " + path;
+        }
+
+        void Fetch(Uri uri, WWWForm form)
         {
             try
             {
-                Uri uri;
-                if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || uri.IsFile)
-                {
-                    string path = uri != null ? uri.LocalPath : url;
-                    if (!File.Exists(path))
-                    {
-                        m_Error = "Couldn't open file " + path;
-                        return;
-                    }
-                    m_Bytes = File.ReadAllBytes(path);
-                    return;
-                }
                 HttpResponseMessage response = form == null ? s_Client.GetAsync(uri).Result
                     : s_Client.PostAsync(uri, new FormUrlEncodedContent(form.m_Fields)).Result;
                 m_Bytes = response.Content.ReadAsByteArrayAsync().Result;

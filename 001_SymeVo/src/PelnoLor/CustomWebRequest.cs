@@ -25,7 +25,7 @@ namespace PelnoLor
         public Exception E;
         public string Msg;
 
-        public RequestError(string msg, ErrorType type, Exception e)
+        public RequestError(string msg, ErrorType type, Exception e = null)
         {
             this.Msg = msg;
             this.Type = type;

@@ -5,10 +5,10 @@ namespace SymeVo
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Linq;
-    using Tool;
     using UnityEngine;
     using UnityEngine.SceneManagement;
     using Debug = UnityEngine.Debug;
+    using Debugger = global::Debugger;
 
     /// <summary>
     /// Singleton that owns every Bundle, resolves resource names through NameMap and runs all loads

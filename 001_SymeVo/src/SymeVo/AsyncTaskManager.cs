@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SymeVo.Vectrosity;
 namespace SymeVo
 {
 	/// <summary>

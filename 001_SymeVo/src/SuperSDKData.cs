@@ -1,0 +1,70 @@
+using System;
+using LitJson_2;
+using SuperSDKForUnity3D;
+
+/// <summary>
+/// What the SDK told the game: the platform's ids (from its config) and the logged-in user.
+/// </summary>
+public class SuperSDKData
+{
+    static readonly SuperSDKData s_instance = new SuperSDKData();
+
+    public static SuperSDKData Instance
+    {
+        get { return s_instance; }
+    }
+
+    public string UserId = string.Empty;
+    public string LoginData = string.Empty;
+    public string OsdkUserId = string.Empty;
+    public string OpId = string.Empty;
+    public string GameOpId = string.Empty;
+    public string Country = string.Empty;
+
+    /// <summary>
+    /// Reads the SDK's config parameter key, a JSON object, and takes op_id, game_op_id and country
+    /// from it; a value it lacks stays as it was.
+    /// </summary>
+    public void GetPlatFormConfig(string key)
+    {
+        string text = SuperSDKOpenApi.getInstance().GetPlatformConfig(key, string.Empty);
+        if (string.IsNullOrEmpty(text))
+        {
+            Debugger.LogWarning("GetPlatFormConfig: no config " + key);
+            return;
+        }
+        try
+        {
+            JsonData jd = JsonMapper.ToObject(text);
+            OpId = Get(jd, "op_id", OpId);
+            GameOpId = Get(jd, "game_op_id", GameOpId);
+            Country = Get(jd, "country", Country);
+        }
+        catch (Exception ex)
+        {
+            Debugger.LogError("GetPlatFormConfig " + key + ": " + ex.Message);
+        }
+    }
+
+    /// <summary>
+    /// Forgets the user and the platform's ids, before a new login fills them again.
+    /// </summary>
+    public void ResetData()
+    {
+        UserId = string.Empty;
+        LoginData = string.Empty;
+        OsdkUserId = string.Empty;
+        OpId = string.Empty;
+        GameOpId = string.Empty;
+        Country = string.Empty;
+    }
+
+    static string Get(JsonData jd, string name, string old)
+    {
+        if (jd.ContainsKey(name) && jd[name] != null)
+        {
+            return jd[name].ToString();
+        }
+        return old;
+    }
+}

@@ -1,0 +1,199 @@
+// Stand-in for SuperSDK's SuperSDKOpenApi (the SDK is not on this machine). Every call is recorded in Calls;
+// login succeeds at once with the user of SuperSDKSettings, logout succeeds, a payment answers SuperSDKSettings'
+// PayCode (unpaid unless a test sets it), exit asks the game for its own exit page, and the SDK has no forum,
+// centre or customer service page. Answers go to callbackImp on the caller's thread, before the call returns.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace SuperSDKForUnity3D
+{
+    public class SuperSDKOpenApi
+    {
+        static readonly SuperSDKOpenApi s_Instance = new SuperSDKOpenApi();
+
+        public ICallBackManager callbackImp;
+
+        readonly List<SuperSDKCall> m_Calls = new List<SuperSDKCall>();
+
+        public static SuperSDKOpenApi getInstance()
+        {
+            return s_Instance;
+        }
+
+        // A copy of the calls made so far, oldest first.
+        public List<SuperSDKCall> Calls
+        {
+            get
+            {
+                lock (m_Calls)
+                {
+                    return new List<SuperSDKCall>(m_Calls);
+                }
+            }
+        }
+
+        public void ClearCalls()
+        {
+            lock (m_Calls)
+            {
+                m_Calls.Clear();
+            }
+        }
+
+        void Record(string name, params object[] args)
+        {
+            for (int i = 0; i < args.Length; i++)
+            {
+                Dictionary<string, string> dic = args[i] as Dictionary<string, string>;
+                if (dic != null)
+                    args[i] = new Dictionary<string, string>(dic);
+            }
+            lock (m_Calls)
+            {
+                m_Calls.Add(new SuperSDKCall(name, args));
+            }
+        }
+
+        public void Login()
+        {
+            Record("Login");
+            if (callbackImp == null)
+                return;
+            string ticket = Convert.ToBase64String(Encoding.UTF8.GetBytes(
+                "{\"osdk_user_id\":\"" + SuperSDKSettings.OsdkUserId + "\"}"));
+            string msg = "{\"userinfo\":{\"user_id\":\"" + SuperSDKSettings.UserId + "\"},\"data\":"
+                + SuperSDKSettings.LoginData + ",\"osdk_ticket\":\"" + ticket + "\"}";
+            callbackImp.OnLogin(SuperSDK.ACTION_RESULT_SUCCEED, msg);
+        }
+
+        public void Logout(GameData gameData)
+        {
+            Record("Logout", gameData);
+            if (callbackImp != null)
+                callbackImp.OnLogout(SuperSDK.ACTION_RESULT_SUCCEED, string.Empty, SuperSDK.ACTION_RESULT_LOGOUT);
+        }
+
+        public void Pay(float amount, string productId, string productName, string productDesc, string pointRate,
+            string pointName, string orderTitle, string customData, GameData gameData)
+        {
+            Record("Pay", amount, productId, productName, productDesc, pointRate, pointName, orderTitle, customData,
+                gameData);
+            if (callbackImp != null)
+                callbackImp.OnPayFinished(SuperSDKSettings.PayCode, SuperSDKSettings.PayMessage);
+        }
+
+        public void Exit()
+        {
+            Record("Exit");
+            if (callbackImp != null)
+                callbackImp.OnExit(SuperSDK.ACTION_RESULT_SHOW_SDK_EXIT_UI, string.Empty);
+        }
+
+        public void CallSpecial(string functionName, string functionParam)
+        {
+            Record("CallSpecial", functionName, functionParam);
+        }
+
+        public string GetPlatformConfig(string keyName, string defaultValue)
+        {
+            string value;
+            lock (SuperSDKSettings.PlatformConfig)
+            {
+                if (SuperSDKSettings.PlatformConfig.TryGetValue(keyName, out value))
+                    return value;
+            }
+            return defaultValue;
+        }
+
+        public void StatBAInfo(string eventId, BAStatType type, Dictionary<string, string> info)
+        {
+            Record("StatBAInfo", eventId, type, info);
+        }
+
+        public void StatisticsOnCustomEvent(string eventId, Dictionary<string, string> info)
+        {
+            Record("StatisticsOnCustomEvent", eventId, info);
+        }
+
+        public void AdEvent(string eventId, Dictionary<string, string> extras)
+        {
+            Record("AdEvent", eventId, extras);
+        }
+
+        public void OnGameInitEnd()
+        {
+            Record("OnGameInitEnd");
+        }
+
+        public void OnGameCheckVersionBegin()
+        {
+            Record("OnGameCheckVersionBegin");
+        }
+
+        public void OnGameCheckVersionEnd(bool success)
+        {
+            Record("OnGameCheckVersionEnd", success);
+        }
+
+        public void OnEnterLoginView()
+        {
+            Record("OnEnterLoginView");
+        }
+
+        public void OnEnterGame(GameData gameData)
+        {
+            Record("OnEnterGame", gameData);
+        }
+
+        public void OnCreatRole(GameData gameData)
+        {
+            Record("OnCreatRole", gameData);
+        }
+
+        public void OnOpenMainPage(GameData gameData)
+        {
+            Record("OnOpenMainPage", gameData);
+        }
+
+        public void OnLevelUp(GameData gameData)
+        {
+            Record("OnLevelUp", gameData);
+        }
+
+        public void OnExitGame(GameData gameData)
+        {
+            Record("OnExitGame", gameData);
+        }
+
+        public bool HasForum()
+        {
+            return false;
+        }
+
+        public void OpenForum(GameData gameData)
+        {
+            Record("OpenForum", gameData);
+        }
+
+        public bool HasPlatformCenter()
+        {
+            return false;
+        }
+
+        public void OpenPlatformCenter(GameData gameData)
+        {
+            Record("OpenPlatformCenter", gameData);
+        }
+
+        public bool HasCustomerService()
+        {
+            return false;
+        }
+
+        public void EnterCustomerService(GameData gameData)
+        {
+            Record("EnterCustomerService", gameData);
+        }
+    }
+}

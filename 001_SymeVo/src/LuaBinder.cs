@@ -8,11 +8,16 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		AssetNodeWrap.Register(L);
 		AudioCodecWrap.Register(L);
 		AudioConfigWrap.Register(L);
+		CacheUnitWrap.Register(L);
 		GameEventWrap.Register(L);
+		GameObjectInstanceLoaderWrap.Register(L);
 		LuaBehaviourWrap.Register(L);
 		QuestionnaireSDKManagerWrap.Register(L);
+		ResPackageInfoWrap.Register(L);
+		ResPackageMgrWrap.Register(L);
 		ScrollViewWrap.Register(L);
 		StartUpProcessWrap.Register(L);
 		TimeSliceManagerWrap.Register(L);
@@ -20,12 +25,21 @@ public static class LuaBinder
 		L.BeginModule("QuestionnaireSDKManager");
 		QuestionnaireSDKManager_QuestionnaireInfoWrap.Register(L);
 		L.EndModule();
+		L.BeginModule("ChatSDK");
+		ChatSDK_MessageWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("SymeVo");
 		SymeVo_CoroutineManagerWrap.Register(L);
 		SymeVo_CustomTimerWrap.Register(L);
+		SymeVo_DestroyCallBackWrap.Register(L);
+		SymeVo_LuaButtonWrap.Register(L);
+		SymeVo_LuaSliderWrap.Register(L);
+		SymeVo_LuaToggleWrap.Register(L);
+		SymeVo_ResourcesManagerWrap.Register(L);
+		SymeVo_Singleton_ResPackageMgrWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("System");
 		System_EventArgsWrap.Register(L);
@@ -33,6 +47,9 @@ public static class LuaBinder
 		L.BeginModule("UnityEngine");
 		UnityEngine_DeviceOrientationWrap.Register(L);
 		UnityEngine_RenderTextureFormatWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("WebSocketSharp");
+		WebSocketSharp_LoggerWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

@@ -13,13 +13,11 @@ using DG.Tweening;
 
 using UnityEngine.UI;
 
-public class PerfTuner : MonoBehaviour
+public partial class PerfTuner : MonoBehaviour
 {
     private static List<RaycastGameObject> raycastGoes;
     private static List<RaycastGameObject> raycastMyGoes;
     private int raycastGoCursor;
-
-    public delegate void DelayInvokeCb();
 
     public static int targetFrameRate = 30;
     //核心组件

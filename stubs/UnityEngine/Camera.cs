@@ -4,6 +4,8 @@ namespace UnityEngine
 {
     public sealed class Camera : Behaviour
     {
+        public delegate void CameraCallback(Camera cam);
+
         public float orthographicSize = 5f;
         public bool orthographic;
         public float fieldOfView = 60f;

@@ -4,6 +4,8 @@ namespace UnityEngine
 {
     public sealed class RectTransform : Transform
     {
+        public delegate void ReapplyDrivenProperties(RectTransform driven);
+
         public enum Axis
         {
             Horizontal = 0,

@@ -8,5 +8,7 @@ namespace SymeVo
     public class EventTriggerListener : MonoBehaviour
     {
         public delegate void VoidDelegate(GameObject go);
+
+        public delegate void VoidDelegate2(GameObject go, bool state);
     }
 }

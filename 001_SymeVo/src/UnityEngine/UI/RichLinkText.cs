@@ -1,0 +1,10 @@
+namespace UnityEngine.UI
+{
+    /// <summary>
+    /// Text with clickable links (href tags).
+    /// </summary>
+    public class RichLinkText : Text
+    {
+        public delegate void OnHrefClick(string href);
+    }
+}

@@ -181,4 +181,18 @@ public class AssetTests
         Assert.Same(first, second);
         pool.ClearData();
     }
+
+    [Fact]
+    public void NameMapResolvesBundleVariantsAndRejectsAmbiguousOnes()
+    {
+        NameMap map = ScriptableObject.CreateInstance<NameMap>();
+        NameMap.VariantBundleInfo ui = new NameMap.VariantBundleInfo { BundleName = "ui" };
+        ui.Variants.AddRange(new[] { "low", "normal" });
+        map.SetData(new NameMap.LoadNameInfo[0], null, new[] { ui });
+        map.Init(new[] { "normal", "en" }, false);
+        Assert.Equal("ui.normal", map.GetCorrectBundleName("ui"));
+        Assert.Equal("ui.normal", map.GetCorrectBundleName("ui.low"));
+        Assert.Equal("heroes", map.GetCorrectBundleName("heroes"));
+        Assert.Throws<ArgumentException>(() => map.Init(new[] { "low", "normal" }, false));
+    }
 }

@@ -119,4 +119,25 @@ public class LuaTests
         Assert.Equal(1f, group.alpha);
         Assert.Equal(1, completed);
     }
+
+    [Fact]
+    public void RefUpdaterDropsTheSecondHoldOfOneReferenceAndReleasesBothWithTheOwner()
+    {
+        PlayerLoop.Reset();
+        LuaScriptMgr mgr = new LuaScriptMgr();
+        mgr.lua.DoString("function Ping() return 1 end");
+        new GameObject("refs").AddComponent<LuaRefUpdater>();
+        GameObject owner = new GameObject("owner");
+        LuaFunction first = mgr.GetFunction("_G", "Ping");
+        LuaFunction second = mgr.GetFunction("_G", "Ping");
+        Assert.Same(first, second);
+        LuaRefUpdater.AddToObj(first, owner);
+        LuaRefUpdater.AddToObj(second, owner);
+
+        LuaRefUpdater.OnObjDestroy(owner);
+        LuaFunction fresh = mgr.GetFunction("_G", "Ping");
+        Assert.NotSame(first, fresh);
+        Assert.Equal(1.0, Convert.ToDouble(fresh.Call()[0]));
+        fresh.Dispose();
+    }
 }

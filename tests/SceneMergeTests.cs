@@ -91,4 +91,22 @@ public class SceneMergeTests
         Assert.Equal(18, tris.Length);
         Assert.All(tris, t => Assert.InRange(t, 0, 11));
     }
+
+    [Fact]
+    public void PrePassLeavesNoAtlasWhenTheTexturesDoNotFit()
+    {
+        PlayerLoop.Reset();
+        GameObject root = new GameObject("root");
+        SceneMergeManager manager = root.AddComponent<SceneMergeManager>();
+        manager.textureWidth = 64;
+        manager.textureHeight = 64;
+        Transform scene = new GameObject("Scene").transform;
+        scene.SetParent(root.transform, false);
+        Vector2[] full = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };
+        MeshObject(scene, "a", Vector3.zero, new Texture2D(64, 64), full);
+        MeshObject(scene, "b", Vector3.one, new Texture2D(32, 32), full);
+
+        manager.PrePass();
+        Assert.Null(manager.textureMerger.mergeRoot);
+    }
 }

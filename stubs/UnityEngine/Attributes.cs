@@ -9,9 +9,16 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute
     {
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class SpaceAttribute : Attribute
+    {
+        public SpaceAttribute(float height)
+        {
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]

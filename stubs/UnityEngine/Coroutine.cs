@@ -117,9 +117,6 @@ namespace UnityEngine
         internal Action m_OnDone;
         bool m_Done;
 
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-
         public event Action<AsyncOperation> completed;
 
         public virtual bool isDone

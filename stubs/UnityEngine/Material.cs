@@ -8,11 +8,6 @@ namespace UnityEngine
     {
         internal Dictionary<int, object> m_Values = new Dictionary<int, object>();
 
-        public bool isEmpty
-        {
-            get { return m_Values.Count == 0; }
-        }
-
         public void Clear()
         {
             m_Values.Clear();
@@ -104,12 +99,6 @@ namespace UnityEngine
             set { SetTextureScale("_MainTex", value); }
         }
 
-        public string[] shaderKeywords
-        {
-            get { return m_Keywords.ToArray(); }
-            set { m_Keywords = new List<string>(value); }
-        }
-
         public bool HasProperty(string name)
         {
             return m_Props.m_Values.ContainsKey(Shader.PropertyToID(name));
@@ -130,16 +119,6 @@ namespace UnityEngine
         {
             if (!m_Keywords.Contains(keyword))
                 m_Keywords.Add(keyword);
-        }
-
-        public void DisableKeyword(string keyword)
-        {
-            m_Keywords.Remove(keyword);
-        }
-
-        public bool IsKeywordEnabled(string keyword)
-        {
-            return m_Keywords.Contains(keyword);
         }
 
         public void SetFloat(string name, float value) { m_Props.SetFloat(name, value); }
@@ -163,7 +142,6 @@ namespace UnityEngine
         public Color GetColor(int nameID) { return m_Props.GetColor(nameID); }
         public Texture GetTexture(string name) { return m_Props.Get<Texture>(Shader.PropertyToID(name)); }
         public Texture GetTexture(int nameID) { return m_Props.Get<Texture>(nameID); }
-        public Matrix4x4 GetMatrix(string name) { return m_Props.Get<Matrix4x4>(Shader.PropertyToID(name)); }
 
         public Vector2 GetTextureOffset(string name)
         {

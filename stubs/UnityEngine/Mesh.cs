@@ -110,11 +110,6 @@ namespace UnityEngine
             return (int[])m_SubMeshes[submesh].Clone();
         }
 
-        public int[] GetTriangles(int submesh)
-        {
-            return GetIndices(submesh);
-        }
-
         public void SetIndices(int[] indices, MeshTopology topology, int submesh)
         {
             if (submesh >= m_SubMeshes.Count)

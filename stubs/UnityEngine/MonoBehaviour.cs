@@ -12,8 +12,6 @@ namespace UnityEngine
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         internal readonly List<PlayerLoop.PendingInvoke> m_Invokes = new List<PlayerLoop.PendingInvoke>();
 
-        public bool useGUILayout { get; set; }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return PlayerLoop.StartCoroutine(this, routine);
@@ -78,21 +76,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             m_Invokes.RemoveAll(i => i.method == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return m_Invokes.Count > 0;
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return m_Invokes.Exists(i => i.method == methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

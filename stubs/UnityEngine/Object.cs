@@ -186,17 +186,6 @@ namespace UnityEngine
             return c != null ? c.transform : null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);

@@ -38,11 +38,6 @@ namespace UnityEngine
             return System.Array.IndexOf(s_Names, layerName);
         }
 
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < s_Names.Length ? s_Names[layer] ?? "" : "";
-        }
-
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;

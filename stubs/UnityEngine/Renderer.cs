@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
         public bool receiveShadows { get; set; } = true;
@@ -94,12 +93,6 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[2];
-
-        public int positionCount
-        {
-            get { return m_Positions.Length; }
-            set { System.Array.Resize(ref m_Positions, value); }
-        }
 
         public void SetPosition(int index, Vector3 position)
         {

@@ -37,19 +37,6 @@ namespace UnityEngine
         RGB111110Float = 22
     }
 
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
-    }
-
     public class Texture : Object
     {
         internal int m_Width;
@@ -66,9 +53,6 @@ namespace UnityEngine
             get { return m_Height; }
             set { m_Height = value; }
         }
-
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture
@@ -89,22 +73,10 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
 
-        public Color GetPixel(int x, int y)
-        {
-            x = Mathf.Clamp(x, 0, m_Width - 1);
-            y = Mathf.Clamp(y, 0, m_Height - 1);
-            return m_Pixels[y * m_Width + x];
-        }
-
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
                 m_Pixels[y * m_Width + x] = color;
-        }
-
-        public Color[] GetPixels()
-        {
-            return (Color[])m_Pixels.Clone();
         }
 
         public void SetPixels(Color[] colors)
@@ -112,11 +84,6 @@ namespace UnityEngine
             if (colors.Length != m_Pixels.Length)
                 throw new ArgumentException("Texture2D.SetPixels: size of data to be filled was larger than the size of data available.");
             Array.Copy(colors, m_Pixels, colors.Length);
-        }
-
-        public Color32[] GetPixels32()
-        {
-            return Array.ConvertAll(m_Pixels, c => (Color32)c);
         }
 
         public void SetPixels32(Color32[] colors)

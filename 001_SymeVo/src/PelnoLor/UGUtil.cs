@@ -47,13 +47,7 @@ namespace PelnoLor
             using (FileStream file = File.OpenRead(fileName))
             using (MD5 md5 = MD5.Create())
             {
-                byte[] hash = md5.ComputeHash(file);
-                StringBuilder sb = new StringBuilder(hash.Length * 2);
-                foreach (byte b in hash)
-                {
-                    sb.Append(b.ToString("x2"));
-                }
-                return sb.ToString();
+                return BitConverter.ToString(md5.ComputeHash(file)).Replace("-", string.Empty).ToLower();
             }
         }
 
@@ -64,13 +58,7 @@ namespace PelnoLor
         {
             using (MD5 hasher = MD5.Create())
             {
-                byte[] hash = hasher.ComputeHash(Encoding.UTF8.GetBytes(text));
-                StringBuilder sb = new StringBuilder(hash.Length * 2);
-                foreach (byte b in hash)
-                {
-                    sb.Append(b.ToString("x2"));
-                }
-                return sb.ToString();
+                return BitConverter.ToString(hasher.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", string.Empty).ToLower();
             }
         }
 

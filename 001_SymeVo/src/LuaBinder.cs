@@ -30,6 +30,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
+		PelnoLor_TimerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("SymeVo");
 		SymeVo_CoroutineManagerWrap.Register(L);

@@ -1,6 +1,8 @@
 // Stand-in for Unity's animation types (the engine is not on this machine): AnimationCurve evaluates its keys
-// for real; Animator remembers the state it was told to play; nothing is animated.
+// for real; Animator remembers the state and triggers it was given; AnimatorUtility flattens and rebuilds the
+// transform hierarchy for real; nothing is animated.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -89,9 +91,67 @@ namespace UnityEngine
         public string name;
     }
 
+    public class AnimationClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        internal AnimationClip[] m_Clips = new AnimationClip[0];
+
+        public AnimationClip[] animationClips
+        {
+            get { return (AnimationClip[])m_Clips.Clone(); }
+        }
+    }
+
+    /// <summary>Clips are swapped by the name of the clip they replace.</summary>
+    public class AnimatorOverrideController : RuntimeAnimatorController
+    {
+        RuntimeAnimatorController m_Controller;
+
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set
+            {
+                m_Controller = value;
+                m_Clips = value != null ? value.animationClips : new AnimationClip[0];
+            }
+        }
+
+        public AnimationClip this[string name]
+        {
+            get { return Array.Find(m_Clips, c => c != null && c.name == name); }
+            set
+            {
+                int i = Array.FindIndex(m_Clips, c => c != null && c.name == name);
+                if (i >= 0)
+                    m_Clips[i] = value;
+            }
+        }
+    }
+
     public class Animator : Behaviour
     {
         string m_State;
+        readonly HashSet<int> m_Triggers = new HashSet<int>();
+        // The bones that OptimizeTransformHierarchy took away, parents before children.
+        internal List<AnimatorUtility.Bone> m_RemovedBones;
+
+        public bool logWarnings { get; set; } = true;
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+
+        public bool hasTransformHierarchy
+        {
+            get { return m_RemovedBones == null; }
+        }
+
+        public bool isInitialized
+        {
+            get { return isActiveAndEnabled; }
+        }
 
         /// <summary>The controller's parameters (none: the controller is art that isn't here).</summary>
         public AnimatorControllerParameter[] parameters
@@ -101,9 +161,39 @@ namespace UnityEngine
 
         public string lastTrigger { get; private set; }
 
+        /// <summary>A trigger stays set until ResetTrigger (no state machine consumes it here).</summary>
+        public bool GetBool(int id)
+        {
+            return m_Triggers.Contains(id);
+        }
+
         public void SetTrigger(string name)
         {
             lastTrigger = name;
+            SetTrigger(StringToHash(name));
+        }
+
+        public void SetTrigger(int id)
+        {
+            m_Triggers.Add(id);
+        }
+
+        public void ResetTrigger(int id)
+        {
+            m_Triggers.Remove(id);
+        }
+
+        /// <summary>CRC-32 of the name's UTF-8 bytes, as Unity hashes state and parameter names.</summary>
+        public static int StringToHash(string name)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in System.Text.Encoding.UTF8.GetBytes(name))
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+            }
+            return (int)~crc;
         }
 
         public void Play(string stateName)
@@ -122,4 +212,75 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// Optimizing removes the skeleton under the Animator's object: the transforms named in exposedTransforms
+    /// move up to be its direct children, those holding a renderer stay, every other one is destroyed with what
+    /// hangs below it. Deoptimizing builds the removed bones again where they were.
+    /// </summary>
+    public static class AnimatorUtility
+    {
+        internal struct Bone
+        {
+            public string name;
+            public string parent;
+            public Vector3 localPosition;
+            public Quaternion localRotation;
+            public Vector3 localScale;
+        }
+
+        public static void OptimizeTransformHierarchy(GameObject go, string[] exposedTransforms)
+        {
+            Animator animator = go.GetComponent<Animator>();
+            if (animator == null || !animator.hasTransformHierarchy)
+                return;
+            List<Bone> removed = new List<Bone>();
+            List<Transform> kept = new List<Transform>();
+            Collect(go.transform, exposedTransforms, removed, kept);
+            foreach (Transform t in kept)
+                t.SetParent(go.transform, true);
+            kept.Add(go.transform);
+            foreach (Transform t in kept)
+            {
+                foreach (Transform child in t.m_Children.ToArray())
+                {
+                    if (!kept.Contains(child))
+                        Object.DestroyImmediate(child.gameObject);
+                }
+            }
+            animator.m_RemovedBones = removed;
+        }
+
+        static void Collect(Transform t, string[] exposed, List<Bone> removed, List<Transform> kept)
+        {
+            foreach (Transform c in t.m_Children)
+            {
+                removed.Add(new Bone { name = c.name, parent = t.name, localPosition = c.localPosition, localRotation = c.localRotation, localScale = c.localScale });
+                if (Array.IndexOf(exposed, c.name) >= 0 || c.GetComponent<Renderer>() != null)
+                    kept.Add(c);
+                Collect(c, exposed, removed, kept);
+            }
+        }
+
+        public static void DeoptimizeTransformHierarchy(GameObject go)
+        {
+            Animator animator = go.GetComponent<Animator>();
+            if (animator == null || animator.hasTransformHierarchy)
+                return;
+            Dictionary<string, Transform> built = new Dictionary<string, Transform>();
+            built[go.name] = go.transform;
+            foreach (Transform c in go.transform.m_Children.ToArray())
+                built[c.name] = c;
+            foreach (Bone b in animator.m_RemovedBones)
+            {
+                Transform t;
+                if (!built.TryGetValue(b.name, out t))
+                    t = built[b.name] = new GameObject(b.name).transform;
+                t.SetParent(built[b.parent], false);
+                t.localPosition = b.localPosition;
+                t.localRotation = b.localRotation;
+                t.localScale = b.localScale;
+            }
+            animator.m_RemovedBones = null;
+        }
+    }
 }

@@ -122,6 +122,11 @@ namespace UnityEngine
             Screen.width = width;
             Screen.height = height;
         }
+
+        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
+        {
+            SetResolution(width, height, fullscreen);
+        }
     }
 
     /// <summary>The device is this machine.</summary>

@@ -1,5 +1,6 @@
-// Stand-in for Unity's UnityEngine.Mesh (the engine is not on this machine): vertex attribute arrays and
-// submesh index lists, with bounds computed from the vertices. Getters return copies, as in Unity.
+// Stand-in for Unity's UnityEngine.Mesh (the engine is not on this machine): vertex attribute arrays, skin
+// weights and bind poses, and submesh index lists, with bounds computed from the vertices. Getters return
+// copies, as in Unity.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +15,19 @@ namespace UnityEngine
         Points = 5
     }
 
+    public struct BoneWeight
+    {
+        public int boneIndex0, boneIndex1, boneIndex2, boneIndex3;
+        public float weight0, weight1, weight2, weight3;
+    }
+
+    public struct CombineInstance
+    {
+        public Mesh mesh;
+        public int subMeshIndex;
+        public Matrix4x4 transform;
+    }
+
     public sealed class Mesh : Object
     {
         Vector3[] m_Vertices = new Vector3[0];
@@ -22,6 +36,8 @@ namespace UnityEngine
         Vector2[] m_UV = new Vector2[0];
         Vector2[] m_UV2 = new Vector2[0];
         Color[] m_Colors = new Color[0];
+        BoneWeight[] m_BoneWeights = new BoneWeight[0];
+        Matrix4x4[] m_Bindposes = new Matrix4x4[0];
         List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
         Bounds m_Bounds;
 
@@ -76,6 +92,18 @@ namespace UnityEngine
         {
             get { return (Color[])m_Colors.Clone(); }
             set { m_Colors = (Color[])value.Clone(); }
+        }
+
+        public BoneWeight[] boneWeights
+        {
+            get { return (BoneWeight[])m_BoneWeights.Clone(); }
+            set { m_BoneWeights = (BoneWeight[])value.Clone(); }
+        }
+
+        public Matrix4x4[] bindposes
+        {
+            get { return (Matrix4x4[])m_Bindposes.Clone(); }
+            set { m_Bindposes = (Matrix4x4[])value.Clone(); }
         }
 
         public int subMeshCount
@@ -153,6 +181,42 @@ namespace UnityEngine
                 m_UV = uvs.ToArray();
             else if (channel == 1)
                 m_UV2 = uvs.ToArray();
+        }
+
+        /// <summary>
+        /// Appends every vertex of each instance's mesh (positions and normals moved by its matrix when
+        /// useMatrices) and the indices of its submesh, into one submesh or one submesh per instance.
+        /// </summary>
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
+        {
+            List<Vector3> vertices = new List<Vector3>();
+            List<Vector3> normals = new List<Vector3>();
+            List<Vector2> uv = new List<Vector2>();
+            List<int[]> subMeshes = new List<int[]>();
+            foreach (CombineInstance ci in combine)
+            {
+                Mesh m = ci.mesh;
+                Matrix4x4 matrix = useMatrices ? ci.transform : Matrix4x4.identity;
+                int offset = vertices.Count;
+                foreach (Vector3 v in m.m_Vertices)
+                    vertices.Add(matrix.MultiplyPoint3x4(v));
+                foreach (Vector3 n in m.m_Normals)
+                    normals.Add(matrix.MultiplyVector(n).normalized);
+                uv.AddRange(m.m_UV);
+                subMeshes.Add(Array.ConvertAll(m.m_SubMeshes[ci.subMeshIndex], i => i + offset));
+            }
+            Clear();
+            m_Vertices = vertices.ToArray();
+            m_Normals = normals.Count == m_Vertices.Length ? normals.ToArray() : new Vector3[0];
+            m_UV = uv.Count == m_Vertices.Length ? uv.ToArray() : new Vector2[0];
+            if (mergeSubMeshes)
+            {
+                List<int> all = new List<int>();
+                subMeshes.ForEach(all.AddRange);
+                subMeshes = new List<int[]> { all.ToArray() };
+            }
+            m_SubMeshes = subMeshes.Count > 0 ? subMeshes : new List<int[]> { new int[0] };
+            RecalculateBounds();
         }
 
         public void Clear()

@@ -15,6 +15,7 @@ namespace UnityEngine
         public int lightmapIndex { get; set; } = -1;
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
         public bool receiveShadows { get; set; } = true;
+        public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
 
         public bool isVisible
         {
@@ -88,6 +89,20 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer
     {
+    }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+        Transform[] m_Bones = new Transform[0];
+
+        public Mesh sharedMesh { get; set; }
+        public bool updateWhenOffscreen { get; set; }
+
+        public Transform[] bones
+        {
+            get { return (Transform[])m_Bones.Clone(); }
+            set { m_Bones = (Transform[])value.Clone(); }
+        }
     }
 
     public class LineRenderer : Renderer

@@ -1,6 +1,7 @@
 // Stand-in for Unity's textures (the engine is not on this machine): Texture2D and RenderTexture keep real
 // pixels in memory; nothing reaches a GPU (Graphics.Blit leaves its target as it was).
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -89,6 +90,24 @@ namespace UnityEngine
         public void SetPixels32(Color32[] colors)
         {
             SetPixels(Array.ConvertAll(colors, c => (Color)c));
+        }
+
+        /// <summary>
+        /// Takes the size of a PNG; its pixels are left blank (no image decoder here, as with missing art).
+        /// Other data is refused.
+        /// </summary>
+        public bool LoadImage(byte[] data)
+        {
+            byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+            if (data == null || data.Length < 24 || !data.Take(8).SequenceEqual(png))
+                return false;
+            Resize(BigEndian(data, 16), BigEndian(data, 20));
+            return true;
+        }
+
+        static int BigEndian(byte[] data, int at)
+        {
+            return data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
         }
 
         public void Apply()

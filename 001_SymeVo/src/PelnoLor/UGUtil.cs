@@ -154,5 +154,35 @@ namespace PelnoLor
         {
             return GameData.getInstance().ServerId;
         }
+
+        /// <summary>
+        /// The first transform named name in root's hierarchy, root included, depth first; null when none.
+        /// </summary>
+        public static Transform FindInHierarchy(Transform root, string name)
+        {
+            if (root.name == name)
+            {
+                return root;
+            }
+            for (int i = 0; i < root.childCount; i++)
+            {
+                Transform found = FindInHierarchy(root.GetChild(i), name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Whether go is the player's own character: it carries an enabled Controller (a component lookup,
+        /// hence slow).
+        /// </summary>
+        public static bool IsSelfSlow(GameObject go)
+        {
+            Controller controller = go.GetComponent<Controller>();
+            return controller != null && controller.enabled;
+        }
     }
 }

@@ -32,5 +32,10 @@ namespace UGAME
         {
             return level == LODLevel.Low;
         }
+
+        public static bool IsIOS()
+        {
+            return Application.platform == RuntimePlatform.IPhonePlayer;
+        }
     }
 }

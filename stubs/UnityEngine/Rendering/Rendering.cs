@@ -1,0 +1,12 @@
+// Stand-in for Unity's UnityEngine.Rendering namespace (the engine is not on this machine): the settings that
+// renderers keep.
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode
+    {
+        Off = 0,
+        On = 1,
+        TwoSided = 2,
+        ShadowsOnly = 3
+    }
+}

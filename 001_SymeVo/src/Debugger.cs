@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The project's log front: writes through UnityEngine.Debug and keeps the lines it was given for the
-/// log viewer (GetUserLog).
+/// The project's log front: writes through UnityEngine.Debug and into the log file (WriterLog), and keeps
+/// the lines it was given for the log viewer (GetUserLog).
 /// </summary>
 public static class Debugger
 {
@@ -13,7 +13,7 @@ public static class Debugger
 
     public static void Log(object message)
     {
-        Keep(message);
+        Keep(LogType.Log, message);
         Debug.Log(message);
     }
 
@@ -24,7 +24,7 @@ public static class Debugger
 
     public static void LogWarning(object message)
     {
-        Keep(message);
+        Keep(LogType.Warning, message);
         Debug.LogWarning(message);
     }
 
@@ -35,7 +35,7 @@ public static class Debugger
 
     public static void LogError(object message)
     {
-        Keep(message);
+        Keep(LogType.Error, message);
         Debug.LogError(message);
     }
 
@@ -58,11 +58,13 @@ public static class Debugger
         return args == null || args.Length == 0 ? format : string.Format(format, args);
     }
 
-    private static void Keep(object message)
+    private static void Keep(LogType type, object message)
     {
+        string text = message == null ? "Null" : message.ToString();
         lock (mUserLog)
         {
-            mUserLog.Add(message == null ? "Null" : message.ToString());
+            mUserLog.Add(text);
         }
+        WriterLog.Write(type, text);
     }
 }

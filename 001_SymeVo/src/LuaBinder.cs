@@ -14,12 +14,14 @@ public static class LuaBinder
 		CacheUnitWrap.Register(L);
 		GameEventWrap.Register(L);
 		GameObjectInstanceLoaderWrap.Register(L);
+		LogUIWrap.Register(L);
 		LuaBehaviourWrap.Register(L);
 		QuestionnaireSDKManagerWrap.Register(L);
 		ResPackageInfoWrap.Register(L);
 		ResPackageMgrWrap.Register(L);
 		ScrollViewWrap.Register(L);
 		StartUpProcessWrap.Register(L);
+		SuperSDKDataWrap.Register(L);
 		TimeSliceManagerWrap.Register(L);
 		TimeSliceWrap.Register(L);
 		L.BeginModule("QuestionnaireSDKManager");
@@ -30,6 +32,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
+		PelnoLor_GameManagerWrap.Register(L);
 		PelnoLor_TimerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("SymeVo");

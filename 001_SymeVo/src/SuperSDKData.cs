@@ -3,7 +3,8 @@ using LitJson_2;
 using SuperSDKForUnity3D;
 
 /// <summary>
-/// What the SDK told the game: the platform's ids (from its config) and the logged-in user.
+/// What the SDK told the game: the platform's ids (from its config) and the logged-in user, with
+/// the role and server that Lua chose.
 /// </summary>
 public class SuperSDKData
 {
@@ -17,13 +18,19 @@ public class SuperSDKData
     public string UserId = string.Empty;
     public string LoginData = string.Empty;
     public string OsdkUserId = string.Empty;
+    public string RoleId = string.Empty;
+    public string RoleLevel = string.Empty;
+    public string RoleName = string.Empty;
+    public string ServerId = string.Empty;
+    public string ServerName = string.Empty;
+    public string GameId = string.Empty;
     public string OpId = string.Empty;
     public string GameOpId = string.Empty;
     public string Country = string.Empty;
 
     /// <summary>
-    /// Reads the SDK's config parameter key, a JSON object, and takes op_id, game_op_id and country
-    /// from it; a value it lacks stays as it was.
+    /// Reads the SDK's config parameter key, a JSON object, and takes game_id, op_id, game_op_id and
+    /// country from it; a value it lacks stays as it was.
     /// </summary>
     public void GetPlatFormConfig(string key)
     {
@@ -36,6 +43,7 @@ public class SuperSDKData
         try
         {
             JsonData jd = JsonMapper.ToObject(text);
+            GameId = Get(jd, "game_id", GameId);
             OpId = Get(jd, "op_id", OpId);
             GameOpId = Get(jd, "game_op_id", GameOpId);
             Country = Get(jd, "country", Country);
@@ -47,13 +55,19 @@ public class SuperSDKData
     }
 
     /// <summary>
-    /// Forgets the user and the platform's ids, before a new login fills them again.
+    /// Forgets the user, the role and the platform's ids, before a new login fills them again.
     /// </summary>
     public void ResetData()
     {
         UserId = string.Empty;
         LoginData = string.Empty;
         OsdkUserId = string.Empty;
+        RoleId = string.Empty;
+        RoleLevel = string.Empty;
+        RoleName = string.Empty;
+        ServerId = string.Empty;
+        ServerName = string.Empty;
+        GameId = string.Empty;
         OpId = string.Empty;
         GameOpId = string.Empty;
         Country = string.Empty;

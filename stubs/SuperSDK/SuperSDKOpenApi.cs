@@ -1,5 +1,6 @@
 // Stand-in for SuperSDK's SuperSDKOpenApi (the SDK is not on this machine). Every call is recorded in Calls;
-// login succeeds at once with the user of SuperSDKSettings, logout succeeds, a payment answers SuperSDKSettings'
+// Init is the platform's start of the SDK (the host calls it with the game's callback) and succeeds; login
+// succeeds at once with the user of SuperSDKSettings, logout succeeds, a payment answers SuperSDKSettings'
 // PayCode (unpaid unless a test sets it), exit asks the game for its own exit page, and the SDK has no forum,
 // centre or customer service page. Answers go to callbackImp on the caller's thread, before the call returns.
 using System;
@@ -53,6 +54,13 @@ namespace SuperSDKForUnity3D
             {
                 m_Calls.Add(new SuperSDKCall(name, args));
             }
+        }
+
+        public void Init(ICallBackManager callback)
+        {
+            Record("Init");
+            callbackImp = callback;
+            callbackImp.OnInit(SuperSDK.ACTION_RESULT_SUCCEED, string.Empty, 0);
         }
 
         public void Login()

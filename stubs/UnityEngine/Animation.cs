@@ -79,6 +79,12 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         internal string m_Name;
+        internal float m_NormalizedTime;
+
+        public float normalizedTime
+        {
+            get { return m_NormalizedTime; }
+        }
 
         public bool IsName(string name)
         {
@@ -89,6 +95,18 @@ namespace UnityEngine
     public class AnimatorControllerParameter
     {
         public string name;
+    }
+
+    /// <summary>A script on a controller's state; the controller is art that isn't here, so no state calls it.</summary>
+    public abstract class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+        {
+        }
+
+        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+        {
+        }
     }
 
     public class AnimationClip : Object
@@ -136,6 +154,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         string m_State;
+        float m_NormalizedTime;
         readonly HashSet<int> m_Triggers = new HashSet<int>();
         // The bones that OptimizeTransformHierarchy took away, parents before children.
         internal List<AnimatorUtility.Bone> m_RemovedBones;
@@ -204,11 +223,12 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime)
         {
             m_State = stateName;
+            m_NormalizedTime = normalizedTime;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { m_Name = m_State };
+            return new AnimatorStateInfo { m_Name = m_State, m_NormalizedTime = m_NormalizedTime };
         }
     }
 

@@ -1,4 +1,5 @@
-// Stand-in for Unity's UnityEngine.AudioClip (the engine is not on this machine): only its PCM callback delegates so far.
+// Stand-in for Unity's UnityEngine.AudioClip and AudioListener (the engine is not on this machine): the clip's PCM
+// callback delegates; the listener hears nothing.
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
@@ -6,5 +7,9 @@ namespace UnityEngine
         public delegate void PCMReaderCallback(float[] data);
 
         public delegate void PCMSetPositionCallback(int position);
+    }
+
+    public sealed class AudioListener : Behaviour
+    {
     }
 }

@@ -1,14 +1,22 @@
-// Stand-in for Unity's immediate-mode GUI (the engine is not on this machine): nothing is drawn and no button
-// is ever pressed.
+// Stand-in for Unity's immediate-mode GUI (the engine is not on this machine): nothing is drawn; a button is
+// pressed in the frame when an Input.Tap goes down inside its rectangle (GUI rectangles count from the top left).
 namespace UnityEngine
 {
+    public class GUIStyleState
+    {
+        public Texture2D background;
+    }
+
     public class GUIStyle
     {
         public int fontSize;
+        public GUIStyleState normal = new GUIStyleState();
     }
 
     public sealed class GUISkin : ScriptableObject
     {
+        public GUIStyle label = new GUIStyle();
+
         public GUIStyle GetStyle(string styleName)
         {
             return new GUIStyle();
@@ -23,9 +31,17 @@ namespace UnityEngine
     {
         public static GUISkin skin { get; set; } = ScriptableObject.CreateInstance<GUISkin>();
 
+        public static Color color { get; set; } = Color.white;
+
         public static bool Button(Rect position, string text)
         {
-            return false;
+            return Input.GetMouseButtonDown(0)
+                && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        }
+
+        public static bool Button(Rect position, string text, GUIStyle style)
+        {
+            return Button(position, text);
         }
 
         public static string TextField(Rect position, string text)
@@ -46,6 +62,10 @@ namespace UnityEngine
             return false;
         }
 
+        public static void Label(string text, params GUILayoutOption[] options)
+        {
+        }
+
         public static void Space(float pixels)
         {
         }
@@ -56,6 +76,16 @@ namespace UnityEngine
         }
 
         public static GUILayoutOption Height(float height)
+        {
+            return new GUILayoutOption();
+        }
+
+        public static GUILayoutOption MinWidth(float minWidth)
+        {
+            return new GUILayoutOption();
+        }
+
+        public static GUILayoutOption MinHeight(float minHeight)
         {
             return new GUILayoutOption();
         }

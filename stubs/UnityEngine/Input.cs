@@ -1,24 +1,34 @@
-// Stand-in for Unity's UnityEngine.Input (the engine is not on this machine): no device; nothing is pressed and
-// the pointer stays where it is.
+// Stand-in for Unity's UnityEngine.Input (the engine is not on this machine): no device. Nothing is pressed
+// unless the host or a test taps: Tap puts the pointer at a position and presses the primary button during the
+// next frame, then releases it the frame after.
 namespace UnityEngine
 {
     public static class Input
     {
+        static int s_TapFrame = -2;
+
         public static Vector3 mousePosition { get; set; }
+
+        /// <summary>A tap at position, in pixels from the bottom left of the screen.</summary>
+        public static void Tap(Vector3 position)
+        {
+            mousePosition = position;
+            s_TapFrame = Time.frameCount + 1;
+        }
 
         public static bool GetMouseButton(int button)
         {
-            return false;
+            return GetMouseButtonDown(button);
         }
 
         public static bool GetMouseButtonDown(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == s_TapFrame;
         }
 
         public static bool GetMouseButtonUp(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == s_TapFrame + 1;
         }
 
         public static float GetAxis(string axisName)

@@ -24,6 +24,15 @@ namespace UnityEngine
             return s_Registry.TryGetValue(name, out o) && o && type.IsInstanceOfType(o) ? o : null;
         }
 
+        /// <summary>The registered asset, else (for a prefab) a blank one named after it.</summary>
+        public static T Load<T>(string path) where T : Object
+        {
+            Object o = Registered(path, typeof(T));
+            if (o == null && typeof(T) == typeof(GameObject))
+                o = GameObject.CreateAsset(path);
+            return (T)o;
+        }
+
         public static AsyncOperation UnloadUnusedAssets()
         {
             AsyncOperation op = new AsyncOperation();

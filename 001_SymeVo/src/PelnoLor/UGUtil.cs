@@ -140,6 +140,14 @@ namespace PelnoLor
             CallMethod("UGameManager", "TurnToLogin");
         }
 
+        /// <summary>
+        /// Reports the game's log text as an error event (GameEvent).
+        /// </summary>
+        public static void SendLogToServer(string log)
+        {
+            GameEvent.Instance.SendGameEvent(log, (int)GameEvent.eStep.server);
+        }
+
         public static string GetOpGameId()
         {
             return SuperSDKData.Instance.GameOpId;

@@ -12,6 +12,14 @@ namespace SymeVo
         public static bool isLoginSuccess = false;
 
         /// <summary>
+        /// The screen brightness that the game's settings (Lua) saved under "Brightness"; 1 when none.
+        /// </summary>
+        public static float GetBrightnessLua()
+        {
+            return PlayerPrefs.GetFloat("Brightness", 1f);
+        }
+
+        /// <summary>
         /// The descendant of parent named name (inactive ones too), else null.
         /// </summary>
         public static GameObject Control(string name, GameObject parent)

@@ -39,6 +39,11 @@ namespace UnityEngine
         public float yMin => Mathf.Min(m_YMin, m_YMin + m_Height);
         public float yMax => Mathf.Max(m_YMin, m_YMin + m_Height);
 
+        public bool Contains(Vector2 point)
+        {
+            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+        }
+
         // True when the interiors intersect; rectangles that only touch do not overlap.
         public bool Overlaps(Rect other)
         {

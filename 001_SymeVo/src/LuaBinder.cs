@@ -30,6 +30,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
+		PelnoLor_CombineMeshWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("SymeVo");
 		SymeVo_CoroutineManagerWrap.Register(L);
@@ -43,6 +44,9 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("System");
 		System_EventArgsWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UGAME");
+		UGAME_LODManagerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("UnityEngine");
 		UnityEngine_DeviceOrientationWrap.Register(L);

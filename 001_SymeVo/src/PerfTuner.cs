@@ -13,11 +13,13 @@ using DG.Tweening;
 
 using UnityEngine.UI;
 
-public partial class PerfTuner : MonoBehaviour
+public class PerfTuner : MonoBehaviour
 {
     private static List<RaycastGameObject> raycastGoes;
     private static List<RaycastGameObject> raycastMyGoes;
     private int raycastGoCursor;
+
+    public delegate void DelayInvokeCb();
 
     public static int targetFrameRate = 30;
     //核心组件

@@ -1,5 +1,5 @@
 // Stand-in for Unity's animation types (the engine is not on this machine): AnimationCurve evaluates its keys
-// for real; Animator remembers the state and triggers it was given; AnimatorUtility flattens and rebuilds the
+// for real; Animator remembers the state and trigger name it was given; AnimatorUtility flattens and rebuilds the
 // transform hierarchy for real; nothing is animated.
 using System;
 using System.Collections.Generic;
@@ -123,7 +123,6 @@ namespace UnityEngine
 
         public AnimationClip this[string name]
         {
-            get { return Array.Find(m_Clips, c => c != null && c.name == name); }
             set
             {
                 int i = Array.FindIndex(m_Clips, c => c != null && c.name == name);
@@ -136,7 +135,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         string m_State;
-        readonly HashSet<int> m_Triggers = new HashSet<int>();
         // The bones that OptimizeTransformHierarchy took away, parents before children.
         internal List<AnimatorUtility.Bone> m_RemovedBones;
 
@@ -161,26 +159,18 @@ namespace UnityEngine
 
         public string lastTrigger { get; private set; }
 
-        /// <summary>A trigger stays set until ResetTrigger (no state machine consumes it here).</summary>
-        public bool GetBool(int id)
-        {
-            return m_Triggers.Contains(id);
-        }
-
         public void SetTrigger(string name)
         {
             lastTrigger = name;
-            SetTrigger(StringToHash(name));
         }
 
+        /// <summary>Triggers by hash are taken and dropped: no state machine runs here.</summary>
         public void SetTrigger(int id)
         {
-            m_Triggers.Add(id);
         }
 
         public void ResetTrigger(int id)
         {
-            m_Triggers.Remove(id);
         }
 
         /// <summary>CRC-32 of the name's UTF-8 bytes, as Unity hashes state and parameter names.</summary>

@@ -32,6 +32,7 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
+		PelnoLor_CombineMeshWrap.Register(L);
 		PelnoLor_GameManagerWrap.Register(L);
 		PelnoLor_TimerWrap.Register(L);
 		L.EndModule();
@@ -47,6 +48,9 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("System");
 		System_EventArgsWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UGAME");
+		UGAME_LODManagerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("UnityEngine");
 		UnityEngine_DeviceOrientationWrap.Register(L);

@@ -40,7 +40,7 @@ public class StartupTests
         File.WriteAllText(Path.Combine(updates, "ServerUpdate.txt"), "{\"CurVersion\":\"1.0.0.3\",\"CurNewPackageVer\":\"1.0.0.3\",\"CDNAddress\":\"" + server.Url + "\"}");
         File.WriteAllText(Path.Combine(updates, "controller.json"), "{\"https\":[\"" + server.Url + "\"],\"http\":[\"" + server.Url + "\"]}");
         File.WriteAllText(Path.Combine(root, "Lua", "UGameManager.lua"),
-            "UGameManager = {} function UGameManager.UpdateFinish() finished = PelnoLor.UpdateManager.Instance:GetCurVersion() end");
+            "UGameManager = {} function UGameManager.UpdateFinish() finished = PelnoLor.GameManager.Instance.CurVersionType .. ' ' .. PelnoLor.UpdateManager.Instance:GetCurVersion() end");
         SuperSDKOpenApi.getInstance().ClearCalls();
         Host.Start(root);
         return server;
@@ -70,9 +70,9 @@ public class StartupTests
             Assert.True(RunUntil(() => logo.alpha > 0.9f, 60));
             Assert.True(RunUntil(() => LuaGlobal("finished") != null, 900));
 
-            Assert.Equal("1.0.0.3", LuaGlobal("finished"));
+            // Lua read the build type through GameManager's wrap.
+            Assert.Equal("internal_2 1.0.0.3", LuaGlobal("finished"));
             GameManager game = GameManager.Instance;
-            Assert.Equal("internal_2", game.CurVersionType);
             Assert.Equal(0f, logo.alpha);
             // LogoExtract hid the first scene's logos; the update-check panel is up.
             Assert.Equal("AwakeScene", game.mLogoObj.name);
@@ -150,5 +150,25 @@ public class StartupTests
         // A malformed version counts as 0.0.0.0.
         Assert.Equal(0, VersionUtil.Compare("1.2.3", "0.0.0.0"));
         Assert.Equal(-1, VersionUtil.Compare("v1", "0.0.0.1"));
+    }
+
+    [Fact]
+    public void AnimationCtrlTellsThePanelsLuaOnceItsShowAnimationEnds()
+    {
+        PlayerLoop.Reset();
+        LuaScriptMgr lua = new LuaScriptMgr();
+        lua.lua.DoString("PanelBag = { ended = {} } function PanelBag.UIAnimationEnd(anim) table.insert(PanelBag.ended, anim) end");
+        GameObject panel = new GameObject("PanelBag");
+        panel.AddComponent<BaseLua>();
+        Animator animator = panel.AddComponent<Animator>();
+        UIAnimationCtrl ctrl = ScriptableObject.CreateInstance<UIAnimationCtrl>();
+
+        animator.Play("showAnim", 0, 0.5f);
+        ctrl.OnStateEnter(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        ctrl.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        animator.Play("showAnim", 0, 1f);
+        ctrl.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        ctrl.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        Assert.Equal("showAnim", lua.lua.DoString("return table.concat(PanelBag.ended, ',')")[0]);
     }
 }

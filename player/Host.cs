@@ -143,6 +143,8 @@ public static class Host
         go.AddComponent<ShowUpdate>();
         go.AddComponent<UpdateManager>();
         go.AddComponent<ResourcesManager>();
+        go.AddComponent<HeartTickCheck>();
+        go.AddComponent<PelnoLor.Net.NetworkManager>();
         go.AddComponent<GameManager>();
     }
 

@@ -39,6 +39,18 @@ namespace QuickLZSharp
             return output;
         }
 
+        // The decompressed size that the block's header gives.
+        public static int get_decompressed_size(byte[] source)
+        {
+            if (source == null || source.Length < 3)
+                throw new ArgumentException("QuickLZ: no header");
+            if ((source[0] & 2) == 0)
+                return source[2];
+            if (source.Length < 9)
+                throw new ArgumentException("QuickLZ: short header");
+            return (int)ReadUInt32(source, 5);
+        }
+
         static uint ReadUInt32(byte[] b, int at)
         {
             return (uint)(b[at] | b[at + 1] << 8 | b[at + 2] << 16 | b[at + 3] << 24);

@@ -1,10 +1,14 @@
 // Stand-in for Unity's immediate-mode GUI (the engine is not on this machine): nothing is drawn; a button is
-// pressed in the frame when an Input.Tap goes down inside its rectangle (GUI rectangles count from the top left).
+// pressed in the frame when an Input.Tap goes down inside its rectangle (GUI rectangles count from the top left);
+// GUI.labels keeps the texts of the labels drawn in the latest frame that drew any.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyleState
     {
         public Texture2D background;
+        public Color textColor;
     }
 
     public class GUIStyle
@@ -42,6 +46,19 @@ namespace UnityEngine
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             return Button(position, text);
+        }
+
+        public static readonly List<string> labels = new List<string>();
+        static int s_LabelFrame = -1;
+
+        public static void Label(Rect position, string text, GUIStyle style)
+        {
+            if (s_LabelFrame != Time.frameCount)
+            {
+                s_LabelFrame = Time.frameCount;
+                labels.Clear();
+            }
+            labels.Add(text);
         }
 
         public static string TextField(Rect position, string text)

@@ -74,6 +74,23 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
 
+        static Texture2D s_White;
+
+        // A 4x4 white texture, made once.
+        public static Texture2D whiteTexture
+        {
+            get
+            {
+                if (s_White == null)
+                {
+                    s_White = new Texture2D(4, 4);
+                    for (int i = 0; i < s_White.m_Pixels.Length; i++)
+                        s_White.m_Pixels[i] = Color.white;
+                }
+                return s_White;
+            }
+        }
+
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)

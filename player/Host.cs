@@ -144,6 +144,7 @@ public static class Host
         go.AddComponent<UpdateManager>();
         go.AddComponent<ResourcesManager>();
         go.AddComponent<GameManager>();
+        go.AddComponent<ServerList>();
     }
 
     // The update-check panel that GameManager loads: the progress bar and its texts.

@@ -8,6 +8,7 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		ActivityDataCtrlWrap.Register(L);
 		AssetNodeWrap.Register(L);
 		AudioCodecWrap.Register(L);
 		AudioConfigWrap.Register(L);
@@ -16,19 +17,34 @@ public static class LuaBinder
 		GameObjectInstanceLoaderWrap.Register(L);
 		LogUIWrap.Register(L);
 		LuaBehaviourWrap.Register(L);
+		PlatformShareWrap.Register(L);
 		QuestionnaireSDKManagerWrap.Register(L);
 		ResPackageInfoWrap.Register(L);
 		ResPackageMgrWrap.Register(L);
 		ScrollViewWrap.Register(L);
+		ServerListWrap.Register(L);
 		StartUpProcessWrap.Register(L);
 		SuperSDKDataWrap.Register(L);
 		TimeSliceManagerWrap.Register(L);
 		TimeSliceWrap.Register(L);
+		L.BeginModule("AssoPhone");
+		AssoPhone_QueryBindStatusData_OutWrap.Register(L);
+		AssoPhone_SendSmsCode_OutWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("QuestionnaireSDKManager");
 		QuestionnaireSDKManager_QuestionnaireInfoWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("ChatSDK");
 		ChatSDK_MessageWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("cn");
+		L.BeginModule("sharesdk");
+		L.BeginModule("unity3d");
+		cn_sharesdk_unity3d_ContentTypeWrap.Register(L);
+		cn_sharesdk_unity3d_PlatformTypeWrap.Register(L);
+		cn_sharesdk_unity3d_ShareContentWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
 		L.EndModule();
 		L.BeginModule("PelnoLor");
 		PelnoLor_ChildRollWrap.Register(L);
@@ -58,6 +74,8 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("WebSocketSharp");
 		WebSocketSharp_LoggerWrap.Register(L);
+		WebSocketSharp_MessageEventArgsWrap.Register(L);
+		WebSocketSharp_WebSocketWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

@@ -31,6 +31,12 @@ namespace UnityEngine
             return button == 0 && Time.frameCount == s_TapFrame + 1;
         }
 
+        // No key is ever pressed.
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return false;
+        }
+
         public static float GetAxis(string axisName)
         {
             return 0f;

@@ -146,6 +146,7 @@ public static class Host
         go.AddComponent<HeartTickCheck>();
         go.AddComponent<PelnoLor.Net.NetworkManager>();
         go.AddComponent<GameManager>();
+        go.AddComponent<ServerList>();
     }
 
     // The update-check panel that GameManager loads: the progress bar and its texts.

@@ -6,4 +6,6 @@ using UnityEngine;
 public class BlurEffect : MonoBehaviour
 {
     public delegate void BlurCallBack();
+
+    public BlurCallBack callback;
 }

@@ -12,10 +12,12 @@ public static class LuaBinder
 		AudioCodecWrap.Register(L);
 		AudioConfigWrap.Register(L);
 		CacheUnitWrap.Register(L);
+		FadeInOutWrap.Register(L);
 		GameEventWrap.Register(L);
 		GameObjectInstanceLoaderWrap.Register(L);
 		LogUIWrap.Register(L);
 		LuaBehaviourWrap.Register(L);
+		ModelGroupWrap.Register(L);
 		QuestionnaireSDKManagerWrap.Register(L);
 		ResPackageInfoWrap.Register(L);
 		ResPackageMgrWrap.Register(L);
@@ -24,6 +26,7 @@ public static class LuaBinder
 		SuperSDKDataWrap.Register(L);
 		TimeSliceManagerWrap.Register(L);
 		TimeSliceWrap.Register(L);
+		XModelRTTMgrWrap.Register(L);
 		L.BeginModule("QuestionnaireSDKManager");
 		QuestionnaireSDKManager_QuestionnaireInfoWrap.Register(L);
 		L.EndModule();
@@ -37,12 +40,17 @@ public static class LuaBinder
 		PelnoLor_TimerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("SymeVo");
+		SymeVo_ActionListenerWrap.Register(L);
+		SymeVo_CameraShakeWrap.Register(L);
+		SymeVo_CameraZoomWrap.Register(L);
 		SymeVo_CoroutineManagerWrap.Register(L);
 		SymeVo_CustomTimerWrap.Register(L);
 		SymeVo_DestroyCallBackWrap.Register(L);
 		SymeVo_LuaButtonWrap.Register(L);
 		SymeVo_LuaSliderWrap.Register(L);
 		SymeVo_LuaToggleWrap.Register(L);
+		SymeVo_ModelRotationWrap.Register(L);
+		SymeVo_OnHitEffectWrap.Register(L);
 		SymeVo_ResourcesManagerWrap.Register(L);
 		SymeVo_Singleton_ResPackageMgrWrap.Register(L);
 		L.EndModule();

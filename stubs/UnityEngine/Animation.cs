@@ -1,5 +1,5 @@
 // Stand-in for Unity's animation types (the engine is not on this machine): AnimationCurve evaluates its keys
-// for real; Animator remembers the state and trigger name it was given; AnimatorUtility flattens and rebuilds the
+// for real; Animator remembers the state, speed and trigger name it was given; Animation keeps its states; AnimatorUtility flattens and rebuilds the
 // transform hierarchy for real; nothing is animated.
 using System;
 using System.Collections.Generic;
@@ -40,6 +40,11 @@ namespace UnityEngine
         public Keyframe[] keys
         {
             get { return (Keyframe[])m_Keys.Clone(); }
+            set
+            {
+                m_Keys = (Keyframe[])value.Clone();
+                Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
+            }
         }
 
         public int length
@@ -76,10 +81,38 @@ namespace UnityEngine
         public float time;
     }
 
+    /// <summary>The legacy Animation component: one state per clip added; nothing is played.</summary>
+    public class Animation : Behaviour, System.Collections.IEnumerable
+    {
+        readonly List<AnimationState> m_States = new List<AnimationState>();
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            m_States.Add(new AnimationState { name = newName });
+        }
+
+        public AnimationState this[string name]
+        {
+            get { return m_States.Find(s => s.name == name); }
+        }
+
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return m_States.GetEnumerator();
+        }
+    }
+
     public struct AnimatorStateInfo
     {
         internal string m_Name;
+        internal int m_FullPathHash;
         internal float m_NormalizedTime;
+
+        /// <summary>The hash that Play was given (of the name, when played by name); 0 for no state.</summary>
+        public int fullPathHash
+        {
+            get { return m_FullPathHash; }
+        }
 
         public float normalizedTime
         {
@@ -153,11 +186,13 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         string m_State;
+        int m_StateHash;
         float m_NormalizedTime;
         // The bones that OptimizeTransformHierarchy took away, parents before children.
         internal List<AnimatorUtility.Bone> m_RemovedBones;
 
         public bool logWarnings { get; set; } = true;
+        public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
         public bool hasTransformHierarchy
@@ -174,6 +209,11 @@ namespace UnityEngine
         public AnimatorControllerParameter[] parameters
         {
             get { return new AnimatorControllerParameter[0]; }
+        }
+
+        public int parameterCount
+        {
+            get { return parameters.Length; }
         }
 
         public string lastTrigger { get; private set; }
@@ -213,12 +253,26 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime)
         {
             m_State = stateName;
+            m_StateHash = StringToHash(stateName);
+            m_NormalizedTime = normalizedTime;
+        }
+
+        public void Play(int stateNameHash, int layer, float normalizedTime)
+        {
+            m_State = null;
+            m_StateHash = stateNameHash;
             m_NormalizedTime = normalizedTime;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { m_Name = m_State, m_NormalizedTime = m_NormalizedTime };
+            return new AnimatorStateInfo { m_Name = m_State, m_FullPathHash = m_StateHash, m_NormalizedTime = m_NormalizedTime };
+        }
+
+        /// <summary>No transition runs here, so there is no next state (hash 0).</summary>
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo();
         }
     }
 

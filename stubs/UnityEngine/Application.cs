@@ -75,6 +75,11 @@ namespace UnityEngine
         public static string persistentDataPath { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "Persistent");
         public static string temporaryCachePath { get; set; } = Path.Combine(Path.GetTempPath(), "unity-cache");
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+
+        public static bool isMobilePlatform
+        {
+            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
+        }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
         public static string bundleIdentifier { get; set; } = "";

@@ -1,5 +1,7 @@
 // Stand-in for Unity's UnityEngine.Camera (the engine is not on this machine): projection between world,
-// screen and viewport points; Render draws nothing.
+// screen and viewport points, the view matrix, the settings and buffers it is given; Render draws nothing.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public sealed class Camera : Behaviour
@@ -14,6 +16,63 @@ namespace UnityEngine
         public float depth;
         public int cullingMask = -1;
         public RenderTexture targetTexture;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+
+        bool m_CustomView;
+        Matrix4x4 m_WorldToCamera;
+        readonly List<KeyValuePair<Rendering.CameraEvent, Rendering.CommandBuffer>> m_CommandBuffers =
+            new List<KeyValuePair<Rendering.CameraEvent, Rendering.CommandBuffer>>();
+
+        /// <summary>The view matrix: from the transform (z flipped) unless set; ResetWorldToCameraMatrix goes back.</summary>
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                if (m_CustomView)
+                    return m_WorldToCamera;
+                return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f, 1f, -1f)) * transform.localToWorldMatrix.inverse;
+            }
+            set
+            {
+                m_WorldToCamera = value;
+                m_CustomView = true;
+            }
+        }
+
+        public void ResetWorldToCameraMatrix()
+        {
+            m_CustomView = false;
+        }
+
+        public RenderBuffer colorBuffer { get; private set; }
+        public RenderBuffer depthBuffer { get; private set; }
+
+        public void SetTargetBuffers(RenderBuffer colorBuffer, RenderBuffer depthBuffer)
+        {
+            this.colorBuffer = colorBuffer;
+            this.depthBuffer = depthBuffer;
+        }
+
+        public void AddCommandBuffer(Rendering.CameraEvent evt, Rendering.CommandBuffer buffer)
+        {
+            m_CommandBuffers.Add(new KeyValuePair<Rendering.CameraEvent, Rendering.CommandBuffer>(evt, buffer));
+        }
+
+        /// <summary>Takes the other camera's settings (its transform too, as Unity does).</summary>
+        public void CopyFrom(Camera other)
+        {
+            orthographicSize = other.orthographicSize;
+            orthographic = other.orthographic;
+            fieldOfView = other.fieldOfView;
+            nearClipPlane = other.nearClipPlane;
+            farClipPlane = other.farClipPlane;
+            depth = other.depth;
+            cullingMask = other.cullingMask;
+            targetTexture = other.targetTexture;
+            clearFlags = other.clearFlags;
+            transform.position = other.transform.position;
+            transform.rotation = other.transform.rotation;
+        }
 
         public static Camera main
         {
@@ -87,6 +146,15 @@ namespace UnityEngine
             Vector3 far = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
             return new Ray(transform.position, far - transform.position);
         }
+    }
+
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        Color = 2,
+        SolidColor = 2,
+        Depth = 3,
+        Nothing = 4
     }
 
     public enum DeviceOrientation

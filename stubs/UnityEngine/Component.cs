@@ -71,6 +71,12 @@ namespace UnityEngine
             return m_GameObject.GetComponents(type);
         }
 
+        public void GetComponents(Type type, List<Component> results)
+        {
+            results.Clear();
+            results.AddRange(m_GameObject.GetComponents(type));
+        }
+
         public T GetComponentInChildren<T>()
         {
             return m_GameObject.GetComponentInChildren<T>();

@@ -33,6 +33,8 @@ namespace UnityEngine
 
         public static Color color { get; set; } = Color.white;
 
+        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+
         public static bool Button(Rect position, string text)
         {
             return Input.GetMouseButtonDown(0)
@@ -67,6 +69,14 @@ namespace UnityEngine
         }
 
         public static void Space(float pixels)
+        {
+        }
+
+        public static void BeginArea(Rect screenRect)
+        {
+        }
+
+        public static void EndArea()
         {
         }
 

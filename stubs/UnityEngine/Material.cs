@@ -22,6 +22,8 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetTexture(int nameID, Texture value) { m_Values[nameID] = value; }
         public void SetMatrix(int nameID, Matrix4x4 value) { m_Values[nameID] = value; }
+        public void SetMatrixArray(int nameID, Matrix4x4[] values) { m_Values[nameID] = values.Clone(); }
+        public void SetVectorArray(int nameID, Vector4[] values) { m_Values[nameID] = values.Clone(); }
 
         public float GetFloat(int nameID) { return Get<float>(nameID); }
         public float GetFloat(string name) { return Get<float>(Shader.PropertyToID(name)); }
@@ -132,6 +134,11 @@ namespace UnityEngine
         public void SetTexture(int nameID, Texture value) { m_Props.SetTexture(nameID, value); }
         public void SetMatrix(string name, Matrix4x4 value) { m_Props.SetMatrix(Shader.PropertyToID(name), value); }
         public void SetMatrix(int nameID, Matrix4x4 value) { m_Props.SetMatrix(nameID, value); }
+
+        public void SetMatrixArray(int nameID, Matrix4x4[] values) { m_Props.SetMatrixArray(nameID, values); }
+        public void SetVectorArray(int nameID, Vector4[] values) { m_Props.SetVectorArray(nameID, values); }
+        public Matrix4x4[] GetMatrixArray(string name) { return m_Props.Get<Matrix4x4[]>(Shader.PropertyToID(name)); }
+        public Vector4[] GetVectorArray(string name) { return m_Props.Get<Vector4[]>(Shader.PropertyToID(name)); }
 
         public float GetFloat(string name) { return m_Props.GetFloat(name); }
         public float GetFloat(int nameID) { return m_Props.GetFloat(nameID); }

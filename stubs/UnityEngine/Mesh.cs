@@ -150,6 +150,13 @@ namespace UnityEngine
             SetIndices(triangles, MeshTopology.Triangles, submesh);
         }
 
+        public void SetTriangles(int[] triangles, int submesh, bool calculateBounds)
+        {
+            SetTriangles(triangles, submesh);
+            if (calculateBounds)
+                RecalculateBounds();
+        }
+
         public void SetTriangles(List<int> triangles, int submesh)
         {
             SetIndices(triangles.ToArray(), MeshTopology.Triangles, submesh);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.ParticleSystem (the engine is not on this machine): it keeps the settings the
-// code gives its modules (each module is a handle onto the system, as in Unity); no particle is simulated.
+// code gives its modules (each module is a handle onto the system, as in Unity), its playing state and time;
+// no particle is simulated.
 namespace UnityEngine
 {
     public enum ParticleSystemScalingMode
@@ -81,6 +82,25 @@ namespace UnityEngine
         internal Transform[] m_Planes = new Transform[6];
 
         public float playbackSpeed { get; set; } = 1f;
+        public bool isPlaying { get; private set; } = true;
+        public float time { get; set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+
+        public void Stop(bool withChildren)
+        {
+            isPlaying = false;
+        }
+
+        /// <summary>Moves the system's time on by t seconds (from 0 when restart) and leaves it paused.</summary>
+        public void Simulate(float t, bool withChildren, bool restart)
+        {
+            time = restart ? t : time + t;
+            isPlaying = false;
+        }
 
         public MainModule main
         {

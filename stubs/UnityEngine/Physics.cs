@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics (the engine is not on this machine): colliders keep their shapes, a raycast
-// hits nothing; PolygonCollider2D.OverlapPoint tests its polygon.
+// hits nothing and no trigger is raised by itself (a test or run sends OnTriggerEnter/OnTriggerExit); PolygonCollider2D.OverlapPoint tests its polygon.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -73,6 +73,12 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
     }
 
     public class Collider2D : Behaviour

@@ -17,6 +17,11 @@ namespace UnityEngine
         public bool receiveShadows { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
 
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get { return transform.worldToLocalMatrix; }
+        }
+
         public bool isVisible
         {
             get { return enabled && gameObject.activeInHierarchy; }
@@ -98,6 +103,18 @@ namespace UnityEngine
         public Mesh sharedMesh { get; set; }
         public bool updateWhenOffscreen { get; set; }
 
+        /// <summary>The pose is the bind pose here (nothing animates), so the baked mesh is a copy of the mesh.</summary>
+        public void BakeMesh(Mesh mesh)
+        {
+            mesh.Clear();
+            if (sharedMesh == null)
+                return;
+            mesh.vertices = sharedMesh.vertices;
+            mesh.normals = sharedMesh.normals;
+            mesh.uv = sharedMesh.uv;
+            mesh.triangles = sharedMesh.triangles;
+        }
+
         public Transform[] bones
         {
             get { return (Transform[])m_Bones.Clone(); }
@@ -108,6 +125,9 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[2];
+
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; } = 1f;
 
         public void SetPosition(int index, Vector3 position)
         {

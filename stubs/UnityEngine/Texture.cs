@@ -156,6 +156,16 @@ namespace UnityEngine
 
         public int depth { get; set; }
 
+        public RenderBuffer colorBuffer
+        {
+            get { return new RenderBuffer(this); }
+        }
+
+        public RenderBuffer depthBuffer
+        {
+            get { return new RenderBuffer(this); }
+        }
+
         public bool Create()
         {
             return true;
@@ -170,6 +180,17 @@ namespace UnityEngine
             if (x < 0 || y < 0 || x >= m_Width || y >= m_Height)
                 return new Color(0f, 0f, 0f, 0f);
             return m_Pixels[y * m_Width + x];
+        }
+    }
+
+    /// <summary>The colour or depth buffer of a render texture.</summary>
+    public struct RenderBuffer
+    {
+        internal readonly RenderTexture m_Texture;
+
+        internal RenderBuffer(RenderTexture texture)
+        {
+            m_Texture = texture;
         }
     }
 

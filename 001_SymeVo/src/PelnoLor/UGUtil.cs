@@ -18,6 +18,11 @@ namespace PelnoLor
         public static int ExtractFirstSpace = 104857600;
 
         /// <summary>
+        /// Whether characters show their action effects and sounds (the game's settings turn them off).
+        /// </summary>
+        public static bool ShowEffect = true;
+
+        /// <summary>
         /// Calls module.func in the game's Lua state and returns its results; null when Lua is not
         /// started or the module has no such function.
         /// </summary>

@@ -38,6 +38,7 @@ public static class Host
             SceneManager.sceneLoaded += (scene, mode) => s_SdkPending |= scene.name == "Start";
         }
         Resources.Register("PanelLogo", BuildPanelLogo());
+        Resources.Register("Hero", BuildHero());
         BuildAwake();
     }
 
@@ -132,7 +133,7 @@ public static class Host
         return tab;
     }
 
-    // Scene "Start": the object of the game's managers.
+    // Scene "Start": the object of the game's managers, and the main camera.
     static void BuildStart()
     {
         GameObject go = new GameObject("GameManager");
@@ -144,6 +145,23 @@ public static class Host
         go.AddComponent<UpdateManager>();
         go.AddComponent<ResourcesManager>();
         go.AddComponent<GameManager>();
+        go.AddComponent<GlobalLua>();
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        camera.AddComponent<MainCamera>();
+    }
+
+    // The character of the "characters" bundle: what its clips' animation events reach (the listener, its sound
+    // source and animator, the right hand's weapon point that effects attach to).
+    static GameObject BuildHero()
+    {
+        GameObject go = new GameObject("Hero");
+        go.AddComponent<Animator>();
+        go.AddComponent<AudioSource>();
+        go.AddComponent<ActionListener>();
+        new GameObject("RWeaponPoint").transform.SetParent(go.transform, false);
+        return go;
     }
 
     // The update-check panel that GameManager loads: the progress bar and its texts.

@@ -69,14 +69,13 @@ namespace UnityEngine
         {
             if (m_Instanced)
                 return;
+            // An empty slot gets an instance of the default material, as in Unity.
             for (int i = 0; i < m_Materials.Length; i++)
             {
-                if (m_Materials[i] != null)
-                {
-                    Material copy = new Material(m_Materials[i]);
-                    copy.name = m_Materials[i].name + " (Instance)";
-                    m_Materials[i] = copy;
-                }
+                Material source = m_Materials[i] != null ? m_Materials[i] : new Material(Shader.Find("Standard")) { name = "Default-Material" };
+                Material copy = new Material(source);
+                copy.name = source.name + " (Instance)";
+                m_Materials[i] = copy;
             }
             m_Instanced = true;
         }

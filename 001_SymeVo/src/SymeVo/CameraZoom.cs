@@ -9,7 +9,7 @@ namespace SymeVo
     /// (elsewhere, unless the pointer is over UI) zooms it m_BaseDelta units per pixel or wheel step, between
     /// m_MinDistance and m_MaxDistance (m_FarDistance in test mode). The zoom area's events call OnPointerDown/Up
     /// and OnDrag/OnEndDrag; no pinch counts while the joystick is held. m_IsZoom is true while a zoom goes on.
-    /// LateUpdate places the camera while IsSetViewPort.
+    /// LateUpdate places the camera while IsSetViewPort; m_ShowUIDistance is for Lua, which hears of each change.
     /// </summary>
     public class CameraZoom : MonoBehaviour
     {
@@ -19,7 +19,6 @@ namespace SymeVo
         public JoyStick m_joyStick;
         public float m_MaxDistance = 12f;
         public float m_FarDistance = 30f;
-        /// <summary>Closer than this the game shows its close-up UI (read by Lua).</summary>
         public float m_ShowUIDistance = 6f;
         public float m_MinDistance = 3f;
         public bool m_IsZoom;
@@ -33,10 +32,24 @@ namespace SymeVo
         float m_InitY;
         bool m_PointerDown;
 
+        /// <summary>
+        /// Kept between the limits; a change is told to Lua's CameraManager (GlobalLua).
+        /// </summary>
         public float Distance
         {
             get { return m_Distance; }
-            set { m_Distance = Mathf.Clamp(value, m_MinDistance, isInTestMode ? m_FarDistance : m_MaxDistance); }
+            set
+            {
+                float distance = Mathf.Clamp(value, m_MinDistance, isInTestMode ? m_FarDistance : m_MaxDistance);
+                if (distance != m_Distance)
+                {
+                    m_Distance = distance;
+                    if (GlobalLua.Instance != null)
+                    {
+                        GlobalLua.Instance.OnCameraDistanceChange(m_Distance);
+                    }
+                }
+            }
         }
 
         void Start()

@@ -11,6 +11,7 @@ end
 
 function UGameManager.UpdateFinish()
     print("UGameManager.UpdateFinish: version " .. PelnoLor.UpdateManager.Instance:GetCurVersion())
+    require("CharacterShow")
 end
 
 print("UGameManager started, version type " .. PelnoLor.GameManager.Instance.CurVersionType)

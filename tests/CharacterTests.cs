@@ -357,4 +357,34 @@ public class CharacterTests
         OnHitEffect.Attach(monster);
         Assert.Equal(effect.EffectColor, m.GetColor("_EdgeColor"));
     }
+
+    [Fact]
+    public void ModelShownInTheUIStandsOnItsOwnStageUntilCleared()
+    {
+        PlayerLoop.Reset();
+        LuaState lua = new LuaScriptMgr().lua;
+        GameObject model = new GameObject("model");
+        UnityEngine.UI.RawImage image = new GameObject("image", typeof(RectTransform)).AddComponent<UnityEngine.UI.RawImage>();
+        ((RectTransform)image.transform).sizeDelta = new Vector2(256f, 320f);
+        lua.DoString(@"
+            function Show(model, image, position, rotation)
+                local rtt = XModelRTTMgr.Instance
+                rtt:ShowObjModelRTT(1, model, image, position, rotation)
+                return rtt:GetModelRTTNum()
+            end");
+        Assert.Equal(1L, Convert.ToInt64(lua.GetFunction("Show").Call(model, image, new Vector3(0f, -1f, 4f), new Vector3(0f, 180f, 0f))[0]));
+
+        Transform stage = model.transform.parent;
+        Assert.Equal(new Vector3(100f, -1001f, 4f), model.transform.position);
+        Camera camera = stage.GetComponentInChildren<Camera>();
+        Assert.Same(camera.targetTexture, image.texture);
+        Assert.Equal(256, image.texture.width);
+        Assert.Equal(320, image.texture.height);
+
+        XModelRTTMgr.GetInstance().ClearModelRTT();
+        PlayerLoop.RunFrames(1, 0.02f);
+        Assert.Null(image.texture);
+        Assert.False(model);
+        Assert.Equal(0, XModelRTTMgr.GetInstance().GetModelRTTNum());
+    }
 }

@@ -285,4 +285,44 @@ public class SceneEffectsTests
         PlayerLoop.RunFrames(1, 0.05f);
         Assert.False(PlayerPrefs.HasKey("BgSwitch_Enable"));
     }
+
+    [Fact]
+    public void BloomFreezesTheCloseUpIntoTheMaskAndHideBringsTheSceneBack()
+    {
+        PlayerLoop.Reset();
+        GameObject program = new GameObject("Program");
+        GameObject control = new GameObject("CameraControl");
+        control.transform.SetParent(program.transform, false);
+        Camera closeUp = MainCamera(Vector3.zero, Vector3.forward);
+        closeUp.name = "Camera-CloseUp";
+        closeUp.transform.SetParent(control.transform, false);
+        BlurEffect blur = closeUp.gameObject.AddComponent<BlurEffect>();
+        blur.enabled = false;
+        UIBloom bloom = new GameObject("bloom").AddComponent<UIBloom>();
+        bloom.rawImage = new GameObject("image", typeof(RectTransform)).AddComponent<UnityEngine.UI.RawImage>();
+        bloom.rawImage.gameObject.SetActive(false);
+        bloom.MaskRT = new RenderTexture(64, 64, 0);
+        RenderSettings.fog = true;
+        Color ambient = RenderSettings.ambientLight;
+
+        bloom.BlurBG();
+        Assert.True(blur.enabled);
+        Assert.Same(bloom.MaskRT, closeUp.targetTexture);
+        Assert.False(closeUp.gameObject.activeSelf);
+        Assert.True(bloom.rawImage.gameObject.activeSelf);
+        Assert.Equal(Color.white, RenderSettings.ambientLight);
+        Assert.False(RenderSettings.fog);
+
+        bloom.BlurHide();
+        Assert.False(blur.enabled);
+        Assert.Null(closeUp.targetTexture);
+        Assert.True(closeUp.gameObject.activeSelf);
+        Assert.True(RenderSettings.fog);
+        Assert.Equal(ambient, RenderSettings.ambientLight);
+        // The effect's callback is the bloom's: the blur, once done, shows the image again.
+        bloom.rawImage.gameObject.SetActive(false);
+        blur.callback();
+        Assert.True(bloom.rawImage.gameObject.activeSelf);
+        RenderSettings.fog = false;
+    }
 }

@@ -17,6 +17,11 @@ namespace UnityEngine
         public bool receiveShadows { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
 
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get { return transform.worldToLocalMatrix; }
+        }
+
         public bool isVisible
         {
             get { return enabled && gameObject.activeInHierarchy; }
@@ -64,14 +69,13 @@ namespace UnityEngine
         {
             if (m_Instanced)
                 return;
+            // An empty slot gets an instance of the default material, as in Unity.
             for (int i = 0; i < m_Materials.Length; i++)
             {
-                if (m_Materials[i] != null)
-                {
-                    Material copy = new Material(m_Materials[i]);
-                    copy.name = m_Materials[i].name + " (Instance)";
-                    m_Materials[i] = copy;
-                }
+                Material source = m_Materials[i] != null ? m_Materials[i] : new Material(Shader.Find("Standard")) { name = "Default-Material" };
+                Material copy = new Material(source);
+                copy.name = source.name + " (Instance)";
+                m_Materials[i] = copy;
             }
             m_Instanced = true;
         }
@@ -98,6 +102,18 @@ namespace UnityEngine
         public Mesh sharedMesh { get; set; }
         public bool updateWhenOffscreen { get; set; }
 
+        /// <summary>The pose is the bind pose here (nothing animates), so the baked mesh is a copy of the mesh.</summary>
+        public void BakeMesh(Mesh mesh)
+        {
+            mesh.Clear();
+            if (sharedMesh == null)
+                return;
+            mesh.vertices = sharedMesh.vertices;
+            mesh.normals = sharedMesh.normals;
+            mesh.uv = sharedMesh.uv;
+            mesh.triangles = sharedMesh.triangles;
+        }
+
         public Transform[] bones
         {
             get { return (Transform[])m_Bones.Clone(); }
@@ -108,6 +124,9 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[2];
+
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; } = 1f;
 
         public void SetPosition(int index, Vector3 position)
         {

@@ -9,6 +9,18 @@ using LitJson_2;
 /// </summary>
 public class HttpHelper
 {
+    /// <summary>
+    /// One questionnaire of the controller's list, for Lua: its id, its open time span and the command that
+    /// opens it.
+    /// </summary>
+    public class QuestionnaireDataCtrl
+    {
+        public int qid;
+        public int start_time;
+        public int end_time;
+        public string command;
+    }
+
     public static readonly HttpHelper instance = new HttpHelper();
 
     List<NoticeDataCtrl> m_noticeList;

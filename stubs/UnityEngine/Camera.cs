@@ -14,6 +14,7 @@ namespace UnityEngine
         public float depth;
         public int cullingMask = -1;
         public RenderTexture targetTexture;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 
         public static Camera main
         {
@@ -87,6 +88,15 @@ namespace UnityEngine
             Vector3 far = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
             return new Ray(transform.position, far - transform.position);
         }
+    }
+
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        Color = 2,
+        SolidColor = 2,
+        Depth = 3,
+        Nothing = 4
     }
 
     public enum DeviceOrientation

@@ -16,6 +16,7 @@ namespace UnityEngine
     public sealed class GUISkin : ScriptableObject
     {
         public GUIStyle label = new GUIStyle();
+        public GUIStyle button = new GUIStyle();
 
         public GUIStyle GetStyle(string styleName)
         {

@@ -9,6 +9,9 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; set; }
 
+        /// <summary>The fingers on the screen: none unless a test sets them.</summary>
+        public static Touch[] touches { get; set; } = new Touch[0];
+
         /// <summary>A tap at position, in pixels from the bottom left of the screen.</summary>
         public static void Tap(Vector3 position)
         {

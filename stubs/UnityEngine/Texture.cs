@@ -92,6 +92,16 @@ namespace UnityEngine
             SetPixels(Array.ConvertAll(colors, c => (Color)c));
         }
 
+        public Color GetPixel(int x, int y)
+        {
+            return m_Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)];
+        }
+
+        public Color32[] GetPixels32()
+        {
+            return Array.ConvertAll(m_Pixels, c => (Color32)c);
+        }
+
         /// <summary>
         /// Takes the size of a PNG; its pixels are left blank (no image decoder here, as with missing art).
         /// Other data is refused.

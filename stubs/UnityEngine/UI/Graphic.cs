@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.UI.Graphic and MaskableGraphic (the engine is not on this machine): colour and
-// material are kept; drawing is a no-op, so no mesh is rebuilt when one is marked dirty.
+// material are kept; drawing is a no-op. A graphic marked dirty builds its mesh (OnPopulateMesh) at once, where
+// Unity waits for the canvas update; nothing draws it.
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -19,6 +20,11 @@ namespace UnityEngine.UI
         }
 
         protected bool useLegacyMeshGeneration { get; set; }
+
+        public RectTransform rectTransform
+        {
+            get { return transform as RectTransform; }
+        }
 
         public virtual Color color
         {
@@ -42,6 +48,7 @@ namespace UnityEngine.UI
 
         public virtual void SetVerticesDirty()
         {
+            OnPopulateMesh(new VertexHelper());
         }
 
         protected virtual void OnPopulateMesh(VertexHelper vh)

@@ -21,6 +21,11 @@ namespace UnityEngine.UI
             m_Indices.Clear();
         }
 
+        public void PopulateUIVertex(ref UIVertex vertex, int i)
+        {
+            vertex = m_Verts[i];
+        }
+
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
         {
             m_Verts.Add(new UIVertex { position = position, color = color, uv0 = uv0 });

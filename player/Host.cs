@@ -38,6 +38,7 @@ public static class Host
             SceneManager.sceneLoaded += (scene, mode) => s_SdkPending |= scene.name == "Start";
         }
         Resources.Register("PanelLogo", BuildPanelLogo());
+        Resources.Register("SymeVo.UIModule", BuildUIModuleWindow());
         BuildAwake();
     }
 
@@ -144,6 +145,19 @@ public static class Host
         go.AddComponent<UpdateManager>();
         go.AddComponent<ResourcesManager>();
         go.AddComponent<GameManager>();
+    }
+
+    // The window of a UIModule opened by its own class's name (SymeVo.UIModule): a LuaButton and a GridView list
+    // whose hidden template item is a text.
+    static GameObject BuildUIModuleWindow()
+    {
+        GameObject go = UI("SymeVo.UIModule", null);
+        go.SetActive(false);
+        UI<LuaButton>("Button", go.transform);
+        GridView list = UI<GridView>("List", go.transform);
+        list.prefabItem = UI<Text>("Item", list.transform).gameObject;
+        go.SetActive(true);
+        return go;
     }
 
     // The update-check panel that GameManager loads: the progress bar and its texts.

@@ -105,7 +105,8 @@ namespace LuaInterface
             return 0;
         }
 
-        // __index of module tables: UnityEngine.GameObject and the like without a wrap become class tables of the type.
+        // __index of module tables (and of _G): UnityEngine.GameObject and the like without a wrap become class tables
+        // of the type.
         internal static int TypeIndex(IntPtr L)
         {
             LuaState s = LuaState.Get(L);

@@ -80,6 +80,7 @@ local function cnewindex(t, k, v)
     return rsnewidx(t, k, v)
 end
 local cmeta, mmeta = {__index = cindex, __newindex = cnewindex}, {__index = rtype}
+setmetatable(G, mmeta) -- a global name that Lua never set may be a C# type of no namespace (rtype)
 local function newclass(c)
     if rawget(c, GET) == nil then rawset(c, GET, {}) rawset(c, SET, {}) end
     rawset(c, '__index', iindex) rawset(c, '__newindex', inewindex) rawset(c, '__gc', gc)

@@ -164,6 +164,10 @@ namespace SymeVo
 
 		void CreatedUI()
 		{
+			if (m_WndObject == null)
+			{
+				m_WndObject = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>(PrefabName));
+			}
 			if (m_WndObject != null)
 			{
 				m_WndObject.SetActive(true);
@@ -301,6 +305,8 @@ namespace SymeVo
 			OnLoadPretreat();
 			yield return CoroutineManager.StartCoroutine(LoadDepend());
 			yield return null;
+			AddLoadList(PrefabName, LoadSate.LoadSate_Done);
+			CreatedUI();
 		}
 
 		IEnumerator LoadDepend()

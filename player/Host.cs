@@ -55,7 +55,10 @@ public static class Host
         }
     }
 
-    static GameObject UI(string name, Transform parent, params Type[] components)
+    /// <summary>
+    /// A UI object (RectTransform) under parent with those components, as the scenes and prefabs hold them.
+    /// </summary>
+    public static GameObject UI(string name, Transform parent, params Type[] components)
     {
         GameObject go = new GameObject(name, typeof(RectTransform));
         go.transform.SetParent(parent, false);

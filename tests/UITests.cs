@@ -380,8 +380,7 @@ public class UITests
         RectTransform content = Rect(UI("Content", go.transform), 900, 100);
         scroll.content = content;
         UIScrollRectLoop loop = go.AddComponent<UIScrollRectLoop>();
-        loop.m_PageLen = 300;
-        loop.m_Callback = Lua(mgr, "Page");
+        Lua(mgr, "function(l) l.m_PageLen = 300 l.m_Callback = Page end").Call(loop);
         PagePoint dots = UI("Dots", null, typeof(PagePoint)).GetComponent<PagePoint>();
         for (int i = 0; i < 4; i++)
             UI("Dot" + i, dots.transform, typeof(Toggle));
@@ -415,8 +414,7 @@ public class UITests
         RectTransform rt = Rect(go, 400, 100);
         rt.pivot = new Vector2(0f, 1f);
         text.fontSize = 20;
-        text.HrefClickLua = Lua(mgr, "Link");
-        text.text = "Visit <a href=shop>the shop</a> now";
+        Lua(mgr, "function(t) t.HrefClickLua = Link t.text = 'Visit <a href=shop>the shop</a> now' end").Call(text);
 
         // Characters are 10 wide from the top left; the label starts after "Visit " and the colour tag.
         float labelX = (6 + "<color=#00a0ffff>".Length) * 10 + 5;
@@ -434,9 +432,8 @@ public class UITests
         mgr.lua.DoString("tip = { shown = 0 } function tip.Show(go, self) self.shown = self.shown + 1 end function tip.Hide(go, self) self.shown = self.shown - 1 self.last = go.name end");
         GameObject go = UI("Skill", null);
         PressTip press = go.AddComponent<PressTip>();
-        press.m_luaTable = (LuaTable)Global(mgr, "tip");
-        press.OnPressedEvent = Lua(mgr, "tip.Show");
-        press.OnReleaseEvent = Lua(mgr, "tip.Hide");
+        // Lua sets it up through PressTip's wrap.
+        Lua(mgr, "function(p) p.m_luaTable = tip p.OnPressedEvent = tip.Show p.OnReleaseEvent = tip.Hide end").Call(press);
 
         ExecuteEvents.Execute(go, Pointer(0, 0), ExecuteEvents.pointerDownHandler);
         Assert.Equal(1, Number(mgr, "tip.shown"));

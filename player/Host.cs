@@ -39,6 +39,7 @@ public static class Host
         }
         Resources.Register("PanelLogo", BuildPanelLogo());
         Resources.Register("Hero", BuildHero());
+        Resources.Register("SymeVo.UIModule", BuildUIModuleWindow());
         BuildAwake();
     }
 
@@ -55,7 +56,10 @@ public static class Host
         }
     }
 
-    static GameObject UI(string name, Transform parent, params Type[] components)
+    /// <summary>
+    /// A UI object (RectTransform) under parent with those components, as the scenes and prefabs hold them.
+    /// </summary>
+    public static GameObject UI(string name, Transform parent, params Type[] components)
     {
         GameObject go = new GameObject(name, typeof(RectTransform));
         go.transform.SetParent(parent, false);
@@ -164,6 +168,19 @@ public static class Host
         go.AddComponent<AudioSource>();
         go.AddComponent<ActionListener>();
         new GameObject("RWeaponPoint").transform.SetParent(go.transform, false);
+        return go;
+    }
+
+    // The window of a UIModule opened by its own class's name (SymeVo.UIModule): a LuaButton and a GridView list
+    // whose hidden template item is a text.
+    static GameObject BuildUIModuleWindow()
+    {
+        GameObject go = UI("SymeVo.UIModule", null);
+        go.SetActive(false);
+        UI<LuaButton>("Button", go.transform);
+        GridView list = UI<GridView>("List", go.transform);
+        list.prefabItem = UI<Text>("Item", list.transform).gameObject;
+        go.SetActive(true);
         return go;
     }
 

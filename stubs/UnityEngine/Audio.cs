@@ -30,6 +30,11 @@ namespace UnityEngine
             isPlaying = false;
         }
 
+        public void PlayOneShot(AudioClip clip)
+        {
+            PlayOneShot(clip, 1f);
+        }
+
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             oneShots.Add(new OneShot { clip = clip, volumeScale = volumeScale });

@@ -34,6 +34,11 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; set; }
 
+        public static Touch[] touches
+        {
+            get { return (Touch[])s_Touches.Clone(); }
+        }
+
         /// <summary>A tap at position, in pixels from the bottom left of the screen.</summary>
         public static void Tap(Vector3 position)
         {

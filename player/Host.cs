@@ -38,6 +38,7 @@ public static class Host
             SceneManager.sceneLoaded += (scene, mode) => s_SdkPending |= scene.name == "Start";
         }
         Resources.Register("PanelLogo", BuildPanelLogo());
+        Resources.Register("DlgTips", BuildDlgTips());
         BuildAwake();
     }
 
@@ -139,6 +140,7 @@ public static class Host
         go.AddComponent<TimeSliceManager>();
         go.AddComponent<TimerManager>();
         go.AddComponent<LuaRefUpdater>();
+        go.AddComponent<GlobalLua>();
         go.AddComponent<UGAME.LODManager>();
         go.AddComponent<ShowUpdate>();
         go.AddComponent<UpdateManager>();
@@ -158,5 +160,28 @@ public static class Host
         logo.numProc = UI<Text>("ProTxt", go.transform);
         go.SetActive(true);
         return go;
+    }
+
+    // The error dialog that DlgTipsCSharp loads ("DlgTips"): its texts and the OK, Cancel and single OK buttons.
+    static GameObject BuildDlgTips()
+    {
+        GameObject go = UI("DlgTips", null);
+        go.SetActive(false);
+        DlgTips dlg = go.AddComponent<DlgTips>();
+        dlg.m_Title = UI<Text>("Title", go.transform);
+        dlg.mDesc = UI<Text>("Desc", go.transform);
+        dlg.m_Desc_Content2 = UI<Text>("Desc2", go.transform);
+        dlg.mOK = DlgButton("OK", go.transform);
+        dlg.mCancel = DlgButton("Cancel", go.transform);
+        dlg.mOK_Single = DlgButton("OKSingle", go.transform);
+        go.SetActive(true);
+        return go;
+    }
+
+    static LuaButton DlgButton(string name, Transform parent)
+    {
+        LuaButton button = UI<LuaButton>(name, parent);
+        UI<Text>("Text", button.transform);
+        return button;
     }
 }

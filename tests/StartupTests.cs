@@ -46,7 +46,7 @@ public class StartupTests
         return server;
     }
 
-    static bool RunUntil(Func<bool> done, int maxFrames)
+    internal static bool RunUntil(Func<bool> done, int maxFrames)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
         {
@@ -56,7 +56,7 @@ public class StartupTests
         return done();
     }
 
-    static object LuaGlobal(string name)
+    internal static object LuaGlobal(string name)
     {
         return LuaScriptMgr.Instance.lua.DoString("return " + name)[0];
     }

@@ -56,7 +56,7 @@ public class ResPackageInfo
     /// otherwise it runs synchronously after the hash check.
     /// </summary>
     private const int CpuCount = 2;
-    static readonly string AllResDir = PelnoLor.Define.DataPath + "AllResources/";
+    static string AllResDir { get { return PelnoLor.Define.DataPath + "AllResources/"; } }
     public const string PlayerPfresKeyFormat = "ResPkgKey.{0}";
 
     private ResPkgConfig.ResPackage m_config;
@@ -264,6 +264,7 @@ public class ResPackageInfo
             if (state.NeedDownload)
             {
                 m_downloadSet.Add(state);
+                state.OnCompleted -= OnABDownloaded;
                 state.OnCompleted += OnABDownloaded;
             }
         }

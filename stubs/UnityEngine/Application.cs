@@ -81,7 +81,7 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static string lastOpenedURL { get; private set; }
-        public static bool quitRequested { get; private set; }
+        public static bool quitRequested { get; internal set; }
 
         public static bool isPlaying
         {
@@ -91,6 +91,7 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             lastOpenedURL = url;
+            Debug.Log("Application.OpenURL " + url);
         }
 
         public static void Quit()

@@ -40,8 +40,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Finishes the asynchronous operations in flight, destroys every object and clears the loop and the clock,
-        /// for a fresh start.
+        /// Finishes the asynchronous operations in flight, destroys every object and clears the loop, the clock and a
+        /// quit request, for a fresh start.
         /// </summary>
         public static void Reset()
         {
@@ -56,6 +56,7 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
             Time.Reset();
+            Application.quitRequested = false;
         }
 
         static void CompleteDeferred()

@@ -37,7 +37,8 @@ namespace UnityEngine
         {
             this.url = url;
             Uri uri;
-            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && !uri.IsFile)
+            // "file:///" put before an absolute path makes four slashes: Unity reads that path.
+            if (Uri.TryCreate(url.Replace("file:////", "file:///"), UriKind.Absolute, out uri) && !uri.IsFile)
             {
                 m_Task = Task.Run(() => Fetch(uri, form));
                 return;

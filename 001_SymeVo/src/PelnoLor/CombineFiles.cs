@@ -224,6 +224,7 @@ namespace PelnoLor
         {
             while (stream.Length - stream.Position < size)
             {
+                SplitThread.StopIfAborted();
                 Thread.Sleep(100);
             }
         }
@@ -239,6 +240,9 @@ namespace PelnoLor
         /// </summary>
         public class SplitThread
         {
+            // .NET has no Thread.Abort: Abort and a new Begin let the thread go (m_thread no longer names it), and
+            // the thread ends at its next wait with ThreadInterruptedException, caught and kept as Mono's abort was.
+            [ThreadStatic] static SplitThread t_running;
             Thread m_thread;
             string m_filePath;
             string m_baseDir;
@@ -257,17 +261,19 @@ namespace PelnoLor
             public void Begin()
             {
                 // Starting again abandons any earlier run.
-                if(m_thread != null)
-                {
-                    m_thread.Abort();
-                }
-
                 m_thread = new Thread(Split);
                 m_thread.Start();
             }
 
+            internal static void StopIfAborted()
+            {
+                if (t_running != null && t_running.m_thread != Thread.CurrentThread)
+                    throw new ThreadInterruptedException("split thread aborted");
+            }
+
             private void Split()
             {
+                t_running = this;
                 Debugger.Log("split begin");
                 m_e = null;
                 FileStream inputStream = null;
@@ -279,6 +285,7 @@ namespace PelnoLor
                     // timeout.
                     while (!File.Exists(m_filePath))
                     {
+                        StopIfAborted();
                         Thread.Sleep(10);
                     }
                     Debugger.Log("m_filePath: " + m_filePath + "is Exist");
@@ -365,11 +372,7 @@ namespace PelnoLor
 
             public void Abort()
             {
-                if(m_thread != null)
-                {
-                    m_thread.Abort();
-                    m_thread = null;
-                }
+                m_thread = null;
             }
 
             public bool Join(int millisecondsTimeout)

@@ -1,14 +1,15 @@
 -- The game's Lua entry for the update jobs (content that this repository doesn't hold): it logs what reaches it
--- and plays the game's part around the update: the update panel, the new-package notice (its download button is
--- pressed as soon as a notice fills it), the manifest load when no update brought one, and on UpdateFinish the
--- updated script and note, an event posted to the local server, and the castle, whose package
--- is downloaded when the castle is first loaded (paused after 0.4 s, resumed 1.5 s later).
+-- and plays the game's part around the update: the manifest of the data path loaded as Lua starts (the game's UI,
+-- the error dialog too, comes from bundles), the update panel, the new-package notice (its download button is
+-- pressed as soon as a notice fills it), and once the update is over the updated script and note, an event posted
+-- to the local server, and the castle, whose package is downloaded when the castle is first loaded (paused after
+-- 0.4 s, resumed 1.5 s later).
 UGameManager = {}
 UIPnlLoginNotice_NewPackage = { notices = {} }
 
 local server = "http://127.0.0.1:18708"
 local refs = SymeVo.RefSet.New()
-local manifestLoaded = false
+local started = false
 local downloadPressed = false
 
 -- A countdown of the game's UI (TextTimerTick) that calls fn after the given seconds.
@@ -73,13 +74,11 @@ end
 
 function UGameManager.UpdateFinish()
     local um = PelnoLor.UpdateManager.Instance
-    if not um.curHasUpdate and not manifestLoaded then
-        -- No update brought a manifest: the game loads the one of its data path.
-        manifestLoaded = true
-        local dir = PelnoLor.Define.DownLoadPath
-        SymeVo.ResourcesManager.Instance:LoadMainfest("file://" .. dir, dir)
+    -- The first message is the one of the manifest load below, before the update check is over.
+    if started or not um:IsUpdateOver() then
         return
     end
+    started = true
     print("UGameManager.UpdateFinish: version " .. um:GetCurVersion() .. ", " .. logoText())
     if pcall(require, "UpdateNews") then
         print("UpdateNews: " .. UpdateNews.text)
@@ -116,3 +115,5 @@ function UGameManager.UpdateFinish()
 end
 
 print("UGameManager started, version type " .. PelnoLor.GameManager.Instance.CurVersionType)
+local dir = PelnoLor.Define.DownLoadPath
+SymeVo.ResourcesManager.Instance:LoadMainfest("file://" .. dir, dir)

@@ -40,6 +40,7 @@ public static class Host
         Resources.Register("PanelLogo", BuildPanelLogo());
         Resources.Register("Hero", BuildHero());
         Resources.Register("SymeVo.UIModule", BuildUIModuleWindow());
+        Resources.Register("DlgTips", BuildDlgTips());
         BuildAwake();
     }
 
@@ -144,6 +145,7 @@ public static class Host
         go.AddComponent<TimeSliceManager>();
         go.AddComponent<TimerManager>();
         go.AddComponent<LuaRefUpdater>();
+        go.AddComponent<GlobalLua>();
         go.AddComponent<UGAME.LODManager>();
         go.AddComponent<ShowUpdate>();
         go.AddComponent<UpdateManager>();
@@ -152,7 +154,6 @@ public static class Host
         go.AddComponent<PelnoLor.Net.NetworkManager>();
         go.AddComponent<GameManager>();
         go.AddComponent<ServerList>();
-        go.AddComponent<GlobalLua>();
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
@@ -196,5 +197,28 @@ public static class Host
         logo.numProc = UI<Text>("ProTxt", go.transform);
         go.SetActive(true);
         return go;
+    }
+
+    // The error dialog that DlgTipsCSharp loads ("DlgTips"): its texts and the OK, Cancel and single OK buttons.
+    static GameObject BuildDlgTips()
+    {
+        GameObject go = UI("DlgTips", null);
+        go.SetActive(false);
+        DlgTips dlg = go.AddComponent<DlgTips>();
+        dlg.m_Title = UI<Text>("Title", go.transform);
+        dlg.mDesc = UI<Text>("Desc", go.transform);
+        dlg.m_Desc_Content2 = UI<Text>("Desc2", go.transform);
+        dlg.mOK = DlgButton("OK", go.transform);
+        dlg.mCancel = DlgButton("Cancel", go.transform);
+        dlg.mOK_Single = DlgButton("OKSingle", go.transform);
+        go.SetActive(true);
+        return go;
+    }
+
+    static LuaButton DlgButton(string name, Transform parent)
+    {
+        LuaButton button = UI<LuaButton>(name, parent);
+        UI<Text>("Text", button.transform);
+        return button;
     }
 }

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using LitJson_2;
 
 /// <summary>
-/// Keeps the notices of the controller's last answer to "notice". The answer is a JSON array of
-/// notices, or an object that holds it under "data"; each notice has id, optype, server, title and
-/// content.
+/// Keeps the notices of the controller's last answer to "notice". The answer is a JSON object that
+/// holds the notices under "data"; each notice has id, optype, server, title and content.
 /// </summary>
 public class HttpHelper
 {
@@ -83,38 +82,19 @@ public class HttpHelper
 
     static List<NoticeDataCtrl> ParseNotices(string text)
     {
-        JsonData jd = JsonMapper.ToObject(text);
-        if (!jd.IsArray)
-        {
-            jd = jd["data"];
-        }
+        JsonData jd = JsonMapper.ToObject(text)["data"];
         List<NoticeDataCtrl> list = new List<NoticeDataCtrl>();
         for (int i = 0; i < jd.Count; i++)
         {
             JsonData item = jd[i];
             NoticeDataCtrl notice = new NoticeDataCtrl();
-            notice.id = ToInt(GetString(item, "id"));
-            notice.optype = ToInt(GetString(item, "optype"));
-            notice.server = GetString(item, "server");
-            notice.title = GetString(item, "title");
-            notice.content = GetString(item, "content");
+            notice.id = ServerList.ToInt32(ServerList.Get(item, "id"));
+            notice.optype = ServerList.ToInt32(ServerList.Get(item, "optype"));
+            notice.server = ServerList.Get(item, "server");
+            notice.title = ServerList.Get(item, "title");
+            notice.content = ServerList.Get(item, "content");
             list.Add(notice);
         }
         return list;
-    }
-
-    static string GetString(JsonData item, string key)
-    {
-        if (!item.ContainsKey(key) || item[key] == null)
-        {
-            return string.Empty;
-        }
-        return item[key].ToString();
-    }
-
-    static int ToInt(string s)
-    {
-        int value;
-        return int.TryParse(s, out value) ? value : 0;
     }
 }

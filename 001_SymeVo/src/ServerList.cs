@@ -225,8 +225,7 @@ public class ServerList : MonoBehaviour
     }
 
     /// <summary>
-    /// An answer with the roles (a JSON array of roles, or an object holding it under "roles"); a refusal leaves
-    /// the roles as they were.
+    /// An answer with the roles (under "roles"); a refusal leaves the roles as they were.
     /// </summary>
     void TakeRoles(string kind, string text)
     {
@@ -237,7 +236,7 @@ public class ServerList : MonoBehaviour
             RolesFailed(kind, refusal);
             return;
         }
-        SetRoles(ParseRoles(jd.IsArray ? jd : CheckHasKey(jd, "roles") ? jd["roles"] : null));
+        SetRoles(ParseRoles(CheckHasKey(jd, "roles") ? jd["roles"] : null));
         UGUtil.CallMethod("LoginPanel", "OnRoles", kind);
     }
 
@@ -449,9 +448,12 @@ public class ServerList : MonoBehaviour
         return jd;
     }
 
-    string Get(JsonData jd, string key)
+    /// <summary>
+    /// The value under key as text, else old; HttpHelper and SuperSDKData read their JSON with it too.
+    /// </summary>
+    public static string Get(JsonData jd, string key, string old = "")
     {
-        return CheckHasKey(jd, key) && jd[key] != null ? jd[key].ToString() : string.Empty;
+        return JsonDataContainsKey(jd, key) && jd[key] != null ? jd[key].ToString() : old;
     }
 
     public bool CheckHasKey(JsonData jsonData, string key)
@@ -488,6 +490,11 @@ public class ServerList : MonoBehaviour
     }
 
     public int TryParseInt32(string s)
+    {
+        return ToInt32(s);
+    }
+
+    public static int ToInt32(string s)
     {
         int value;
         return int.TryParse(s, out value) ? value : 0;

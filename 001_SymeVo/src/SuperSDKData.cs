@@ -43,10 +43,10 @@ public class SuperSDKData
         try
         {
             JsonData jd = JsonMapper.ToObject(text);
-            GameId = Get(jd, "game_id", GameId);
-            OpId = Get(jd, "op_id", OpId);
-            GameOpId = Get(jd, "game_op_id", GameOpId);
-            Country = Get(jd, "country", Country);
+            GameId = ServerList.Get(jd, "game_id", GameId);
+            OpId = ServerList.Get(jd, "op_id", OpId);
+            GameOpId = ServerList.Get(jd, "game_op_id", GameOpId);
+            Country = ServerList.Get(jd, "country", Country);
         }
         catch (Exception ex)
         {
@@ -71,14 +71,5 @@ public class SuperSDKData
         OpId = string.Empty;
         GameOpId = string.Empty;
         Country = string.Empty;
-    }
-
-    static string Get(JsonData jd, string name, string old)
-    {
-        if (jd.ContainsKey(name) && jd[name] != null)
-        {
-            return jd[name].ToString();
-        }
-        return old;
     }
 }

@@ -240,8 +240,8 @@ namespace PelnoLor
         /// </summary>
         public class SplitThread
         {
-            // .NET has no Thread.Abort: Abort and a new Begin let the thread go (m_thread no longer names it), and
-            // the thread ends at its next wait with ThreadInterruptedException, caught and kept as Mono's abort was.
+            // Abort and a new Begin let the thread go (m_thread no longer names it); the thread ends at its next
+            // wait with ThreadInterruptedException, which Split catches and keeps as its exception.
             [ThreadStatic] static SplitThread t_running;
             Thread m_thread;
             string m_filePath;

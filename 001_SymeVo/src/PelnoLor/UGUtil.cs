@@ -177,15 +177,7 @@ namespace PelnoLor
             {
                 return root;
             }
-            for (int i = 0; i < root.childCount; i++)
-            {
-                Transform found = FindInHierarchy(root.GetChild(i), name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            return UnityEngineExtends.GetChildByName(root, name);
         }
 
         /// <summary>

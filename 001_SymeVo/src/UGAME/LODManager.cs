@@ -153,7 +153,7 @@ namespace UGAME
             {
                 return;
             }
-            DlgTipsCSharp.Instance.ShowErrorTips(DlgTipsCSharp.DlgTipsType.OK_Cancel, "提示", "当前画面不够流畅，是否降低画质？", "确定", "取消", (result) =>
+            DlgTipsCSharp.Instance.ShowErrorTips(DlgTipsCSharp.DlgTipsType.OK_Cancel, KVconfig.GetStrById(10044), KVconfig.GetStrById(10045), KVconfig.GetStrById(10003), KVconfig.GetStrById(10004), (result) =>
             {
                 if (result == DlgTipsCSharp.DlgCallBackType.YES)
                 {

@@ -11,531 +11,624 @@ public static partial class DelegateFactory
 {
     public delegate System.Delegate DelegateValue(LuaFunction func, LuaTable self, bool flag);
 
-    public static Delegate System_Action(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action(() =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_Event targetFunc0 = new DelegateFactory.System_Action_Event(func);
-            System.Action def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action)delegate () {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_Event targetFunc1 = new DelegateFactory.System_Action_Event(func, self);
-        System.Action def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_Event target = new DelegateFactory.System_Action_Event(func);
+            System.Action result = new System.Action(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_Event target = new DelegateFactory.System_Action_Event(func, self);
+            System.Action result = new System.Action(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate UnityEngine_Events_UnityAction(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new UnityEngine.Events.UnityAction(() =>{});
-        if (!flag)
-        {
-            DelegateFactory.UnityEngine_Events_UnityAction_Event targetFunc0 = new DelegateFactory.UnityEngine_Events_UnityAction_Event(func);
-            UnityEngine.Events.UnityAction def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate UnityEngine_Events_UnityAction(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (UnityEngine.Events.UnityAction)delegate () {
+    return ;
+            };
         }
-        DelegateFactory.UnityEngine_Events_UnityAction_Event targetFunc1 = new DelegateFactory.UnityEngine_Events_UnityAction_Event(func, self);
-        UnityEngine.Events.UnityAction def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.UnityEngine_Events_UnityAction_Event target = new DelegateFactory.UnityEngine_Events_UnityAction_Event(func);
+            UnityEngine.Events.UnityAction result = new UnityEngine.Events.UnityAction(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.UnityEngine_Events_UnityAction_Event target = new DelegateFactory.UnityEngine_Events_UnityAction_Event(func, self);
+            UnityEngine.Events.UnityAction result = new UnityEngine.Events.UnityAction(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Predicate_int(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Predicate<int>((param0) => false);
-        if (!flag)
-        {
-            DelegateFactory.System_Predicate_int_Event targetFunc0 = new DelegateFactory.System_Predicate_int_Event(func);
-            System.Predicate<int> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Predicate_int(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Predicate<int>)delegate (System.Int32 param0) {
+    return false;
+            };
         }
-        DelegateFactory.System_Predicate_int_Event targetFunc1 = new DelegateFactory.System_Predicate_int_Event(func, self);
-        System.Predicate<int> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Predicate_int_Event target = new DelegateFactory.System_Predicate_int_Event(func);
+            System.Predicate<int> result = new System.Predicate<int>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Predicate_int_Event target = new DelegateFactory.System_Predicate_int_Event(func, self);
+            System.Predicate<int> result = new System.Predicate<int>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_int(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<int>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_int_Event targetFunc0 = new DelegateFactory.System_Action_int_Event(func);
-            System.Action<int> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_int(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<int>)delegate (System.Int32 param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_int_Event targetFunc1 = new DelegateFactory.System_Action_int_Event(func, self);
-        System.Action<int> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_int_Event target = new DelegateFactory.System_Action_int_Event(func);
+            System.Action<int> result = new System.Action<int>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_int_Event target = new DelegateFactory.System_Action_int_Event(func, self);
+            System.Action<int> result = new System.Action<int>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Comparison_int(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Comparison<int>((param0, param1) => 0);
-        if (!flag)
-        {
-            DelegateFactory.System_Comparison_int_Event targetFunc0 = new DelegateFactory.System_Comparison_int_Event(func);
-            System.Comparison<int> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Comparison_int(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Comparison<int>)delegate (System.Int32 param0,System.Int32 param1) {
+    return 0;
+            };
         }
-        DelegateFactory.System_Comparison_int_Event targetFunc1 = new DelegateFactory.System_Comparison_int_Event(func, self);
-        System.Comparison<int> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Comparison_int_Event target = new DelegateFactory.System_Comparison_int_Event(func);
+            System.Comparison<int> result = new System.Comparison<int>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Comparison_int_Event target = new DelegateFactory.System_Comparison_int_Event(func, self);
+            System.Comparison<int> result = new System.Comparison<int>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>(() => default(UnityEngine.Quaternion));
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func);
-            DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOGetter_UnityEngine_Quaternion(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>)delegate () {
+    return default(UnityEngine.Quaternion);
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func, self);
-        DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func);
+            DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> result = new DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Quaternion_Event(func, self);
+            DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> result = new DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func);
-            DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOSetter_UnityEngine_Quaternion(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>)delegate (UnityEngine.Quaternion param0) {
+    return ;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func, self);
-        DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func);
+            DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> result = new DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Quaternion_Event(func, self);
+            DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> result = new DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOGetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOGetter<UnityEngine.Vector2>(() => default(UnityEngine.Vector2));
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func);
-            DG.Tweening.Core.DOGetter<UnityEngine.Vector2> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOGetter_UnityEngine_Vector2(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOGetter<UnityEngine.Vector2>)delegate () {
+    return default(UnityEngine.Vector2);
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func, self);
-        DG.Tweening.Core.DOGetter<UnityEngine.Vector2> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func);
+            DG.Tweening.Core.DOGetter<UnityEngine.Vector2> result = new DG.Tweening.Core.DOGetter<UnityEngine.Vector2>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector2_Event(func, self);
+            DG.Tweening.Core.DOGetter<UnityEngine.Vector2> result = new DG.Tweening.Core.DOGetter<UnityEngine.Vector2>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOSetter_UnityEngine_Vector2(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOSetter<UnityEngine.Vector2>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func);
-            DG.Tweening.Core.DOSetter<UnityEngine.Vector2> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOSetter_UnityEngine_Vector2(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOSetter<UnityEngine.Vector2>)delegate (UnityEngine.Vector2 param0) {
+    return ;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func, self);
-        DG.Tweening.Core.DOSetter<UnityEngine.Vector2> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func);
+            DG.Tweening.Core.DOSetter<UnityEngine.Vector2> result = new DG.Tweening.Core.DOSetter<UnityEngine.Vector2>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector2_Event(func, self);
+            DG.Tweening.Core.DOSetter<UnityEngine.Vector2> result = new DG.Tweening.Core.DOSetter<UnityEngine.Vector2>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOGetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOGetter<UnityEngine.Vector3>(() => default(UnityEngine.Vector3));
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func);
-            DG.Tweening.Core.DOGetter<UnityEngine.Vector3> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOGetter_UnityEngine_Vector3(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOGetter<UnityEngine.Vector3>)delegate () {
+    return default(UnityEngine.Vector3);
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func, self);
-        DG.Tweening.Core.DOGetter<UnityEngine.Vector3> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func);
+            DG.Tweening.Core.DOGetter<UnityEngine.Vector3> result = new DG.Tweening.Core.DOGetter<UnityEngine.Vector3>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Vector3_Event(func, self);
+            DG.Tweening.Core.DOGetter<UnityEngine.Vector3> result = new DG.Tweening.Core.DOGetter<UnityEngine.Vector3>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOSetter_UnityEngine_Vector3(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOSetter<UnityEngine.Vector3>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func);
-            DG.Tweening.Core.DOSetter<UnityEngine.Vector3> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOSetter_UnityEngine_Vector3(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOSetter<UnityEngine.Vector3>)delegate (UnityEngine.Vector3 param0) {
+    return ;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func, self);
-        DG.Tweening.Core.DOSetter<UnityEngine.Vector3> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func);
+            DG.Tweening.Core.DOSetter<UnityEngine.Vector3> result = new DG.Tweening.Core.DOSetter<UnityEngine.Vector3>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Vector3_Event(func, self);
+            DG.Tweening.Core.DOSetter<UnityEngine.Vector3> result = new DG.Tweening.Core.DOSetter<UnityEngine.Vector3>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOGetter_UnityEngine_Color(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOGetter<UnityEngine.Color>(() => default(UnityEngine.Color));
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func);
-            DG.Tweening.Core.DOGetter<UnityEngine.Color> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOGetter_UnityEngine_Color(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOGetter<UnityEngine.Color>)delegate () {
+    return default(UnityEngine.Color);
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func, self);
-        DG.Tweening.Core.DOGetter<UnityEngine.Color> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func);
+            DG.Tweening.Core.DOGetter<UnityEngine.Color> result = new DG.Tweening.Core.DOGetter<UnityEngine.Color>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_UnityEngine_Color_Event(func, self);
+            DG.Tweening.Core.DOGetter<UnityEngine.Color> result = new DG.Tweening.Core.DOGetter<UnityEngine.Color>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOSetter_UnityEngine_Color(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOSetter<UnityEngine.Color>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func);
-            DG.Tweening.Core.DOSetter<UnityEngine.Color> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOSetter_UnityEngine_Color(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOSetter<UnityEngine.Color>)delegate (UnityEngine.Color param0) {
+    return ;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func, self);
-        DG.Tweening.Core.DOSetter<UnityEngine.Color> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func);
+            DG.Tweening.Core.DOSetter<UnityEngine.Color> result = new DG.Tweening.Core.DOSetter<UnityEngine.Color>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_UnityEngine_Color_Event(func, self);
+            DG.Tweening.Core.DOSetter<UnityEngine.Color> result = new DG.Tweening.Core.DOSetter<UnityEngine.Color>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOGetter_float(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOGetter<float>(() => 0);
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOGetter_float_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOGetter_float_Event(func);
-            DG.Tweening.Core.DOGetter<float> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOGetter_float(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOGetter<float>)delegate () {
+    return 0;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOGetter_float_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOGetter_float_Event(func, self);
-        DG.Tweening.Core.DOGetter<float> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOGetter_float_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_float_Event(func);
+            DG.Tweening.Core.DOGetter<float> result = new DG.Tweening.Core.DOGetter<float>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOGetter_float_Event target = new DelegateFactory.DG_Tweening_Core_DOGetter_float_Event(func, self);
+            DG.Tweening.Core.DOGetter<float> result = new DG.Tweening.Core.DOGetter<float>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate DG_Tweening_Core_DOSetter_float(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new DG.Tweening.Core.DOSetter<float>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.DG_Tweening_Core_DOSetter_float_Event targetFunc0 = new DelegateFactory.DG_Tweening_Core_DOSetter_float_Event(func);
-            DG.Tweening.Core.DOSetter<float> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate DG_Tweening_Core_DOSetter_float(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (DG.Tweening.Core.DOSetter<float>)delegate (System.Single param0) {
+    return ;
+            };
         }
-        DelegateFactory.DG_Tweening_Core_DOSetter_float_Event targetFunc1 = new DelegateFactory.DG_Tweening_Core_DOSetter_float_Event(func, self);
-        DG.Tweening.Core.DOSetter<float> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.DG_Tweening_Core_DOSetter_float_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_float_Event(func);
+            DG.Tweening.Core.DOSetter<float> result = new DG.Tweening.Core.DOSetter<float>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.DG_Tweening_Core_DOSetter_float_Event target = new DelegateFactory.DG_Tweening_Core_DOSetter_float_Event(func, self);
+            DG.Tweening.Core.DOSetter<float> result = new DG.Tweening.Core.DOSetter<float>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Predicate_DG_Tweening_Tween(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Predicate<DG.Tweening.Tween>((param0) => false);
-        if (!flag)
-        {
-            DelegateFactory.System_Predicate_DG_Tweening_Tween_Event targetFunc0 = new DelegateFactory.System_Predicate_DG_Tweening_Tween_Event(func);
-            System.Predicate<DG.Tweening.Tween> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Predicate_DG_Tweening_Tween(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Predicate<DG.Tweening.Tween>)delegate (DG.Tweening.Tween param0) {
+    return false;
+            };
         }
-        DelegateFactory.System_Predicate_DG_Tweening_Tween_Event targetFunc1 = new DelegateFactory.System_Predicate_DG_Tweening_Tween_Event(func, self);
-        System.Predicate<DG.Tweening.Tween> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Predicate_DG_Tweening_Tween_Event target = new DelegateFactory.System_Predicate_DG_Tweening_Tween_Event(func);
+            System.Predicate<DG.Tweening.Tween> result = new System.Predicate<DG.Tweening.Tween>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Predicate_DG_Tweening_Tween_Event target = new DelegateFactory.System_Predicate_DG_Tweening_Tween_Event(func, self);
+            System.Predicate<DG.Tweening.Tween> result = new System.Predicate<DG.Tweening.Tween>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_DG_Tweening_Tween(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<DG.Tweening.Tween>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_DG_Tweening_Tween_Event targetFunc0 = new DelegateFactory.System_Action_DG_Tweening_Tween_Event(func);
-            System.Action<DG.Tweening.Tween> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_DG_Tweening_Tween(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<DG.Tweening.Tween>)delegate (DG.Tweening.Tween param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_DG_Tweening_Tween_Event targetFunc1 = new DelegateFactory.System_Action_DG_Tweening_Tween_Event(func, self);
-        System.Action<DG.Tweening.Tween> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_DG_Tweening_Tween_Event target = new DelegateFactory.System_Action_DG_Tweening_Tween_Event(func);
+            System.Action<DG.Tweening.Tween> result = new System.Action<DG.Tweening.Tween>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_DG_Tweening_Tween_Event target = new DelegateFactory.System_Action_DG_Tweening_Tween_Event(func, self);
+            System.Action<DG.Tweening.Tween> result = new System.Action<DG.Tweening.Tween>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Comparison_DG_Tweening_Tween(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Comparison<DG.Tweening.Tween>((param0, param1) => 0);
-        if (!flag)
-        {
-            DelegateFactory.System_Comparison_DG_Tweening_Tween_Event targetFunc0 = new DelegateFactory.System_Comparison_DG_Tweening_Tween_Event(func);
-            System.Comparison<DG.Tweening.Tween> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Comparison_DG_Tweening_Tween(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Comparison<DG.Tweening.Tween>)delegate (DG.Tweening.Tween param0,DG.Tweening.Tween param1) {
+    return 0;
+            };
         }
-        DelegateFactory.System_Comparison_DG_Tweening_Tween_Event targetFunc1 = new DelegateFactory.System_Comparison_DG_Tweening_Tween_Event(func, self);
-        System.Comparison<DG.Tweening.Tween> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Comparison_DG_Tweening_Tween_Event target = new DelegateFactory.System_Comparison_DG_Tweening_Tween_Event(func);
+            System.Comparison<DG.Tweening.Tween> result = new System.Comparison<DG.Tweening.Tween>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Comparison_DG_Tweening_Tween_Event target = new DelegateFactory.System_Comparison_DG_Tweening_Tween_Event(func, self);
+            System.Comparison<DG.Tweening.Tween> result = new System.Comparison<DG.Tweening.Tween>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate UnityEngine_Camera_CameraCallback(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new UnityEngine.Camera.CameraCallback((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.UnityEngine_Camera_CameraCallback_Event targetFunc0 = new DelegateFactory.UnityEngine_Camera_CameraCallback_Event(func);
-            UnityEngine.Camera.CameraCallback def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate UnityEngine_Camera_CameraCallback(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (UnityEngine.Camera.CameraCallback)delegate (UnityEngine.Camera param0) {
+    return ;
+            };
         }
-        DelegateFactory.UnityEngine_Camera_CameraCallback_Event targetFunc1 = new DelegateFactory.UnityEngine_Camera_CameraCallback_Event(func, self);
-        UnityEngine.Camera.CameraCallback def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.UnityEngine_Camera_CameraCallback_Event target = new DelegateFactory.UnityEngine_Camera_CameraCallback_Event(func);
+            UnityEngine.Camera.CameraCallback result = new UnityEngine.Camera.CameraCallback(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.UnityEngine_Camera_CameraCallback_Event target = new DelegateFactory.UnityEngine_Camera_CameraCallback_Event(func, self);
+            UnityEngine.Camera.CameraCallback result = new UnityEngine.Camera.CameraCallback(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate SymeVo_LuaSlider_VoidDelegate(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new SymeVo.LuaSlider.VoidDelegate(() =>{});
-        if (!flag)
-        {
-            DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event targetFunc0 = new DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event(func);
-            SymeVo.LuaSlider.VoidDelegate def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate SymeVo_LuaSlider_VoidDelegate(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (SymeVo.LuaSlider.VoidDelegate)delegate () {
+    return ;
+            };
         }
-        DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event targetFunc1 = new DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event(func, self);
-        SymeVo.LuaSlider.VoidDelegate def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event target = new DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event(func);
+            SymeVo.LuaSlider.VoidDelegate result = new SymeVo.LuaSlider.VoidDelegate(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event target = new DelegateFactory.SymeVo_LuaSlider_VoidDelegate_Event(func, self);
+            SymeVo.LuaSlider.VoidDelegate result = new SymeVo.LuaSlider.VoidDelegate(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_SymeVo_AsyncAssetloader_objects(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<SymeVo.AsyncAssetloader, object[]>((param0, param1) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event targetFunc0 = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event(func);
-            System.Action<SymeVo.AsyncAssetloader, object[]> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_SymeVo_AsyncAssetloader_objects(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<SymeVo.AsyncAssetloader,object[]>)delegate (SymeVo.AsyncAssetloader param0,System.Object[] param1) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event targetFunc1 = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event(func, self);
-        System.Action<SymeVo.AsyncAssetloader, object[]> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event target = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event(func);
+            System.Action<SymeVo.AsyncAssetloader,object[]> result = new System.Action<SymeVo.AsyncAssetloader,object[]>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event target = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_objects_Event(func, self);
+            System.Action<SymeVo.AsyncAssetloader,object[]> result = new System.Action<SymeVo.AsyncAssetloader,object[]>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_SymeVo_AsyncAssetloader(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<SymeVo.AsyncAssetloader>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event targetFunc0 = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event(func);
-            System.Action<SymeVo.AsyncAssetloader> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_SymeVo_AsyncAssetloader(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<SymeVo.AsyncAssetloader>)delegate (SymeVo.AsyncAssetloader param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event targetFunc1 = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event(func, self);
-        System.Action<SymeVo.AsyncAssetloader> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event target = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event(func);
+            System.Action<SymeVo.AsyncAssetloader> result = new System.Action<SymeVo.AsyncAssetloader>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event target = new DelegateFactory.System_Action_SymeVo_AsyncAssetloader_Event(func, self);
+            System.Action<SymeVo.AsyncAssetloader> result = new System.Action<SymeVo.AsyncAssetloader>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate ResPackageMgr_ErrorCallFunc(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new ResPackageMgr.ErrorCallFunc((param0, param1) =>{});
-        if (!flag)
-        {
-            DelegateFactory.ResPackageMgr_ErrorCallFunc_Event targetFunc0 = new DelegateFactory.ResPackageMgr_ErrorCallFunc_Event(func);
-            ResPackageMgr.ErrorCallFunc def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate ResPackageMgr_ErrorCallFunc(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (ResPackageMgr.ErrorCallFunc)delegate (System.String param0,ResPackageInfo param1) {
+    return ;
+            };
         }
-        DelegateFactory.ResPackageMgr_ErrorCallFunc_Event targetFunc1 = new DelegateFactory.ResPackageMgr_ErrorCallFunc_Event(func, self);
-        ResPackageMgr.ErrorCallFunc def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.ResPackageMgr_ErrorCallFunc_Event target = new DelegateFactory.ResPackageMgr_ErrorCallFunc_Event(func);
+            ResPackageMgr.ErrorCallFunc result = new ResPackageMgr.ErrorCallFunc(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.ResPackageMgr_ErrorCallFunc_Event target = new DelegateFactory.ResPackageMgr_ErrorCallFunc_Event(func, self);
+            ResPackageMgr.ErrorCallFunc result = new ResPackageMgr.ErrorCallFunc(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_ResPackageInfo(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<ResPackageInfo>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_ResPackageInfo_Event targetFunc0 = new DelegateFactory.System_Action_ResPackageInfo_Event(func);
-            System.Action<ResPackageInfo> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_ResPackageInfo(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<ResPackageInfo>)delegate (ResPackageInfo param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_ResPackageInfo_Event targetFunc1 = new DelegateFactory.System_Action_ResPackageInfo_Event(func, self);
-        System.Action<ResPackageInfo> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_ResPackageInfo_Event target = new DelegateFactory.System_Action_ResPackageInfo_Event(func);
+            System.Action<ResPackageInfo> result = new System.Action<ResPackageInfo>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_ResPackageInfo_Event target = new DelegateFactory.System_Action_ResPackageInfo_Event(func, self);
+            System.Action<ResPackageInfo> result = new System.Action<ResPackageInfo>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_UnityEngine_GameObject(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<UnityEngine.GameObject>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_UnityEngine_GameObject_Event targetFunc0 = new DelegateFactory.System_Action_UnityEngine_GameObject_Event(func);
-            System.Action<UnityEngine.GameObject> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_UnityEngine_GameObject(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<UnityEngine.GameObject>)delegate (UnityEngine.GameObject param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_UnityEngine_GameObject_Event targetFunc1 = new DelegateFactory.System_Action_UnityEngine_GameObject_Event(func, self);
-        System.Action<UnityEngine.GameObject> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_UnityEngine_GameObject_Event target = new DelegateFactory.System_Action_UnityEngine_GameObject_Event(func);
+            System.Action<UnityEngine.GameObject> result = new System.Action<UnityEngine.GameObject>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_UnityEngine_GameObject_Event target = new DelegateFactory.System_Action_UnityEngine_GameObject_Event(func, self);
+            System.Action<UnityEngine.GameObject> result = new System.Action<UnityEngine.GameObject>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event targetFunc0 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event(func);
-            System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>)delegate (UnityEngine.SocialPlatforms.IAchievementDescription[] param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event targetFunc1 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event(func, self);
-        System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event(func);
+            System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> result = new System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievementDescriptions_Event(func, self);
+            System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> result = new System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_UnityEngine_SocialPlatforms_IAchievements(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<UnityEngine.SocialPlatforms.IAchievement[]>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event targetFunc0 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event(func);
-            System.Action<UnityEngine.SocialPlatforms.IAchievement[]> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_UnityEngine_SocialPlatforms_IAchievements(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<UnityEngine.SocialPlatforms.IAchievement[]>)delegate (UnityEngine.SocialPlatforms.IAchievement[] param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event targetFunc1 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event(func, self);
-        System.Action<UnityEngine.SocialPlatforms.IAchievement[]> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event(func);
+            System.Action<UnityEngine.SocialPlatforms.IAchievement[]> result = new System.Action<UnityEngine.SocialPlatforms.IAchievement[]>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IAchievements_Event(func, self);
+            System.Action<UnityEngine.SocialPlatforms.IAchievement[]> result = new System.Action<UnityEngine.SocialPlatforms.IAchievement[]>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_UnityEngine_SocialPlatforms_IScores(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<UnityEngine.SocialPlatforms.IScore[]>((param0) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event targetFunc0 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event(func);
-            System.Action<UnityEngine.SocialPlatforms.IScore[]> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_UnityEngine_SocialPlatforms_IScores(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<UnityEngine.SocialPlatforms.IScore[]>)delegate (UnityEngine.SocialPlatforms.IScore[] param0) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event targetFunc1 = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event(func, self);
-        System.Action<UnityEngine.SocialPlatforms.IScore[]> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event(func);
+            System.Action<UnityEngine.SocialPlatforms.IScore[]> result = new System.Action<UnityEngine.SocialPlatforms.IScore[]>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event target = new DelegateFactory.System_Action_UnityEngine_SocialPlatforms_IScores_Event(func, self);
+            System.Action<UnityEngine.SocialPlatforms.IScore[]> result = new System.Action<UnityEngine.SocialPlatforms.IScore[]>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Net_Security_RemoteCertificateValidationCallback(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Net.Security.RemoteCertificateValidationCallback((param0, param1, param2, param3) => false);
-        if (!flag)
-        {
-            DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event targetFunc0 = new DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event(func);
-            System.Net.Security.RemoteCertificateValidationCallback def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Net_Security_RemoteCertificateValidationCallback(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Net.Security.RemoteCertificateValidationCallback)delegate (System.Object param0,System.Security.Cryptography.X509Certificates.X509Certificate param1,System.Security.Cryptography.X509Certificates.X509Chain param2,System.Net.Security.SslPolicyErrors param3) {
+    return false;
+            };
         }
-        DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event targetFunc1 = new DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event(func, self);
-        System.Net.Security.RemoteCertificateValidationCallback def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event target = new DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event(func);
+            System.Net.Security.RemoteCertificateValidationCallback result = new System.Net.Security.RemoteCertificateValidationCallback(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event target = new DelegateFactory.System_Net_Security_RemoteCertificateValidationCallback_Event(func, self);
+            System.Net.Security.RemoteCertificateValidationCallback result = new System.Net.Security.RemoteCertificateValidationCallback(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_EventHandler_WebSocketSharp_MessageEventArgs(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.EventHandler<WebSocketSharp.MessageEventArgs>((param0, param1) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event targetFunc0 = new DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event(func);
-            System.EventHandler<WebSocketSharp.MessageEventArgs> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_EventHandler_WebSocketSharp_MessageEventArgs(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.EventHandler<WebSocketSharp.MessageEventArgs>)delegate (System.Object param0,WebSocketSharp.MessageEventArgs param1) {
+    return ;
+            };
         }
-        DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event targetFunc1 = new DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event(func, self);
-        System.EventHandler<WebSocketSharp.MessageEventArgs> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event target = new DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event(func);
+            System.EventHandler<WebSocketSharp.MessageEventArgs> result = new System.EventHandler<WebSocketSharp.MessageEventArgs>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event target = new DelegateFactory.System_EventHandler_WebSocketSharp_MessageEventArgs_Event(func, self);
+            System.EventHandler<WebSocketSharp.MessageEventArgs> result = new System.EventHandler<WebSocketSharp.MessageEventArgs>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
-    public static Delegate System_Action_WebSocketSharp_LogData_string(LuaFunction func, LuaTable self, bool flag)
-    {
-        if (func == null)
-            return new System.Action<WebSocketSharp.LogData, string>((param0, param1) =>{});
-        if (!flag)
-        {
-            DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event targetFunc0 = new DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event(func);
-            System.Action<WebSocketSharp.LogData, string> def0 = targetFunc0.Call;
-            targetFunc0.method = def0.Method;
-            return def0;
+    public static System.Delegate System_Action_WebSocketSharp_LogData_string(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag) {
+        if (func == null) { 
+            return (System.Action<WebSocketSharp.LogData,string>)delegate (WebSocketSharp.LogData param0,System.String param1) {
+    return ;
+            };
         }
-        DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event targetFunc1 = new DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event(func, self);
-        System.Action<WebSocketSharp.LogData, string> def1 = targetFunc1.CallWithSelf;
-        targetFunc1.method = def1.Method;
-        return def1;
+        if (!flag) {
+            DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event target = new DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event(func);
+            System.Action<WebSocketSharp.LogData,string> result = new System.Action<WebSocketSharp.LogData,string>(target.Call);
+            target.method = result.Method;
+            return result;
+        }
+        else {
+            DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event target = new DelegateFactory.System_Action_WebSocketSharp_LogData_string_Event(func, self);
+            System.Action<WebSocketSharp.LogData,string> result = new System.Action<WebSocketSharp.LogData,string>(target.CallWithSelf);
+            target.method = result.Method;
+            return result;
+        }
     }
 
     // The first value that the Lua function returned, as T (Lua numbers come back as double); none gives default(T).

@@ -70,4 +70,58 @@ public class EffectsTests
         PlayerLoop.RunFrames(40, 0.05f);
         Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), go.transform.localScale);
     }
+
+    static Camera MainCamera(Quaternion rotation)
+    {
+        GameObject go = new GameObject("Main Camera");
+        go.tag = "MainCamera";
+        go.transform.rotation = rotation;
+        return go.AddComponent<Camera>();
+    }
+
+    [Fact]
+    public void SceneArtParticlesPauseOutOfTheCamerasViewAndPlayInIt()
+    {
+        PlayerLoop.Reset();
+        Camera camera = MainCamera(Quaternion.Euler(0f, 180f, 0f));
+        GameObject waterfall = new GameObject("waterfall");
+        waterfall.transform.SetParent(new GameObject("Arts").transform, false);
+        waterfall.transform.position = new Vector3(0f, 0f, 10f);
+        ParticleSystem particles = waterfall.AddComponent<ParticleSystem>();
+        new GameObject("PerfTuner").AddComponent<PerfTuner>();
+
+        PlayerLoop.RunFrames(1, 0.1f);
+        Assert.False(particles.isPlaying);
+        camera.transform.rotation = Quaternion.identity;
+        PlayerLoop.RunFrames(1, 0.1f);
+        Assert.True(particles.isPlaying);
+        camera.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+        PlayerLoop.RunFrames(1, 0.1f);
+        Assert.False(particles.isPlaying);
+    }
+
+    [Fact]
+    public void EffectShakesTheMainCameraAfterItsTimeUnlessSetStill()
+    {
+        PlayerLoop.Reset();
+        Camera camera = MainCamera(Quaternion.identity);
+        Matrix4x4 rest = camera.worldToCameraMatrix;
+        GameObject fx = new GameObject("fx_quake");
+        fx.AddComponent<EffectShake>().time = 0.25f;
+
+        // Frame 3 (0.3 s) starts the shake, frame 4 moves the camera.
+        PlayerLoop.RunFrames(3, 0.1f);
+        Assert.Equal(rest, camera.worldToCameraMatrix);
+        PlayerLoop.RunFrames(1, 0.1f);
+        Assert.NotEqual(rest, camera.worldToCameraMatrix);
+        PlayerLoop.RunFrames(5, 0.1f);
+        Assert.Equal(rest, camera.worldToCameraMatrix);
+
+        // Taken again from a pool, and set still as it comes out.
+        fx.SetActive(false);
+        fx.SetActive(true);
+        PerfTuner.EffectSetNoShake(fx, true);
+        PlayerLoop.RunFrames(5, 0.1f);
+        Assert.Equal(rest, camera.worldToCameraMatrix);
+    }
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A camera blur image effect that calls back when the blur is done.
+/// The close-up camera's blur image effect. The blur is rendering, which this build doesn't do: it only holds the
+/// callback that UIBloom sets.
 /// </summary>
 public class BlurEffect : MonoBehaviour
 {

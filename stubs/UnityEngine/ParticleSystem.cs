@@ -90,6 +90,11 @@ namespace UnityEngine
             isPlaying = true;
         }
 
+        public void Pause()
+        {
+            isPlaying = false;
+        }
+
         public void Stop(bool withChildren)
         {
             isPlaying = false;

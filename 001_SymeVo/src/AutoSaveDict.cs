@@ -1,14 +1,12 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using PelnoLor;
 
 /// <summary>
-/// A string dictionary kept in Define.DataPath/AutoSaveDict.bin: each change is appended to the file
-/// at once (the last record of a key wins when it is read back), and the file is rewritten compact
-/// when old records pile up. It holds the short md5 of every downloaded file under its save name,
-/// besides a few settings. Safe to use from any thread; read again when DataPath changes.
+/// A string dictionary kept in Define.DataPath/AutoSaveDict.bin, written whole when a value changes.
+/// It holds the short md5 of every downloaded file under its save name, besides a few settings.
+/// Safe to use from any thread; read again when DataPath changes.
 /// </summary>
 public static class AutoSaveDict
 {
@@ -43,7 +41,7 @@ public static class AutoSaveDict
                 return;
             }
             s_values[key] = value;
-            Append(key, value);
+            Save();
         }
     }
 
@@ -77,7 +75,7 @@ public static class AutoSaveDict
                     s_values[key] = md5.Substring(0, 4) + md5.Substring(md5.Length - 4);
                 }
             }
-            Rewrite();
+            Save();
         }
     }
 
@@ -94,47 +92,20 @@ public static class AutoSaveDict
         {
             return;
         }
-        int records = 0;
-        bool cut = false;
         using (BinaryReader reader = new BinaryReader(File.OpenRead(file)))
         {
-            try
+            while (reader.BaseStream.Position < reader.BaseStream.Length)
             {
-                while (reader.BaseStream.Position < reader.BaseStream.Length)
-                {
-                    string key = reader.ReadString();
-                    s_values[key] = reader.ReadString();
-                    records++;
-                }
+                string key = reader.ReadString();
+                s_values[key] = reader.ReadString();
             }
-            catch (EndOfStreamException)
-            {
-                // A record cut short by a crash is dropped, and the rewrite below removes it.
-                Debugger.LogWarning("AutoSaveDict: {0} ends in a partial record", file);
-                cut = true;
-            }
-        }
-        if (cut || records > 2 * s_values.Count + 100)
-        {
-            Rewrite();
         }
     }
 
-    static void Append(string key, string value)
+    static void Save()
     {
         Directory.CreateDirectory(Path.GetDirectoryName(s_file));
-        using (BinaryWriter writer = new BinaryWriter(new FileStream(s_file, FileMode.Append, FileAccess.Write)))
-        {
-            writer.Write(key);
-            writer.Write(value);
-        }
-    }
-
-    static void Rewrite()
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(s_file));
-        string tmp = s_file + ".tmp";
-        using (BinaryWriter writer = new BinaryWriter(File.Create(tmp)))
+        using (BinaryWriter writer = new BinaryWriter(File.Create(s_file)))
         {
             foreach (KeyValuePair<string, string> kv in s_values)
             {
@@ -142,6 +113,5 @@ public static class AutoSaveDict
                 writer.Write(kv.Value);
             }
         }
-        File.Move(tmp, s_file, true);
     }
 }

@@ -1,18 +1,15 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Http;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace PelnoLor
 {
     /// <summary>
-    /// Downloads one URL into a temp file on pool threads. The bytes of the file before startPos are
-    /// kept and only the rest is asked for (a Range request); 0 downloads the whole file. Each read
-    /// reports the bytes it got to onProcess, and the end reports (userData, url, success, why) to
-    /// onFinish once, with the file already closed. Both run on a pool thread. The size is not
-    /// checked here: the caller checks the md5 of what arrived.
+    /// Downloads one URL into a temp file, from startPos on (a Range request; 0 downloads the whole
+    /// file). Each read reports its bytes to onProcess, and the end reports (userData, url, success,
+    /// why) to onFinish once, with the file already closed. Both run on a pool or network callback
+    /// thread. The size is not checked here: the caller checks the md5 of what arrived.
     /// </summary>
     public class RequestState
     {
@@ -29,25 +26,25 @@ namespace PelnoLor
 
         private const int BufferLength = 65536;
 
-        private static readonly HttpClient s_client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
-
         /// <summary>
         /// Milliseconds to wait for the response, and then for each read.
         /// </summary>
         public int nTimeOut = 5000;
 
-        private readonly string m_tmpPath;
-        private readonly string m_url;
-        private readonly int m_startPos;
-        private readonly string m_userData;
-
-        private readonly object m_fileLock = new object();
-        private readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
+        private string m_tmpPath;
+        private string m_url;
+        private int m_startPos;
+        private string m_userData;
         private Action<int> m_onProcess;
         private Action<string, string, bool, ExceptionType> m_onFinish;
-        private FileStream m_file;
+
+        private bool m_disposed;
+        private HttpWebRequest m_request;
+        private WebResponse m_response;
+        private Stream m_responseStream;
+        private FileStream m_fileStream;
+        private byte[] m_buffer = new byte[BufferLength];
         private int m_recentRead;
-        private int m_finished;
 
         public RequestState(string tmpPath, string url, int startPos, int size, string userData)
         {
@@ -61,7 +58,20 @@ namespace PelnoLor
         {
             m_onProcess = onProcess;
             m_onFinish = onFinish;
-            Task.Run(Download);
+            try
+            {
+                m_request = WebRequest.Create(m_url) as HttpWebRequest;
+                if (m_startPos > 0)
+                {
+                    m_request.AddRange(m_startPos);
+                }
+                IAsyncResult result = m_request.BeginGetResponse(OnGetResponse, this);
+                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, RequestTimeoutCallback, this, nTimeOut, true);
+            }
+            catch (Exception ex)
+            {
+                Finish(false, ExceptionType.GetResponseException, ex);
+            }
         }
 
         /// <summary>
@@ -69,7 +79,7 @@ namespace PelnoLor
         /// </summary>
         public int GetRecentRead()
         {
-            return Volatile.Read(ref m_recentRead);
+            return m_recentRead;
         }
 
         public string GetUserData()
@@ -82,11 +92,7 @@ namespace PelnoLor
         /// </summary>
         public static void AbortThread(RequestState req)
         {
-            if (Interlocked.Exchange(ref req.m_finished, 1) == 0)
-            {
-                req.m_cancel.Cancel();
-                req.CloseFile();
-            }
+            req.Close();
         }
 
         public static void DisposeSelf(RequestState req)
@@ -101,169 +107,138 @@ namespace PelnoLor
         /// </summary>
         public static void RequestTimeoutCallback(object state, bool timedOut)
         {
-            RequestState req = state as RequestState;
-            if (timedOut && req != null)
+            if (timedOut)
             {
-                req.Finish(false, ExceptionType.RequestTimeOut);
+                (state as RequestState).Finish(false, ExceptionType.RequestTimeOut, null);
             }
         }
 
-        private async Task Download()
+        private static void ReadTimeoutCallback(object state, bool timedOut)
         {
-            ExceptionType step = ExceptionType.WriteFileException;
+            if (timedOut)
+            {
+                (state as RequestState).Finish(false, ExceptionType.ReadStreamTimeOut, null);
+            }
+        }
+
+        private static void OnGetResponse(IAsyncResult ar)
+        {
+            RequestState req = ar.AsyncState as RequestState;
             try
             {
-                long offset = OpenFile();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, m_url);
-                if (offset > 0)
-                {
-                    request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(offset, null);
-                }
-
-                step = ExceptionType.RequestTimeOut;
-                HttpResponseMessage response;
-                using (CancellationTokenSource timeout = CancellationTokenSource.CreateLinkedTokenSource(m_cancel.Token))
-                {
-                    timeout.CancelAfter(nTimeOut);
-                    response = await s_client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, timeout.Token);
-                }
-                using (response)
-                {
-                    step = ExceptionType.GetResponseException;
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        Debugger.LogError("RequestState {0}: {1} {2}", m_url, (int)response.StatusCode, response.ReasonPhrase);
-                        Finish(false, step);
-                        return;
-                    }
-                    if (offset > 0 && response.StatusCode != HttpStatusCode.PartialContent)
-                    {
-                        // The server sent the whole file.
-                        WriteFile(null, 0);
-                    }
-                    using (Stream stream = await response.Content.ReadAsStreamAsync())
-                    {
-                        byte[] buffer = new byte[BufferLength];
-                        while (true)
-                        {
-                            step = ExceptionType.ReadStreamTimeOut;
-                            int read;
-                            using (CancellationTokenSource timeout = CancellationTokenSource.CreateLinkedTokenSource(m_cancel.Token))
-                            {
-                                timeout.CancelAfter(nTimeOut);
-                                read = await stream.ReadAsync(buffer, 0, buffer.Length, timeout.Token);
-                            }
-                            if (read <= 0)
-                            {
-                                break;
-                            }
-                            step = ExceptionType.WriteFileException;
-                            WriteFile(buffer, read);
-                            Interlocked.Add(ref m_recentRead, read);
-                            Action<int> onProcess = m_onProcess;
-                            if (onProcess != null)
-                            {
-                                onProcess(read);
-                            }
-                        }
-                    }
-                }
-                Finish(true, ExceptionType.None);
-            }
-            catch (OperationCanceledException)
-            {
-                Finish(false, step);
+                req.m_response = req.m_request.EndGetResponse(ar);
+                req.m_responseStream = req.m_response.GetResponseStream();
+                // The bytes before startPos are kept; the range's bytes follow them.
+                req.m_fileStream = File.Open(req.m_tmpPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                req.m_fileStream.SetLength(req.m_startPos);
+                req.m_fileStream.Seek(0, SeekOrigin.End);
+                BeginRead(req);
             }
             catch (Exception ex)
             {
-                if (Volatile.Read(ref m_finished) == 0)
-                {
-                    Debugger.LogError("RequestState {0}: {1}", m_url, ex.Message);
-                }
-                Finish(false, step == ExceptionType.RequestTimeOut ? ExceptionType.GetResponseException : step);
+                req.Finish(false, ExceptionType.GetResponseException, ex);
             }
         }
 
-        /// <summary>
-        /// Opens the temp file at startPos, or empty when it holds fewer bytes; returns where the
-        /// download starts.
-        /// </summary>
-        private long OpenFile()
+        private static void BeginRead(RequestState req)
         {
-            string dir = Path.GetDirectoryName(m_tmpPath);
-            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
-            {
-                Directory.CreateDirectory(dir);
-            }
-            FileStream file = new FileStream(m_tmpPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
-            long offset = m_startPos > 0 && file.Length >= m_startPos ? m_startPos : 0;
-            file.SetLength(offset);
-            file.Seek(0, SeekOrigin.End);
-            lock (m_fileLock)
-            {
-                if (Volatile.Read(ref m_finished) != 0)
-                {
-                    file.Dispose();
-                    throw new OperationCanceledException();
-                }
-                m_file = file;
-            }
-            return offset;
-        }
-
-        /// <summary>
-        /// Appends count bytes; a null buffer empties the file first.
-        /// </summary>
-        private void WriteFile(byte[] buffer, int count)
-        {
-            lock (m_fileLock)
-            {
-                if (m_file == null)
-                {
-                    throw new OperationCanceledException();
-                }
-                if (buffer == null)
-                {
-                    m_file.SetLength(0);
-                    return;
-                }
-                m_file.Write(buffer, 0, count);
-                m_file.Flush();
-            }
-        }
-
-        private void CloseFile()
-        {
-            lock (m_fileLock)
-            {
-                if (m_file != null)
-                {
-                    m_file.Dispose();
-                    m_file = null;
-                }
-            }
-        }
-
-        private void Finish(bool success, ExceptionType type)
-        {
-            if (Interlocked.Exchange(ref m_finished, 1) != 0)
-            {
-                return;
-            }
-            m_cancel.Cancel();
-            CloseFile();
-            Action<string, string, bool, ExceptionType> onFinish = m_onFinish;
-            if (onFinish == null)
-            {
-                return;
-            }
             try
             {
-                onFinish(m_userData, m_url, success, type);
+                IAsyncResult result = req.m_responseStream.BeginRead(req.m_buffer, 0, BufferLength, AsyncRead, req);
+                // A synchronous completion has already run AsyncRead, so no timeout is registered.
+                if (!result.CompletedSynchronously)
+                {
+                    ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, ReadTimeoutCallback, req, req.nTimeOut, true);
+                }
             }
             catch (Exception ex)
             {
-                Debugger.LogError("RequestState OnFinish error:{0}", ex);
+                req.Finish(false, ExceptionType.WriteFileException, ex);
+            }
+        }
+
+        private static void AsyncRead(IAsyncResult ar)
+        {
+            RequestState req = ar.AsyncState as RequestState;
+            try
+            {
+                int read = req.m_responseStream.EndRead(ar);
+                if (read > 0)
+                {
+                    req.m_fileStream.Write(req.m_buffer, 0, read);
+                    req.m_recentRead += read;
+                    if (req.m_onProcess != null)
+                    {
+                        req.m_onProcess(read);
+                    }
+                    BeginRead(req);
+                }
+                else
+                {
+                    req.Finish(true, ExceptionType.None, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                req.Finish(false, ExceptionType.WriteFileException, ex);
+            }
+        }
+
+        private void Finish(bool success, ExceptionType type, Exception ex)
+        {
+            // A timeout and the late completion it aborted can both reach Finish; only the first one
+            // runs the callback.
+            if (m_disposed)
+            {
+                return;
+            }
+            Close();
+            if (ex != null)
+            {
+                Debugger.LogError("RequestState {0}: {1}", m_url, ex.Message);
+            }
+            try
+            {
+                if (m_onFinish != null)
+                {
+                    m_onFinish(m_userData, m_url, success, type);
+                }
+            }
+            catch (Exception e)
+            {
+                Debugger.LogError("RequestState OnFinish error:{0}", e);
+            }
+        }
+
+        private void Close()
+        {
+            m_disposed = true;
+            try
+            {
+                if (m_response != null)
+                {
+                    m_response.Close();
+                    m_response = null;
+                }
+                if (m_responseStream != null)
+                {
+                    m_responseStream.Close();
+                    m_responseStream = null;
+                }
+                if (m_fileStream != null)
+                {
+                    m_fileStream.Close();
+                    m_fileStream = null;
+                }
+                if (m_request != null)
+                {
+                    m_request.Abort();
+                    m_request = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                Debugger.LogError("RequestState {0}: {1}", m_url, ex.Message);
             }
         }
     }

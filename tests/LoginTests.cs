@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using PelnoLor;
 using PelnoLor.HotUpdate;
 using UnityEngine;
@@ -39,13 +38,9 @@ public class LoginTests
         return go.AddComponent<ServerList>();
     }
 
-    static void RunUntil(Func<bool> done)
+    static bool RunUntil(Func<bool> done)
     {
-        for (int i = 0; i < 300 && !done(); i++)
-        {
-            PlayerLoop.RunFrames(1, 1f / 30f);
-            Thread.Sleep(5);
-        }
+        return Wait.Until(done, () => PlayerLoop.RunFrames(1, 1f / 30f));
     }
 
     static object Lua(string expression)
@@ -78,7 +73,7 @@ public class LoginTests
                     table.insert(heard, kind .. ' refused: ' .. msg)
                 end
                 ServerList.Instance:OnReqServerlistLua()");
-            RunUntil(() => Convert.ToInt32(Lua("#heard")) == 3);
+            Assert.True(RunUntil(() => Convert.ToInt32(Lua("#heard")) == 3));
 
             Assert.Equal("servers 3 Dusk|remote Aster 32|remote refused: server 3 is down for maintenance", Lua("table.concat(heard, '|')"));
             Assert.Equal(new[] { 1, 2, 3 }, list.serverList.Select(s => s.id));
@@ -109,7 +104,7 @@ public class LoginTests
             list.UpdateRole(12, "Bramble", 3, "2", 2);
             list.DeleteRole(11);
             list.CreateRole(13, "Cedar", 1, "1", 1700000900, 3);
-            RunUntil(() => server.Requests.Count == 6);
+            Assert.True(RunUntil(() => server.Requests.Count == 6));
 
             Assert.True(list.CheckLocal());
             list.GetLocalRoles();

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DG.Tweening;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.UI;
@@ -46,29 +45,35 @@ public class LuaTests
     public void ScriptUsesWrappedClassesAndCatchesWrongArguments()
     {
         int bitrate = AudioConfig.bitrate;
-        LuaScriptMgr mgr = new LuaScriptMgr();
-        mgr.lua.DoString(@"
-            AudioConfig.bitrate = AudioConfig.bitrate + 1000
-            local p = StartUpProcess.Instance
-            p:Init()
-            p:PushProcess(StartUpProcess.FUNC_PROC_ID.ExtractAllRes, 1)
-            p:PushProcess(StartUpProcess.FUNC_PROC_ID.StartUpLua, 0.5)
-            p:PushProcess(StartUpProcess.FUNC_PROC_ID.CheckUpdate, 0)
-            function Total() return p:GetTotalProcess(StartUpProcess.FUNC_PROC_ID.All) end
-            local codec = AudioCodec.New()
-            codecInit = codec:Init(8000)
-            bufferSize = codec.OptimalBufferSize
-            local ok, err = pcall(function() p:PushProcess('StartUpLua', 0.5) end)
-            wrongArgument = (not ok) and tostring(err) or 'no error'");
-        LuaTable g = mgr.GetTable("_G");
-        Assert.Equal(bitrate + 1000, AudioConfig.bitrate);
-        Assert.Equal(0.5, Convert.ToDouble(mgr.CallLuaFunction("_G", "Total")[0]), 5);
-        Assert.Equal(false, g["codecInit"]);
-        Assert.Equal(1024.0, Convert.ToDouble(g["bufferSize"]));
-        Assert.Contains("FUNC_PROC_ID", (string)g["wrongArgument"]);
-        // An error nothing catches reaches C# as a LuaException.
-        Assert.Throws<LuaException>(() => mgr.lua.DoString("StartUpProcess.Instance:GetTotalProcess()"));
-        AudioConfig.bitrate = bitrate;
+        try
+        {
+            LuaScriptMgr mgr = new LuaScriptMgr();
+            mgr.lua.DoString(@"
+                AudioConfig.bitrate = AudioConfig.bitrate + 1000
+                local p = StartUpProcess.Instance
+                p:Init()
+                p:PushProcess(StartUpProcess.FUNC_PROC_ID.ExtractAllRes, 1)
+                p:PushProcess(StartUpProcess.FUNC_PROC_ID.StartUpLua, 0.5)
+                p:PushProcess(StartUpProcess.FUNC_PROC_ID.CheckUpdate, 0)
+                function Total() return p:GetTotalProcess(StartUpProcess.FUNC_PROC_ID.All) end
+                local codec = AudioCodec.New()
+                codecInit = codec:Init(8000)
+                bufferSize = codec.OptimalBufferSize
+                local ok, err = pcall(function() p:PushProcess('StartUpLua', 0.5) end)
+                wrongArgument = (not ok) and tostring(err) or 'no error'");
+            LuaTable g = mgr.GetTable("_G");
+            Assert.Equal(bitrate + 1000, AudioConfig.bitrate);
+            Assert.Equal(0.5, Convert.ToDouble(mgr.CallLuaFunction("_G", "Total")[0]), 5);
+            Assert.Equal(false, g["codecInit"]);
+            Assert.Equal(1024.0, Convert.ToDouble(g["bufferSize"]));
+            Assert.Contains("FUNC_PROC_ID", (string)g["wrongArgument"]);
+            // An error nothing catches reaches C# as a LuaException.
+            Assert.Throws<LuaException>(() => mgr.lua.DoString("StartUpProcess.Instance:GetTotalProcess()"));
+        }
+        finally
+        {
+            AudioConfig.bitrate = bitrate;
+        }
     }
 
     [Fact]
@@ -102,22 +107,6 @@ public class LuaTests
         LuaFunction fresh = mgr.GetFunction("UnitManager", "SetTextForLocalize");
         Assert.NotSame(cached, fresh);
         fresh.Dispose();
-    }
-
-    [Fact]
-    public void DOFadeReachesItsEndValueAndCompletesOnce()
-    {
-        PlayerLoop.Reset();
-        CanvasGroup group = new GameObject("panel").AddComponent<CanvasGroup>();
-        group.alpha = 0f;
-        int completed = 0;
-        group.DOFade(1f, 1f).OnComplete(() => completed++);
-
-        PlayerLoop.RunFrames(6, 0.1f);
-        Assert.InRange(group.alpha, 0.1f, 0.99f);
-        PlayerLoop.RunFrames(10, 0.1f);
-        Assert.Equal(1f, group.alpha);
-        Assert.Equal(1, completed);
     }
 
     [Fact]

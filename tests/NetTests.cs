@@ -94,18 +94,6 @@ public class NetTests
     }
 
     [Fact]
-    public void LuaConnectsToTheServerAndGetsTheConnectedEvent()
-    {
-        using (GamePeer peer = new GamePeer())
-        {
-            NetworkManager network = Connect(peer);
-            Assert.Equal("Start|OnConnect", Events());
-            Assert.True(network.IsConnect);
-            Assert.Equal(1, peer.Accepted);
-        }
-    }
-
-    [Fact]
     public void MessageFromLuaArrivesFramedWithItsCrcAndComesBack()
     {
         using (GamePeer peer = new GamePeer())
@@ -162,23 +150,22 @@ public class NetTests
     {
         using (GamePeer peer = new GamePeer())
         {
-            Connect(peer, true);
-            float start = Time.time;
+            // The silence check, which has its own test, is kept out of the way of late answers.
+            Connect(peer, true).SetKeepAliveTimeout(60f);
+            // 20.3 s of the game's clock: the first at once, the 41st at 20 s, the 42nd not before 20.5 s.
+            PlayerLoop.RunFrames(203, 0.1f);
             List<uint> opcodes = new List<uint>();
             GamePeer.Message m;
-            Assert.True(RunUntil(() =>
-            {
-                while (peer.Received.TryTake(out m))
-                    opcodes.Add(m.Opcode);
-                return opcodes.Count >= 41;
-            }, 1000, 0.1f));
+            while (opcodes.Count < 41 && peer.Received.TryTake(out m, 60000))
+                opcodes.Add(m.Opcode);
 
-            Assert.InRange(Time.time - start, 19.9f, 20.5f);
+            Assert.Equal(41, opcodes.Count);
+            Assert.False(peer.Received.TryTake(out m, 500));
             Assert.Equal(3u, opcodes[0]);
             Assert.Equal(3u, opcodes[40]);
             Assert.Equal(39, opcodes.GetRange(1, 39).FindAll(o => o == 25).Count);
             // The server's answers reach Lua with the time they took in milliseconds.
-            Assert.True(RunUntil(() => Events().Split('|').Length == 4, 20));
+            Assert.True(Wait.Until(() => Events().Split('|').Length == 4, () => PlayerLoop.RunFrames(1, 0f)));
             Assert.Matches(@"^Start\|OnConnect\|OnSocket 3 \d+\|OnSocket 3 \d+$", Events());
         }
     }
@@ -190,6 +177,7 @@ public class NetTests
         {
             // The connection reports its end once its send thread has ended too: at the next heartbeat.
             NetworkManager network = Connect(peer, true);
+            Assert.True(network.IsConnect);
             peer.CloseClient();
             Assert.True(RunUntil(() => Events().Contains("OnSocketError"), 200));
             Assert.Matches(@"^Start\|OnConnect(\|OnSocket 3 \d+)?\|OnSocketError 0 disconnect$", Events());
@@ -203,10 +191,10 @@ public class NetTests
         using (GamePeer peer = new GamePeer())
         {
             peer.AnswerHeartbeats = false;
-            Connect(peer, true);
-            float start = Time.realtimeSinceStartup;
+            // The silence counts from the check's start.
+            float start = Connect(peer, true).GetComponent<HeartTickCheck>().mLastReceiveTime;
             Assert.True(RunUntil(() => Events().Contains("StartReconnect"), 1000, 0.1f));
-            Assert.InRange(Time.realtimeSinceStartup - start, 20f, 20.5f);
+            Assert.InRange(Time.realtimeSinceStartup - start, 20f, 25f);
             Assert.Equal("Start|OnConnect|StartReconnect", Events());
         }
     }

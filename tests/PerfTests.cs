@@ -13,27 +13,34 @@ public class PerfTests
         PlayerLoop.Reset();
         Application.platform = RuntimePlatform.Android;
         Screen.SetResolution(1280, 720, true);
-        // As AwakeScene records the native size.
-        PerfTuner.screenMaxWidth = Screen.width;
-        PerfTuner.screenMaxHeight = Screen.height;
-        UGAME.LODManager lod = new GameObject("LODManager").AddComponent<UGAME.LODManager>();
-        LuaScriptMgr mgr = new LuaScriptMgr();
-        mgr.lua.DoString(@"
-            lod = UGAME.LODManager.GetInstance()
-            lod:SetResolution(1)");
-        Assert.Equal(1024, Screen.width);
-        Assert.Equal(576, Screen.height);
+        try
+        {
+            // As AwakeScene records the native size.
+            PerfTuner.screenMaxWidth = Screen.width;
+            PerfTuner.screenMaxHeight = Screen.height;
+            UGAME.LODManager lod = new GameObject("LODManager").AddComponent<UGAME.LODManager>();
+            LuaScriptMgr mgr = new LuaScriptMgr();
+            mgr.lua.DoString(@"
+                lod = UGAME.LODManager.GetInstance()
+                lod:SetResolution(1)");
+            Assert.Equal(1024, Screen.width);
+            Assert.Equal(576, Screen.height);
 
-        // Below Low stays Low, and 0.6 of 1280 is under Android's floor of 854 wide.
-        mgr.lua.DoString("lod:ChangeLevel(0)");
-        Assert.Equal(UGAME.LODManager.LODLevel.Low, lod.Level);
-        Assert.Equal(854, Screen.width);
-        Assert.Equal(480, Screen.height);
-        mgr.lua.DoString("lod:LevelUp() lod:LevelUp() lod:LevelUp()");
-        Assert.Equal(UGAME.LODManager.LODLevel.High, lod.Level);
-        Assert.Equal(1280, Screen.width);
-        Assert.Equal(720, Screen.height);
-        Application.platform = RuntimePlatform.LinuxPlayer;
+            // Below Low stays Low, and 0.6 of 1280 is under Android's floor of 854 wide.
+            mgr.lua.DoString("lod:ChangeLevel(0)");
+            Assert.Equal(UGAME.LODManager.LODLevel.Low, lod.Level);
+            Assert.Equal(854, Screen.width);
+            Assert.Equal(480, Screen.height);
+            mgr.lua.DoString("lod:LevelUp() lod:LevelUp() lod:LevelUp()");
+            Assert.Equal(UGAME.LODManager.LODLevel.High, lod.Level);
+            Assert.Equal(1280, Screen.width);
+            Assert.Equal(720, Screen.height);
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.LinuxPlayer;
+            Screen.SetResolution(1280, 720, true);
+        }
     }
 
     static Transform Child(Transform parent, string name)

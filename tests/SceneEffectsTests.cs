@@ -304,25 +304,31 @@ public class SceneEffectsTests
         bloom.MaskRT = new RenderTexture(64, 64, 0);
         RenderSettings.fog = true;
         Color ambient = RenderSettings.ambientLight;
+        try
+        {
+            bloom.BlurBG();
+            Assert.True(blur.enabled);
+            Assert.Same(bloom.MaskRT, closeUp.targetTexture);
+            Assert.False(closeUp.gameObject.activeSelf);
+            Assert.True(bloom.rawImage.gameObject.activeSelf);
+            Assert.Equal(Color.white, RenderSettings.ambientLight);
+            Assert.False(RenderSettings.fog);
 
-        bloom.BlurBG();
-        Assert.True(blur.enabled);
-        Assert.Same(bloom.MaskRT, closeUp.targetTexture);
-        Assert.False(closeUp.gameObject.activeSelf);
-        Assert.True(bloom.rawImage.gameObject.activeSelf);
-        Assert.Equal(Color.white, RenderSettings.ambientLight);
-        Assert.False(RenderSettings.fog);
-
-        bloom.BlurHide();
-        Assert.False(blur.enabled);
-        Assert.Null(closeUp.targetTexture);
-        Assert.True(closeUp.gameObject.activeSelf);
-        Assert.True(RenderSettings.fog);
-        Assert.Equal(ambient, RenderSettings.ambientLight);
-        // The effect's callback is the bloom's: the blur, once done, shows the image again.
-        bloom.rawImage.gameObject.SetActive(false);
-        blur.callback();
-        Assert.True(bloom.rawImage.gameObject.activeSelf);
-        RenderSettings.fog = false;
+            bloom.BlurHide();
+            Assert.False(blur.enabled);
+            Assert.Null(closeUp.targetTexture);
+            Assert.True(closeUp.gameObject.activeSelf);
+            Assert.True(RenderSettings.fog);
+            Assert.Equal(ambient, RenderSettings.ambientLight);
+            // The effect's callback is the bloom's: the blur, once done, shows the image again.
+            bloom.rawImage.gameObject.SetActive(false);
+            blur.callback();
+            Assert.True(bloom.rawImage.gameObject.activeSelf);
+        }
+        finally
+        {
+            RenderSettings.fog = false;
+            RenderSettings.ambientLight = ambient;
+        }
     }
 }

@@ -34,6 +34,8 @@ public class StartupTests
         File.WriteAllText(Path.Combine(package, "Android", "version.txt"), "1.0.0.3");
         File.WriteAllText(Path.Combine(package, "UpdateConfigIP.json"), "{\"Internal2\":\"" + server.Url + "\"}");
         File.WriteAllText(Path.Combine(package, "local_en.conf"), "10031=Update complete\n");
+        File.WriteAllText(Path.Combine(package, "lua32"), "-- the Lua pack");
+        File.WriteAllText(Path.Combine(package, "GameIcon.png"), "icon");
         File.WriteAllText(Path.Combine(bundles, "AllResources"), Bundle("BundleManifest", "BundleManifest", "{\"AllBunldes\":[]}"));
         File.WriteAllText(Path.Combine(bundles, "namemap"), Bundle("NameMap", "NameMap", "{\"m_names\":[]}"));
         File.WriteAllText(Path.Combine(bundles, "res_pkg_config"), Bundle("ResPkgConfig", "ResPkgConfig", "{\"ResPkgs\":[{\"PkgName\":\"Base\",\"ResNames\":[],\"ABs\":[]}]}"));
@@ -80,8 +82,16 @@ public class StartupTests
             Assert.NotNull(game.mCheckObj.GetComponent<LogoExtract>());
             Assert.Contains(SuperSDKOpenApi.getInstance().Calls, c => c.Name == "Init");
             Assert.Equal((int)UpdateManager.EUpdateState.EUpdateState_FinishAll, UpdateManager.Instance.GetUpdateState());
-            // The first run took the package's version.
-            Assert.Equal("1.0.0.3", File.ReadAllText(Path.Combine(Application.persistentDataPath, "version.txt")));
+            // The first run copied the package's files into the data path and took its version.
+            string data = Application.persistentDataPath;
+            Assert.Equal(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "Android", "AllResources", "AllResources")),
+                File.ReadAllText(Path.Combine(data, "AllResources", "AllResources")));
+            Assert.Equal("-- the Lua pack", File.ReadAllText(Path.Combine(data, "AllResources", "lua32")));
+            Assert.Equal("icon", File.ReadAllText(Path.Combine(data, "GameIcon.png")));
+            Assert.Equal("1.0.0.3", File.ReadAllText(Path.Combine(data, "game.txt")));
+            Assert.Equal("internal_2", File.ReadAllText(Path.Combine(data, "VersionType.txt")));
+            Assert.Equal("1.0.0.3", File.ReadAllText(Path.Combine(data, "version.txt")));
+            Assert.False(UpdateManager.Instance.IsFirstLoadGame());
         }
     }
 

@@ -193,22 +193,6 @@ public class UpdateTests : IDisposable
     }
 
     [Fact]
-    public void TheFirstRunCopiesThePackagedFilesIntoTheDataPath()
-    {
-        Serve("1.0.0.0", "1.0.0.0");
-        StartGame();
-        Assert.True(RunUntil(Finished, 900));
-
-        string package = Path.Combine(m_Root, "StreamingAssets");
-        Assert.Equal(Manifest, File.ReadAllBytes(DataPath("AllResources/AllResources")));
-        Assert.Equal("-- the Lua pack", File.ReadAllText(DataPath("AllResources/lua32")));
-        Assert.Equal("icon", File.ReadAllText(DataPath("GameIcon.png")));
-        Assert.Equal("1.0.0.0", File.ReadAllText(DataPath("game.txt")));
-        Assert.Equal("internal_1", File.ReadAllText(DataPath("VersionType.txt")));
-        Assert.False(UpdateManager.Instance.IsFirstLoadGame());
-    }
-
-    [Fact]
     public void AnUpdateFetchesTheChangedFilesChecksThemAndReloadsTheManifest()
     {
         Serve("1.0.0.1", "1.0.0.0");
@@ -323,15 +307,15 @@ public class UpdateTests : IDisposable
         {
             ResourcesManager.Instance.StartLoadResource("Castle", new RefSet(), (l, data) => Assert.Fail("loaded before its package"));
             ResPackageInfo castle = Assert.Single(missing);
-            Assert.True(RunUntil(() => castle.GetCurrentSize() > 0, 300));
+            Assert.True(Wait.Until(() => castle.GetCurrentSize() > 0, Host.Step));
             int ends = Debugger.GetUserLog().Count(l => l == "split End");
             castle.Pause();
             // The split thread leaves its wait for the rest of the file.
-            Assert.True(RunUntil(() => Debugger.GetUserLog().Count(l => l == "split End") > ends, 100));
+            Assert.True(Wait.Until(() => Debugger.GetUserLog().Count(l => l == "split End") > ends, Host.Step));
             Assert.True(castle.IsAioDownloading);
 
             castle.Begin();
-            Assert.True(RunUntil(() => castle.IsDownloaded, 600));
+            Assert.True(Wait.Until(() => castle.IsDownloaded, Host.Step));
             Assert.Equal(1, completed);
             // The resume asked for the rest of the file only.
             string resume = m_Server.Requests.Where(r => r.StartsWith("GET /android/1.0.0.0/AllResources/pkg001.aio")).ElementAt(1);
@@ -379,7 +363,7 @@ public class UpdateTests : IDisposable
         {
             GameEvent.SendGEUrl = server.Url + "/ge";
             CoroutineManager.StartCoroutine(GameEvent.Instance.SendGE("UpdateFinish 1.0.0.1"));
-            Assert.True(RunUntil(() => server.Requests.Count == 1, 100));
+            Assert.True(Wait.Until(() => server.Requests.Count == 1, Host.Step));
             string post = server.Requests.Single();
             string device = "device_id=" + GameEvent.Instance.DeviceID + "&device_model=" + GameEvent.Instance.DeviceModel + "&operation=UpdateFinish 1.0.0.1";
             Assert.StartsWith("POST /ge ", post);
@@ -387,7 +371,7 @@ public class UpdateTests : IDisposable
 
             GameEvent.SendGEUrl = server.Url + "/nothing";
             CoroutineManager.StartCoroutine(GameEvent.Instance.SendGE("again"));
-            Assert.True(RunUntil(() => server.Requests.Count == 4, 100));
+            Assert.True(Wait.Until(() => server.Requests.Count == 4, Host.Step));
             RunUntil(() => false, 10);
             Assert.Equal(3, server.Requests.Count(r => r.StartsWith("POST /nothing")));
         }

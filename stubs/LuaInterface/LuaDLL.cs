@@ -8,16 +8,7 @@ namespace LuaInterface
 
     public enum LuaTypes
     {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
-        LUA_TBOOLEAN,
-        LUA_TLIGHTUSERDATA,
-        LUA_TNUMBER,
-        LUA_TSTRING,
-        LUA_TTABLE,
-        LUA_TFUNCTION,
-        LUA_TUSERDATA,
-        LUA_TTHREAD
+        LUA_TFUNCTION = 6
     }
 
     public static class LuaDLL

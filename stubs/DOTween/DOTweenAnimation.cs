@@ -10,7 +10,6 @@ namespace DG.Tweening.Core
 {
     public enum DOTweenAnimationType
     {
-        None = 0,
         Move = 1,
         LocalMove = 2,
         LocalRotate = 4,

@@ -1,6 +1,6 @@
 // Stand-in for DOTween's ease evaluation (DG.Tweening.Core.Easing; the library is not on this machine): Robert
 // Penner's equations on normalized time, with the library's defaults (overshoot/amplitude 1.70158, elastic period
-// 0.3, 0.45 in-out). Unset and values without an equation here (the Flash eases) evaluate as OutQuad, the default.
+// 0.3, 0.45 in-out). Unset (0) and values without an equation here (the Flash eases) evaluate as OutQuad, the default.
 using System;
 
 namespace DG.Tweening.Core

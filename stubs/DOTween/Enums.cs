@@ -4,7 +4,7 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
+        Linear = 1, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
         InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo, InCirc, OutCirc,
         InOutCirc, InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack, InBounce, OutBounce, InOutBounce
     }
@@ -26,6 +26,6 @@ namespace DG.Tweening
 
     public enum PathMode
     {
-        Ignore, Full3D, TopDown2D, Sidescroller2D
+        Full3D = 1
     }
 }

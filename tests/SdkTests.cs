@@ -75,9 +75,9 @@ public class SdkTests
         Assert.Same(sdk, PlatformShare.Instance.GetSDK());
         Hashtable shared = Assert.Single(sdk.Shares).Value;
         Assert.Equal(PlatformType.WeChat, sdk.Shares[0].Key);
-        Assert.Equal("Dusk opens", shared["title"]);
-        Assert.Equal(ContentType.Webpage, shared["contentType"]);
-        Assert.Equal("http://127.0.0.1/dusk", shared["url"]);
+        Assert.Equal("Dusk opens", shared["Title"]);
+        Assert.Equal(ContentType.Webpage, shared["ContentType"]);
+        Assert.Equal("http://127.0.0.1/dusk", shared["Url"]);
     }
 
     [Fact]

@@ -1,16 +1,14 @@
 // Part of the SuperSDK stand-in (the SDK is not on this machine): one call that the game made, as SuperSDKOpenApi
-// recorded it (a dictionary argument is copied).
+// recorded it.
 namespace SuperSDKForUnity3D
 {
     public class SuperSDKCall
     {
         public readonly string Name;
-        public readonly object[] Args;
 
-        public SuperSDKCall(string name, object[] args)
+        public SuperSDKCall(string name)
         {
             Name = name;
-            Args = args;
         }
     }
 }

@@ -1,8 +1,8 @@
 // Stand-in for SuperSDK's SuperSDKOpenApi (the SDK is not on this machine). Every call is recorded in Calls;
 // Init is the platform's start of the SDK (the host calls it with the game's callback) and succeeds; login
-// succeeds at once with the user of SuperSDKSettings, logout succeeds, a payment answers SuperSDKSettings'
-// PayCode (unpaid unless a test sets it), exit asks the game for its own exit page, and the SDK has no forum,
-// centre or customer service page. Answers go to callbackImp on the caller's thread, before the call returns.
+// succeeds at once as user 10001, logout succeeds, a payment answers unpaid, exit asks the game for its own exit
+// page, the platform has no config, and the SDK has no forum, centre or customer service page. Answers go to
+// callbackImp on the caller's thread, before the call returns.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -42,17 +42,11 @@ namespace SuperSDKForUnity3D
             }
         }
 
-        void Record(string name, params object[] args)
+        void Record(string name)
         {
-            for (int i = 0; i < args.Length; i++)
-            {
-                Dictionary<string, string> dic = args[i] as Dictionary<string, string>;
-                if (dic != null)
-                    args[i] = new Dictionary<string, string>(dic);
-            }
             lock (m_Calls)
             {
-                m_Calls.Add(new SuperSDKCall(name, args));
+                m_Calls.Add(new SuperSDKCall(name));
             }
         }
 
@@ -68,16 +62,14 @@ namespace SuperSDKForUnity3D
             Record("Login");
             if (callbackImp == null)
                 return;
-            string ticket = Convert.ToBase64String(Encoding.UTF8.GetBytes(
-                "{\"osdk_user_id\":\"" + SuperSDKSettings.OsdkUserId + "\"}"));
-            string msg = "{\"userinfo\":{\"user_id\":\"" + SuperSDKSettings.UserId + "\"},\"data\":"
-                + SuperSDKSettings.LoginData + ",\"osdk_ticket\":\"" + ticket + "\"}";
+            string ticket = Convert.ToBase64String(Encoding.UTF8.GetBytes("{\"osdk_user_id\":\"10001\"}"));
+            string msg = "{\"userinfo\":{\"user_id\":\"10001\"},\"data\":{},\"osdk_ticket\":\"" + ticket + "\"}";
             callbackImp.OnLogin(SuperSDK.ACTION_RESULT_SUCCEED, msg);
         }
 
         public void Logout(GameData gameData)
         {
-            Record("Logout", gameData);
+            Record("Logout");
             if (callbackImp != null)
                 callbackImp.OnLogout(SuperSDK.ACTION_RESULT_SUCCEED, string.Empty, SuperSDK.ACTION_RESULT_LOGOUT);
         }
@@ -85,10 +77,9 @@ namespace SuperSDKForUnity3D
         public void Pay(float amount, string productId, string productName, string productDesc, string pointRate,
             string pointName, string orderTitle, string customData, GameData gameData)
         {
-            Record("Pay", amount, productId, productName, productDesc, pointRate, pointName, orderTitle, customData,
-                gameData);
+            Record("Pay");
             if (callbackImp != null)
-                callbackImp.OnPayFinished(SuperSDKSettings.PayCode, SuperSDKSettings.PayMessage);
+                callbackImp.OnPayFinished(SuperSDK.ACTION_RESULT_FAILED, "unpaid");
         }
 
         public void Exit()
@@ -100,33 +91,27 @@ namespace SuperSDKForUnity3D
 
         public void CallSpecial(string functionName, string functionParam)
         {
-            Record("CallSpecial", functionName, functionParam);
+            Record("CallSpecial");
         }
 
         public string GetPlatformConfig(string keyName, string defaultValue)
         {
-            string value;
-            lock (SuperSDKSettings.PlatformConfig)
-            {
-                if (SuperSDKSettings.PlatformConfig.TryGetValue(keyName, out value))
-                    return value;
-            }
             return defaultValue;
         }
 
         public void StatBAInfo(string eventId, BAStatType type, Dictionary<string, string> info)
         {
-            Record("StatBAInfo", eventId, type, info);
+            Record("StatBAInfo");
         }
 
         public void StatisticsOnCustomEvent(string eventId, Dictionary<string, string> info)
         {
-            Record("StatisticsOnCustomEvent", eventId, info);
+            Record("StatisticsOnCustomEvent");
         }
 
         public void AdEvent(string eventId, Dictionary<string, string> extras)
         {
-            Record("AdEvent", eventId, extras);
+            Record("AdEvent");
         }
 
         public void OnGameInitEnd()
@@ -141,7 +126,7 @@ namespace SuperSDKForUnity3D
 
         public void OnGameCheckVersionEnd(bool success)
         {
-            Record("OnGameCheckVersionEnd", success);
+            Record("OnGameCheckVersionEnd");
         }
 
         public void OnEnterLoginView()
@@ -151,27 +136,27 @@ namespace SuperSDKForUnity3D
 
         public void OnEnterGame(GameData gameData)
         {
-            Record("OnEnterGame", gameData);
+            Record("OnEnterGame");
         }
 
         public void OnCreatRole(GameData gameData)
         {
-            Record("OnCreatRole", gameData);
+            Record("OnCreatRole");
         }
 
         public void OnOpenMainPage(GameData gameData)
         {
-            Record("OnOpenMainPage", gameData);
+            Record("OnOpenMainPage");
         }
 
         public void OnLevelUp(GameData gameData)
         {
-            Record("OnLevelUp", gameData);
+            Record("OnLevelUp");
         }
 
         public void OnExitGame(GameData gameData)
         {
-            Record("OnExitGame", gameData);
+            Record("OnExitGame");
         }
 
         public bool HasForum()
@@ -181,7 +166,7 @@ namespace SuperSDKForUnity3D
 
         public void OpenForum(GameData gameData)
         {
-            Record("OpenForum", gameData);
+            Record("OpenForum");
         }
 
         public bool HasPlatformCenter()
@@ -191,7 +176,7 @@ namespace SuperSDKForUnity3D
 
         public void OpenPlatformCenter(GameData gameData)
         {
-            Record("OpenPlatformCenter", gameData);
+            Record("OpenPlatformCenter");
         }
 
         public bool HasCustomerService()
@@ -201,7 +186,7 @@ namespace SuperSDKForUnity3D
 
         public void EnterCustomerService(GameData gameData)
         {
-            Record("EnterCustomerService", gameData);
+            Record("EnterCustomerService");
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for websocket-sharp (its WebSocketSharp-netstandard package lacks members that the game's wraps call):
-// what the OnMessage, OnClose and OnError events carry.
+// what the OnMessage event carries; OnClose and OnError carry nothing of their own.
 using System;
 using System.Text;
 
@@ -26,30 +26,9 @@ namespace WebSocketSharp
 
     public class CloseEventArgs : EventArgs
     {
-        internal CloseEventArgs(ushort code, string reason, bool wasClean)
-        {
-            Code = code;
-            Reason = reason;
-            WasClean = wasClean;
-        }
-
-        public ushort Code { get; private set; }
-
-        public string Reason { get; private set; }
-
-        public bool WasClean { get; private set; }
     }
 
     public class ErrorEventArgs : EventArgs
     {
-        internal ErrorEventArgs(string message, Exception exception)
-        {
-            Message = message;
-            Exception = exception;
-        }
-
-        public string Message { get; private set; }
-
-        public Exception Exception { get; private set; }
     }
 }

@@ -22,10 +22,7 @@ namespace WebSocketSharp
         {
             Level = level;
             Message = message;
-            Date = DateTime.Now;
         }
-
-        public DateTime Date { get; private set; }
 
         public LogLevel Level { get; private set; }
 
@@ -33,7 +30,7 @@ namespace WebSocketSharp
 
         public override string ToString()
         {
-            return string.Format("{0}|{1,-5}|{2}", Date, Level, Message);
+            return string.Format("{0,-5}|{1}", Level, Message);
         }
     }
 

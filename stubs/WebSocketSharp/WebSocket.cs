@@ -91,7 +91,7 @@ namespace WebSocketSharp
 
         public void SetCredentials(string username, string password, bool preAuth)
         {
-            Credentials = username == null ? null : new Net.NetworkCredential(username, password);
+            Credentials = username == null ? null : new Net.NetworkCredential();
         }
 
         public void Connect()
@@ -108,15 +108,6 @@ namespace WebSocketSharp
                 socket.Options.SetRequestHeader(header.Key, header.Value);
             if (Origin != null)
                 socket.Options.SetRequestHeader("Origin", Origin);
-            if (m_Cookies.Count > 0)
-            {
-                List<string> cookies = new List<string>();
-                foreach (Net.Cookie cookie in m_Cookies)
-                    cookies.Add(cookie.Name + "=" + cookie.Value);
-                socket.Options.SetRequestHeader("Cookie", string.Join("; ", cookies));
-            }
-            if (Credentials != null)
-                socket.Options.Credentials = new System.Net.NetworkCredential(Credentials.Username, Credentials.Password);
             if (ServerCertificateValidationCallback != null)
                 socket.Options.RemoteCertificateValidationCallback = ServerCertificateValidationCallback;
             if (Compression == CompressionMethod.Deflate)
@@ -130,8 +121,8 @@ namespace WebSocketSharp
             {
                 m_State = WebSocketState.Closed;
                 Log.Fatal(e.Message);
-                Raise(OnError, new ErrorEventArgs("An exception has occurred while connecting.", e));
-                Raise(OnClose, new CloseEventArgs((ushort)CloseStatusCode.Abnormal, e.Message, false));
+                Raise(OnError, new ErrorEventArgs());
+                Raise(OnClose, new CloseEventArgs());
                 return;
             }
             IEnumerable<string> extensions = null;
@@ -170,7 +161,7 @@ namespace WebSocketSharp
                             lock (m_SendLock)
                                 socket.CloseOutputAsync(status, r.CloseStatusDescription, CancellationToken.None).Wait();
                         }
-                        Closed((ushort)status, r.CloseStatusDescription ?? string.Empty, true);
+                        Closed();
                         return;
                     }
                     message.Write(buffer, 0, r.Count);
@@ -186,12 +177,12 @@ namespace WebSocketSharp
             catch (Exception e)
             {
                 Log.Error(e.Message);
-                Raise(OnError, new ErrorEventArgs("An exception has occurred while receiving.", e));
-                Closed((ushort)CloseStatusCode.Abnormal, string.Empty, false);
+                Raise(OnError, new ErrorEventArgs());
+                Closed();
             }
         }
 
-        void Closed(ushort code, string reason, bool wasClean)
+        void Closed()
         {
             lock (m_StateLock)
             {
@@ -200,7 +191,7 @@ namespace WebSocketSharp
                 m_State = WebSocketState.Closed;
             }
             m_Socket.Dispose();
-            Raise(OnClose, new CloseEventArgs(code, reason, wasClean));
+            Raise(OnClose, new CloseEventArgs());
         }
 
         void Raise<T>(EventHandler<T> handler, T e)
@@ -320,7 +311,7 @@ namespace WebSocketSharp
             catch (Exception e)
             {
                 Log.Error(e.Message);
-                Raise(OnError, new ErrorEventArgs("An exception has occurred while sending data.", e));
+                Raise(OnError, new ErrorEventArgs());
                 return false;
             }
         }

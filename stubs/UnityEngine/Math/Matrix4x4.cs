@@ -137,14 +137,6 @@ namespace UnityEngine
             return r;
         }
 
-        public static bool operator ==(Matrix4x4 a, Matrix4x4 b)
-        {
-            return a.GetColumn(0) == b.GetColumn(0) && a.GetColumn(1) == b.GetColumn(1)
-                && a.GetColumn(2) == b.GetColumn(2) && a.GetColumn(3) == b.GetColumn(3);
-        }
-
-        public static bool operator !=(Matrix4x4 a, Matrix4x4 b) => !(a == b);
-
         public bool Equals(Matrix4x4 o)
         {
             return GetColumn(0).Equals(o.GetColumn(0)) && GetColumn(1).Equals(o.GetColumn(1))

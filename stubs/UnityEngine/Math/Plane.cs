@@ -13,9 +13,6 @@ namespace UnityEngine
             m_Distance = d;
         }
 
-        public Vector3 normal => m_Normal;
-        public float distance => m_Distance;
-
         // enter is the distance along the ray; false when parallel or when the plane is behind the origin.
         public bool Raycast(Ray ray, out float enter)
         {

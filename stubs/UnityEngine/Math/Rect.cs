@@ -29,8 +29,6 @@ namespace UnityEngine
         public float width { get { return m_Width; } set { m_Width = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
 
-        public Vector2 position => new Vector2(m_XMin, m_YMin);
-        public Vector2 size => new Vector2(m_Width, m_Height);
         public Vector2 center => new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f);
         public Vector2 min => new Vector2(xMin, yMin);
         public Vector2 max => new Vector2(xMax, yMax);
@@ -49,13 +47,6 @@ namespace UnityEngine
         {
             return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
         }
-
-        public static bool operator ==(Rect a, Rect b)
-        {
-            return a.m_XMin == b.m_XMin && a.m_YMin == b.m_YMin && a.m_Width == b.m_Width && a.m_Height == b.m_Height;
-        }
-
-        public static bool operator !=(Rect a, Rect b) => !(a == b);
 
         public bool Equals(Rect o)
         {

@@ -73,25 +73,14 @@ namespace UnityEngine
             return (float)Math.Acos(dot) * Mathf.Rad2Deg;
         }
 
-        // The overload without maxSpeed and deltaTime: unlimited speed, Time.deltaTime.
+        // This frame's step of an exponential approach to target that covers most of the way (86 %) in smoothTime,
+        // never passing it; currentVelocity is the step's speed.
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
         {
             float deltaTime = Time.deltaTime;
-            smoothTime = Mathf.Max(0.0001f, smoothTime);
-            float omega = 2f / smoothTime;
-            float k = omega * deltaTime;
-            float exp = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
-            Vector3 change = current - target;
-            Vector3 originalTo = target;
-            Vector3 temp = (currentVelocity + omega * change) * deltaTime;
-            currentVelocity = (currentVelocity - omega * temp) * exp;
-            Vector3 output = target + (change + temp) * exp;
-            if (Dot(originalTo - current, output - originalTo) > 0f)
-            {
-                output = originalTo;
-                currentVelocity = (output - originalTo) / deltaTime;
-            }
-            return output;
+            Vector3 next = Lerp(current, target, 1f - (float)Math.Exp(-2f * deltaTime / Mathf.Max(0.0001f, smoothTime)));
+            currentVelocity = deltaTime > 0f ? (next - current) / deltaTime : zero;
+            return next;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

@@ -248,7 +248,6 @@ public class UITests
         RectTransform content = Rect(UI("Content", go.transform), 1000, 100);
         content.anchorMin = content.anchorMax = content.pivot = new Vector2(1f, 0.5f);
         view.content = content;
-        view.vertical = false;
         view.bOnDragEx = true;
         mgr.lua.DoString("pulls = 0 function Pulled(self) pulls = pulls + 1 view:CallBackComplete() end");
         ((LuaFunction)mgr.lua.DoString("return function(v) view = v end")[0]).Call(view);
@@ -375,7 +374,6 @@ public class UITests
         go.SetActive(false);
         Rect(go, 300, 100);
         ScrollRect scroll = go.AddComponent<ScrollRect>();
-        scroll.vertical = false;
         scroll.movementType = ScrollRect.MovementType.Unrestricted;
         RectTransform content = Rect(UI("Content", go.transform), 900, 100);
         scroll.content = content;

@@ -7,8 +7,7 @@ namespace UnityEngine
     public enum RenderMode
     {
         ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2
+        ScreenSpaceCamera = 1
     }
 
     [RequireComponent(typeof(RectTransform))]
@@ -64,7 +63,7 @@ namespace UnityEngine
         void Layout()
         {
             RectTransform rt = transform as RectTransform;
-            if (rt == null || m_RenderMode == RenderMode.WorldSpace || !isRootCanvas)
+            if (rt == null || !isRootCanvas)
                 return;
             Camera cam = m_RenderMode == RenderMode.ScreenSpaceCamera ? m_WorldCamera : null;
             float w = cam != null ? cam.pixelWidth : Screen.width;
@@ -90,8 +89,6 @@ namespace UnityEngine
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component

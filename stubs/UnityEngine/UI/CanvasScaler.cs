@@ -10,16 +10,12 @@ namespace UnityEngine.UI
     {
         public enum ScaleMode
         {
-            ConstantPixelSize = 0,
-            ScaleWithScreenSize = 1,
-            ConstantPhysicalSize = 2
+            ScaleWithScreenSize = 1
         }
 
         public enum ScreenMatchMode
         {
-            MatchWidthOrHeight = 0,
-            Expand = 1,
-            Shrink = 2
+            MatchWidthOrHeight = 0
         }
 
         public ScaleMode uiScaleMode { get; set; }
@@ -35,24 +31,16 @@ namespace UnityEngine.UI
         protected virtual void Update()
         {
             Canvas canvas = GetComponent<Canvas>();
-            if (canvas == null || !canvas.isRootCanvas || canvas.renderMode == RenderMode.WorldSpace)
+            if (canvas == null || !canvas.isRootCanvas)
                 return;
             canvas.scaleFactor = uiScaleMode == ScaleMode.ScaleWithScreenSize ? ScreenSizeScale() : 1f;
         }
 
         float ScreenSizeScale()
         {
-            float w = Screen.width / referenceResolution.x, h = Screen.height / referenceResolution.y;
-            switch (screenMatchMode)
-            {
-                case ScreenMatchMode.Expand:
-                    return Mathf.Min(w, h);
-                case ScreenMatchMode.Shrink:
-                    return Mathf.Max(w, h);
-                default:
-                    double logW = Math.Log(w, 2), logH = Math.Log(h, 2);
-                    return (float)Math.Pow(2, logW + (logH - logW) * matchWidthOrHeight);
-            }
+            double logW = Math.Log(Screen.width / referenceResolution.x, 2);
+            double logH = Math.Log(Screen.height / referenceResolution.y, 2);
+            return (float)Math.Pow(2, logW + (logH - logW) * matchWidthOrHeight);
         }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine.EventSystems
 
     public struct RaycastResult
     {
-        public GameObject gameObject;
         public BaseRaycaster module;
     }
 
@@ -21,23 +20,17 @@ namespace UnityEngine.EventSystems
     {
         public enum InputButton
         {
-            Left = 0,
-            Right = 1,
-            Middle = 2
+            Left = 0
         }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
         }
 
-        public int pointerId { get; set; }
         public InputButton button { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public GameObject pointerEnter { get; set; }
-        public GameObject pointerPress { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
+        public RaycastResult pointerPressRaycast { get; }
 
         /// <summary>The camera of the raycaster that found the pressed object (pointerPressRaycast.module).</summary>
         public Camera pressEventCamera

@@ -9,10 +9,7 @@ namespace UnityEngine.UI
     {
         public enum BlockingObjects
         {
-            None = 0,
-            TwoD = 1,
-            ThreeD = 2,
-            All = 3
+            None = 0
         }
 
         public bool ignoreReversedGraphics { get; set; } = true;

@@ -33,14 +33,5 @@ namespace UnityEngine
             localPoint = rect.InverseTransformPoint(world);
             return true;
         }
-
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
-        {
-            Vector2 p;
-            if (!ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out p))
-                return false;
-            Rect r = rect.rect;
-            return p.x >= r.xMin && p.x <= r.xMax && p.y >= r.yMin && p.y <= r.yMax;
-        }
     }
 }

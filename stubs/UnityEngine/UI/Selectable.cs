@@ -1,5 +1,5 @@
-// Stand-in for Unity's UnityEngine.UI.Selectable (the engine is not on this machine): interactable state (with the
-// CanvasGroups above it) and selection on pointer down; colour transitions are drawing, a no-op.
+// Stand-in for Unity's UnityEngine.UI.Selectable (the engine is not on this machine): always interactable; colour
+// transitions are drawing, a no-op.
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -11,34 +11,16 @@ namespace UnityEngine.UI
         {
         }
 
-        public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
+        public bool interactable { get; } = true;
+        public Graphic targetGraphic { get; }
 
-        /// <summary>False when not interactable or when a CanvasGroup above (up to one that ignores its parents)
-        /// is not interactable.</summary>
         public virtual bool IsInteractable()
         {
-            if (!interactable)
-                return false;
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                foreach (CanvasGroup g in t.GetComponents<CanvasGroup>())
-                {
-                    if (!g.enabled)
-                        continue;
-                    if (!g.interactable)
-                        return false;
-                    if (g.ignoreParentGroups)
-                        return true;
-                }
-            }
-            return true;
+            return interactable;
         }
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            if (eventData.button == PointerEventData.InputButton.Left && IsInteractable() && EventSystem.current != null)
-                EventSystem.current.SetSelectedGameObject(gameObject, eventData);
         }
 
         public virtual void OnPointerUp(PointerEventData eventData)

@@ -1,5 +1,5 @@
-// Stand-in for Unity's UnityEngine.Sprite (the engine is not on this machine): a rect of a texture. A blank
-// placeholder sprite (not made by Sprite.Create) gets a blank 1x1 texture of its own when first asked.
+// Stand-in for Unity's UnityEngine.Sprite (the engine is not on this machine): a rect of a texture. A sprite (a
+// blank placeholder) gets a blank 1x1 texture of its own when first asked.
 namespace UnityEngine
 {
     public sealed class Sprite : Object
@@ -9,14 +9,6 @@ namespace UnityEngine
 
         Sprite()
         {
-        }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            Sprite s = new Sprite();
-            s.m_Texture = texture;
-            s.m_Rect = rect;
-            return s;
         }
 
         public Texture2D texture
@@ -33,18 +25,13 @@ namespace UnityEngine
             }
         }
 
-        public Rect rect
+        public Rect textureRect
         {
             get
             {
                 Texture2D t = texture;
                 return m_Rect;
             }
-        }
-
-        public Rect textureRect
-        {
-            get { return rect; }
         }
     }
 }

@@ -28,7 +28,7 @@ namespace UnityEngine.UI
         }
 
         public int fontSize { get; set; } = 14;
-        public TextAnchor alignment { get; set; }
+        public TextAnchor alignment { get; }
 
         protected override void OnPopulateMesh(VertexHelper toFill)
         {

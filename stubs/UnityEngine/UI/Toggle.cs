@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.UI.Toggle and ToggleGroup (the engine is not on this machine): isOn fires
-// onValueChanged on a change and keeps the group's rule (at most one on; one stays on unless allowSwitchOff).
+// onValueChanged on a change and keeps the group's rule (at most one on, and one stays on).
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -39,7 +39,7 @@ namespace UnityEngine.UI
                 if (m_IsOn == value)
                     return;
                 m_IsOn = value;
-                if (m_Group != null && IsActive() && (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff)))
+                if (m_Group != null && IsActive() && (m_IsOn || !m_Group.AnyTogglesOn()))
                 {
                     m_IsOn = true;
                     m_Group.NotifyToggleOn(this);
@@ -90,8 +90,6 @@ namespace UnityEngine.UI
         protected ToggleGroup()
         {
         }
-
-        public bool allowSwitchOff { get; set; }
 
         /// <summary>Turns every other toggle of the group off.</summary>
         public void NotifyToggleOn(Toggle toggle)

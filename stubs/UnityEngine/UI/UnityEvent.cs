@@ -14,20 +14,10 @@ namespace UnityEngine.Events
     {
         readonly List<Delegate> m_Calls = new List<Delegate>();
 
-        public void RemoveAllListeners()
-        {
-            m_Calls.Clear();
-        }
-
         protected void AddCall(Delegate call)
         {
             if (call != null)
                 m_Calls.Add(call);
-        }
-
-        protected void RemoveCall(Delegate call)
-        {
-            m_Calls.RemoveAll(d => d.Equals(call));
         }
 
         protected Delegate[] Calls()
@@ -44,11 +34,6 @@ namespace UnityEngine.Events
             AddCall(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            RemoveCall(call);
-        }
-
         public void Invoke()
         {
             foreach (Delegate d in Calls())
@@ -62,11 +47,6 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call)
         {
             AddCall(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            RemoveCall(call);
         }
 
         public void Invoke(T0 arg0)

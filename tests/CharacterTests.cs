@@ -345,12 +345,12 @@ public class CharacterTests
         Material m = renderer.sharedMaterial;
         OnHitEffect effect = monster.GetComponent<OnHitEffect>();
         Assert.Equal(effect.EffectColor, m.GetColor("_EdgeColor"));
-        Assert.Equal(effect.EdgeThickness1, m.GetFloat("_EdgeThickness"));
+        Assert.Equal(effect.EdgeThickness1, m.GetFloat(Shader.PropertyToID("_EdgeThickness")));
         PlayerLoop.RunFrames(3, 0.05f);
-        Assert.Equal(effect.Power2, m.GetFloat("_Power"));
+        Assert.Equal(effect.Power2, m.GetFloat(Shader.PropertyToID("_Power")));
         PlayerLoop.RunFrames(2, 0.05f);
         Assert.Equal(Color.blue, m.GetColor("_EdgeColor"));
-        Assert.Equal(effect.mInitPower, m.GetFloat("_Power"));
+        Assert.Equal(effect.mInitPower, m.GetFloat(Shader.PropertyToID("_Power")));
         Assert.False(effect.enabled);
 
         // Another hit flashes again.

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using LuaInterface;
 using SymeVo;
 using UnityEngine;
@@ -14,6 +16,12 @@ public class SceneEffectsTests
         go.transform.position = position;
         go.transform.rotation = Quaternion.LookRotation(lookAt - position);
         return go.AddComponent<Camera>();
+    }
+
+    // A field of the effect's own: the arrays it hands its material (the material keeps them for the shader only).
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
     }
 
     [Fact]
@@ -42,7 +50,7 @@ public class SceneEffectsTests
             foreach (FishFlock flock in generator._instances)
             {
                 Assert.Equal(generator._checkRadius, new Vector2(flock.transform.position.x, flock.transform.position.z).magnitude, 3);
-                Matrix4x4[] fish = flock.GetComponent<MeshRenderer>().sharedMaterial.GetMatrixArray("_Matrices");
+                Matrix4x4[] fish = Field<Matrix4x4[]>(flock.GetComponent<BatchMesh>(), "_matrices");
                 Assert.Equal(12, fish.Length);
                 foreach (Matrix4x4 m in fish)
                 {
@@ -100,12 +108,13 @@ public class SceneEffectsTests
         Material[] flakes = snow.GetComponent<MeshRenderer>().materials;
         Assert.Equal(2, flakes.Length);
         Assert.Same(snow.snowShader, flakes[0].shader);
-        Assert.Equal(60, flakes[0].GetMatrixArray("_Matrices").Length);
-        Assert.Equal(40, flakes[1].GetMatrixArray("_Matrices").Length);
+        IList batches = Field<IList>(snow, "batchs");
+        Assert.Equal(60, Field<Matrix4x4[]>(batches[0], "matrixs").Length);
+        Assert.Equal(40, Field<Matrix4x4[]>(batches[1], "matrixs").Length);
         // Every flake was brought into the camera's view: at most 0.1 outside the viewport, between near and far.
-        foreach (Material m in flakes)
+        foreach (object batch in batches)
         {
-            foreach (Matrix4x4 flake in m.GetMatrixArray("_Matrices"))
+            foreach (Matrix4x4 flake in Field<Matrix4x4[]>(batch, "matrixs"))
             {
                 Vector3 v = camera.WorldToViewportPoint(flake.GetColumn(3));
                 Assert.InRange(v.x, -0.2f, 1.2f);
@@ -115,11 +124,11 @@ public class SceneEffectsTests
         }
 
         Material sky = clouds.GetComponent<MeshRenderer>().material;
-        Assert.Equal(500f, sky.GetFloat("_Radius"));
-        Vector4[] before = sky.GetVectorArray("_Offsets");
+        Assert.Equal(500f, sky.GetFloat(Shader.PropertyToID("_Radius")));
+        Vector4[] before = (Vector4[])Field<Vector4[]>(Field<IList>(clouds, "batches")[0], "position").Clone();
         Assert.Equal(10, before.Length);
         PlayerLoop.RunFrames(20, 0.05f);
-        Vector4[] after = sky.GetVectorArray("_Offsets");
+        Vector4[] after = Field<Vector4[]>(Field<IList>(clouds, "batches")[0], "position");
         for (int i = 0; i < after.Length; i++)
         {
             // Clouds circle the camera at their own radius and height.

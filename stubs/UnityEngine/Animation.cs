@@ -1,6 +1,6 @@
 // Stand-in for Unity's animation types (the engine is not on this machine): AnimationCurve evaluates its keys
-// for real; Animator remembers the state, speed and trigger name it was given; Animation keeps its states; AnimatorUtility flattens and rebuilds the
-// transform hierarchy for real; nothing is animated.
+// for real; Animator remembers the state, speed and trigger it was given; Animation has no states (no clip is added
+// to it); AnimatorUtility flattens and rebuilds the transform hierarchy for real; nothing is animated.
 using System;
 using System.Collections.Generic;
 
@@ -51,11 +51,6 @@ namespace UnityEngine
             }
         }
 
-        public int length
-        {
-            get { return m_Keys.Length; }
-        }
-
         /// <summary>Clamped outside the keys; cubic Hermite between two keys, as Unity's curves.</summary>
         public float Evaluate(float time)
         {
@@ -80,29 +75,15 @@ namespace UnityEngine
 
     public sealed class AnimationState
     {
-        public string name;
         public float speed = 1f;
-        public float time;
     }
 
-    /// <summary>The legacy Animation component: one state per clip added; nothing is played.</summary>
+    /// <summary>The legacy Animation component: no clip is added to it, so it has no states; nothing is played.</summary>
     public class Animation : Behaviour, System.Collections.IEnumerable
     {
-        readonly List<AnimationState> m_States = new List<AnimationState>();
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            m_States.Add(new AnimationState { name = newName });
-        }
-
-        public AnimationState this[string name]
-        {
-            get { return m_States.Find(s => s.name == name); }
-        }
-
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return m_States.GetEnumerator();
+            return new AnimationState[0].GetEnumerator();
         }
     }
 
@@ -148,7 +129,7 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
-        public float length { get; set; }
+        public float length { get; }
     }
 
     public class RuntimeAnimatorController : Object
@@ -220,20 +201,23 @@ namespace UnityEngine
             get { return parameters.Length; }
         }
 
-        public string lastTrigger { get; private set; }
+        // The trigger set and not reset, by its hash (0 for none); no state machine runs here to use it.
+        int m_Trigger;
 
         public void SetTrigger(string name)
         {
-            lastTrigger = name;
+            SetTrigger(StringToHash(name));
         }
 
-        /// <summary>Triggers by hash are taken and dropped: no state machine runs here.</summary>
         public void SetTrigger(int id)
         {
+            m_Trigger = id;
         }
 
         public void ResetTrigger(int id)
         {
+            if (m_Trigger == id)
+                m_Trigger = 0;
         }
 
         /// <summary>CRC-32 of the name's UTF-8 bytes, as Unity hashes state and parameter names.</summary>

@@ -8,8 +8,6 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
@@ -26,29 +24,12 @@ namespace UnityEngine
 
     public enum SystemLanguage
     {
-        Chinese = 6,
-        English = 10,
-        French = 14,
-        German = 15,
-        Indonesian = 20,
-        Italian = 21,
-        Polish = 29,
-        Portuguese = 30,
-        Russian = 32,
-        Spanish = 34,
-        Thai = 36,
-        Turkish = 37,
-        Vietnamese = 39,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41
+        ChineseSimplified = 40
     }
 
     public enum ThreadPriority
     {
-        Low = 0,
-        BelowNormal = 1,
-        Normal = 2,
-        High = 4
+        Normal = 2
     }
 
     public static class Application
@@ -58,8 +39,6 @@ namespace UnityEngine
 
         static readonly object s_LogLock = new object();
         static string s_DataPath = Path.Combine(Directory.GetCurrentDirectory(), "Data");
-
-        public static event LogCallback logMessageReceived;
 
         public static string dataPath
         {
@@ -80,9 +59,9 @@ namespace UnityEngine
         {
             get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
         }
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
-        public static string bundleIdentifier { get; set; } = "";
+        public static NetworkReachability internetReachability { get; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static SystemLanguage systemLanguage { get; } = SystemLanguage.ChineseSimplified;
+        public static string bundleIdentifier { get; } = "";
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static string lastOpenedURL { get; private set; }
@@ -104,16 +83,13 @@ namespace UnityEngine
             quitRequested = true;
         }
 
-        internal static void Write(LogType type, object message, string stackTrace)
+        internal static void Write(LogType type, object message)
         {
             string text = message == null ? "Null" : message.ToString();
             lock (s_LogLock)
             {
                 Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
             }
-            LogCallback handler = logMessageReceived;
-            if (handler != null)
-                handler(text, stackTrace, type);
         }
     }
 }

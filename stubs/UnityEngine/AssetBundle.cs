@@ -34,11 +34,6 @@ namespace UnityEngine
         {
             get { return m_Text; }
         }
-
-        public byte[] bytes
-        {
-            get { return Encoding.UTF8.GetBytes(m_Text); }
-        }
     }
 
     public sealed class AssetBundle : Object

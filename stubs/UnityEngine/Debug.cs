@@ -1,6 +1,4 @@
-// Stand-in for Unity's UnityEngine.Debug (the engine is not on this machine): writes to the console and raises
-// Application.logMessageReceived.
-using System;
+// Stand-in for Unity's UnityEngine.Debug (the engine is not on this machine): writes to the console.
 
 namespace UnityEngine
 {
@@ -17,12 +15,7 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Application.Write(LogType.Log, message, Environment.StackTrace);
-        }
-
-        public static void Log(object message, Object context)
-        {
-            Log(message);
+            Application.Write(LogType.Log, message);
         }
 
         public static void LogFormat(string format, params object[] args)
@@ -32,7 +25,7 @@ namespace UnityEngine
 
         public static void LogWarning(object message)
         {
-            Application.Write(LogType.Warning, message, Environment.StackTrace);
+            Application.Write(LogType.Warning, message);
         }
 
         public static void LogWarning(object message, Object context)
@@ -47,17 +40,12 @@ namespace UnityEngine
 
         public static void LogError(object message)
         {
-            Application.Write(LogType.Error, message, Environment.StackTrace);
+            Application.Write(LogType.Error, message);
         }
 
         public static void LogError(object message, Object context)
         {
             LogError(message);
-        }
-
-        public static void LogException(Exception exception)
-        {
-            Application.Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace);
         }
     }
 }

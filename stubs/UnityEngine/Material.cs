@@ -8,11 +8,6 @@ namespace UnityEngine
     {
         internal Dictionary<int, object> m_Values = new Dictionary<int, object>();
 
-        public void Clear()
-        {
-            m_Values.Clear();
-        }
-
         public void SetFloat(string name, float value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetFloat(int nameID, float value) { m_Values[nameID] = value; }
         public void SetVector(string name, Vector4 value) { m_Values[Shader.PropertyToID(name)] = value; }
@@ -20,15 +15,12 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetColor(int nameID, Color value) { m_Values[nameID] = value; }
         public void SetTexture(string name, Texture value) { m_Values[Shader.PropertyToID(name)] = value; }
-        public void SetTexture(int nameID, Texture value) { m_Values[nameID] = value; }
         public void SetMatrix(int nameID, Matrix4x4 value) { m_Values[nameID] = value; }
         public void SetMatrixArray(int nameID, Matrix4x4[] values) { m_Values[nameID] = values.Clone(); }
         public void SetVectorArray(int nameID, Vector4[] values) { m_Values[nameID] = values.Clone(); }
 
         public float GetFloat(int nameID) { return Get<float>(nameID); }
-        public float GetFloat(string name) { return Get<float>(Shader.PropertyToID(name)); }
         public Vector4 GetVector(int nameID) { return Get<Vector4>(nameID); }
-        public Vector4 GetVector(string name) { return Get<Vector4>(Shader.PropertyToID(name)); }
         public Color GetColor(int nameID) { return Get<Color>(nameID); }
         public Color GetColor(string name) { return Get<Color>(Shader.PropertyToID(name)); }
 
@@ -70,7 +62,8 @@ namespace UnityEngine
             shader = source.shader;
             name = source.name;
             renderQueue = source.renderQueue;
-            CopyPropertiesFromMaterial(source);
+            m_Props.m_Values = new Dictionary<int, object>(source.m_Props.m_Values);
+            m_Keywords = new List<string>(source.m_Keywords);
         }
 
         protected Material()
@@ -91,14 +84,20 @@ namespace UnityEngine
 
         public Vector2 mainTextureOffset
         {
-            get { return GetTextureOffset("_MainTex"); }
-            set { SetTextureOffset("_MainTex", value); }
+            get
+            {
+                Vector4 st = ST("_MainTex");
+                return new Vector2(st.z, st.w);
+            }
         }
 
         public Vector2 mainTextureScale
         {
-            get { return GetTextureScale("_MainTex"); }
-            set { SetTextureScale("_MainTex", value); }
+            get
+            {
+                Vector4 st = ST("_MainTex");
+                return new Vector2(st.x, st.y);
+            }
         }
 
         public bool HasProperty(string name)
@@ -111,12 +110,6 @@ namespace UnityEngine
             return m_Props.m_Values.ContainsKey(nameID);
         }
 
-        public void CopyPropertiesFromMaterial(Material mat)
-        {
-            m_Props.m_Values = new Dictionary<int, object>(mat.m_Props.m_Values);
-            m_Keywords = new List<string>(mat.m_Keywords);
-        }
-
         public void EnableKeyword(string keyword)
         {
             if (!m_Keywords.Contains(keyword))
@@ -125,54 +118,20 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { m_Props.SetFloat(name, value); }
         public void SetFloat(int nameID, float value) { m_Props.SetFloat(nameID, value); }
-        public void SetInt(string name, int value) { m_Props.SetFloat(name, value); }
         public void SetVector(string name, Vector4 value) { m_Props.SetVector(name, value); }
         public void SetVector(int nameID, Vector4 value) { m_Props.SetVector(nameID, value); }
         public void SetColor(string name, Color value) { m_Props.SetColor(name, value); }
         public void SetColor(int nameID, Color value) { m_Props.SetColor(nameID, value); }
         public void SetTexture(string name, Texture value) { m_Props.SetTexture(name, value); }
-        public void SetTexture(int nameID, Texture value) { m_Props.SetTexture(nameID, value); }
         public void SetMatrix(string name, Matrix4x4 value) { m_Props.SetMatrix(Shader.PropertyToID(name), value); }
-        public void SetMatrix(int nameID, Matrix4x4 value) { m_Props.SetMatrix(nameID, value); }
 
         public void SetMatrixArray(int nameID, Matrix4x4[] values) { m_Props.SetMatrixArray(nameID, values); }
         public void SetVectorArray(int nameID, Vector4[] values) { m_Props.SetVectorArray(nameID, values); }
-        public Matrix4x4[] GetMatrixArray(string name) { return m_Props.Get<Matrix4x4[]>(Shader.PropertyToID(name)); }
-        public Vector4[] GetVectorArray(string name) { return m_Props.Get<Vector4[]>(Shader.PropertyToID(name)); }
-
-        public float GetFloat(string name) { return m_Props.GetFloat(name); }
         public float GetFloat(int nameID) { return m_Props.GetFloat(nameID); }
-        public int GetInt(string name) { return (int)m_Props.GetFloat(name); }
-        public Vector4 GetVector(string name) { return m_Props.GetVector(name); }
         public Vector4 GetVector(int nameID) { return m_Props.GetVector(nameID); }
         public Color GetColor(string name) { return m_Props.GetColor(name); }
         public Color GetColor(int nameID) { return m_Props.GetColor(nameID); }
         public Texture GetTexture(string name) { return m_Props.Get<Texture>(Shader.PropertyToID(name)); }
-        public Texture GetTexture(int nameID) { return m_Props.Get<Texture>(nameID); }
-
-        public Vector2 GetTextureOffset(string name)
-        {
-            Vector4 st = ST(name);
-            return new Vector2(st.z, st.w);
-        }
-
-        public Vector2 GetTextureScale(string name)
-        {
-            Vector4 st = ST(name);
-            return new Vector2(st.x, st.y);
-        }
-
-        public void SetTextureOffset(string name, Vector2 value)
-        {
-            Vector4 st = ST(name);
-            SetVector(name + "_ST", new Vector4(st.x, st.y, value.x, value.y));
-        }
-
-        public void SetTextureScale(string name, Vector2 value)
-        {
-            Vector4 st = ST(name);
-            SetVector(name + "_ST", new Vector4(value.x, value.y, st.z, st.w));
-        }
 
         Vector4 ST(string name)
         {

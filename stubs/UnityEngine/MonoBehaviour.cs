@@ -17,11 +17,6 @@ namespace UnityEngine
             return PlayerLoop.StartCoroutine(this, routine);
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
         public Coroutine StartCoroutine(string methodName, object value)
         {
             IEnumerator routine = PlayerLoop.Call(this, methodName, value) as IEnumerator;
@@ -32,15 +27,6 @@ namespace UnityEngine
         {
             if (routine != null)
                 routine.Stop();
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-            {
-                if (c.m_Routine == routine)
-                    c.Stop();
-            }
         }
 
         public void StopCoroutine(string methodName)

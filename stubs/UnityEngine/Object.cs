@@ -7,14 +7,6 @@ namespace UnityEngine
 {
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
         HideAndDontSave = 61
     }
 
@@ -132,25 +124,6 @@ namespace UnityEngine
             Transform t = TransformOf(copy);
             if (t != null)
                 t.SetParent(parent, worldPositionStays);
-            return copy;
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return Instantiate(original, position, rotation, null);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T copy = Instantiate(original);
-            Transform t = TransformOf(copy);
-            if (t != null)
-            {
-                if (parent != null)
-                    t.SetParent(parent, false);
-                t.position = position;
-                t.rotation = rotation;
-            }
             return copy;
         }
 

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
     public enum ParticleSystemScalingMode
     {
-        Hierarchy = 0,
-        Local = 1,
         Shape = 2
     }
 

@@ -70,7 +70,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Debug.LogException(e);
+                    Debug.LogError(e);
                 }
                 d.Key.SetDone();
             }
@@ -254,7 +254,7 @@ namespace UnityEngine
                 return false;
             }
             object w = c.m_Waiting;
-            if (w == null || w is WaitForFixedUpdate || w is WaitForEndOfFrame)
+            if (w == null || w is WaitForEndOfFrame)
                 return Time.frameCount >= c.m_ResumeFrame;
             if (w is WaitForSeconds)
                 return Time.time >= c.m_ResumeTime;
@@ -279,7 +279,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Debug.LogException(e);
+                    Debug.LogError(e);
                     more = false;
                     c.m_Stack.Clear();
                     break;
@@ -337,7 +337,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException);
+                Debug.LogError(e.InnerException);
                 return null;
             }
         }

@@ -13,11 +13,6 @@ namespace UnityEngine
         static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
         static string s_File;
 
-        public static int GetInt(string key)
-        {
-            return GetInt(key, 0);
-        }
-
         public static int GetInt(string key, int defaultValue)
         {
             object v = Get(key);

@@ -103,23 +103,6 @@ namespace UnityEngine
                 m_SizeDelta.y = size - pr.height * (m_AnchorMax.y - m_AnchorMin.y);
         }
 
-        public void GetLocalCorners(Vector3[] fourCornersArray)
-        {
-            Rect r = rect;
-            fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
-            fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
-            fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
-            fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
-        }
-
-        public void GetWorldCorners(Vector3[] fourCornersArray)
-        {
-            GetLocalCorners(fourCornersArray);
-            Matrix4x4 m = localToWorldMatrix;
-            for (int i = 0; i < 4; i++)
-                fourCornersArray[i] = m.MultiplyPoint(fourCornersArray[i]);
-        }
-
         Rect ParentRect()
         {
             RectTransform p = m_Parent as RectTransform;

@@ -22,11 +22,6 @@ namespace UnityEngine
             get { return transform.worldToLocalMatrix; }
         }
 
-        public bool isVisible
-        {
-            get { return enabled && gameObject.activeInHierarchy; }
-        }
-
         public Material sharedMaterial
         {
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
@@ -131,11 +126,6 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position)
         {
             m_Positions[index] = position;
-        }
-
-        public Vector3 GetPosition(int index)
-        {
-            return m_Positions[index];
         }
     }
 

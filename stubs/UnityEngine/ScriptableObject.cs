@@ -17,18 +17,5 @@ namespace UnityEngine
             PlayerLoop.Send(so, "OnEnable");
             return so;
         }
-
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                foreach (Type t in a.GetTypes())
-                {
-                    if (t.Name == className && typeof(ScriptableObject).IsAssignableFrom(t))
-                        return CreateInstance(t);
-                }
-            }
-            return null;
-        }
     }
 }

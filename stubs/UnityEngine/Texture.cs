@@ -7,10 +7,8 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
         RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum RenderTextureFormat
@@ -109,11 +107,6 @@ namespace UnityEngine
             SetPixels(Array.ConvertAll(colors, c => (Color)c));
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            return m_Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)];
-        }
-
         public Color32[] GetPixels32()
         {
             return Array.ConvertAll(m_Pixels, c => (Color32)c);
@@ -193,11 +186,6 @@ namespace UnityEngine
             get { return new RenderBuffer(this); }
         }
 
-        public bool Create()
-        {
-            return true;
-        }
-
         public void Release()
         {
         }
@@ -223,15 +211,7 @@ namespace UnityEngine
 
     public static class Graphics
     {
-        public static void Blit(Texture source, RenderTexture dest)
-        {
-        }
-
         public static void Blit(Texture source, RenderTexture dest, Material mat)
-        {
-        }
-
-        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
         {
         }
     }

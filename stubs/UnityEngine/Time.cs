@@ -16,7 +16,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
-        public static float timeScale { get; set; } = 1f;
 
         public static float realtimeSinceStartup
         {
@@ -34,7 +33,7 @@ namespace UnityEngine
             frameCount++;
             unscaledDeltaTime = seconds;
             unscaledTime += seconds;
-            deltaTime = seconds * timeScale;
+            deltaTime = seconds;
             time += deltaTime;
             s_RealBase = System.Math.Max(unscaledTime, realtimeSinceStartup);
             s_InFrame.Restart();
@@ -44,7 +43,6 @@ namespace UnityEngine
         {
             time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
             frameCount = 0;
-            timeScale = 1f;
             s_RealBase = s_LastReal = 0f;
             s_InFrame.Restart();
         }

@@ -4,11 +4,7 @@ namespace UnityEngine
 {
     public enum TouchPhase
     {
-        Began = 0,
-        Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
+        Moved = 1
     }
 
     public struct Touch

@@ -21,11 +21,6 @@ namespace UnityEngine.SceneManagement
         {
             get { return m_Name; }
         }
-
-        public bool IsValid()
-        {
-            return m_Name != null;
-        }
     }
 
     public static class SceneManager

@@ -1,5 +1,5 @@
-// Stand-in for Unity's UnityEngine.EventSystems event data (the engine is not on this machine): BaseEventData,
-// PointerEventData and RaycastResult hold what a test or the code puts in them; no real input fills them.
+// Stand-in for Unity's UnityEngine.EventSystems event data (the engine is not on this machine): BaseEventData and
+// PointerEventData hold what a test or the code puts in them; no real input fills them.
 using UnityEngine;
 
 namespace UnityEngine.EventSystems
@@ -9,11 +9,6 @@ namespace UnityEngine.EventSystems
         public BaseEventData(EventSystem eventSystem)
         {
         }
-    }
-
-    public struct RaycastResult
-    {
-        public BaseRaycaster module;
     }
 
     public class PointerEventData : BaseEventData
@@ -30,12 +25,11 @@ namespace UnityEngine.EventSystems
         public InputButton button { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public RaycastResult pointerPressRaycast { get; }
 
-        /// <summary>The camera of the raycaster that found the pressed object (pointerPressRaycast.module).</summary>
+        /// <summary>No raycaster found the pressed object (there is no real pointer), so there is no camera.</summary>
         public Camera pressEventCamera
         {
-            get { return pointerPressRaycast.module != null ? pointerPressRaycast.module.eventCamera : null; }
+            get { return null; }
         }
     }
 }

@@ -29,7 +29,7 @@ namespace UnityEngine.EventSystems
                 }
                 catch (Exception e)
                 {
-                    Debug.LogException(e);
+                    Debug.LogError(e);
                 }
             }
             return handlers.Count > 0;

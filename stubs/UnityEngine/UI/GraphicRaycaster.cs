@@ -1,5 +1,5 @@
-// Stand-in for Unity's UnityEngine.UI.GraphicRaycaster (the engine is not on this machine): its event camera is
-// the canvas's (none for an overlay canvas); there is no real pointer to cast for.
+// Stand-in for Unity's UnityEngine.UI.GraphicRaycaster (the engine is not on this machine): there is no real
+// pointer to cast for.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -17,17 +17,6 @@ namespace UnityEngine.UI
 
         protected GraphicRaycaster()
         {
-        }
-
-        public override Camera eventCamera
-        {
-            get
-            {
-                Canvas canvas = GetComponent<Canvas>();
-                if (canvas == null || canvas.renderMode == RenderMode.ScreenSpaceOverlay)
-                    return null;
-                return canvas.worldCamera != null ? canvas.worldCamera : Camera.main;
-            }
         }
     }
 }

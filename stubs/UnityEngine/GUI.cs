@@ -34,7 +34,7 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static GUISkin skin { get; set; } = ScriptableObject.CreateInstance<GUISkin>();
+        public static GUISkin skin { get; } = ScriptableObject.CreateInstance<GUISkin>();
 
         public static Color color { get; set; } = Color.white;
 

@@ -37,7 +37,7 @@ namespace UnityEngine
         List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
         Bounds m_Bounds;
 
-        public bool isReadable { get; set; } = true;
+        public bool isReadable { get; } = true;
 
         public int vertexCount
         {
@@ -81,13 +81,11 @@ namespace UnityEngine
         public Vector2[] uv2
         {
             get { return (Vector2[])m_UV2.Clone(); }
-            set { m_UV2 = (Vector2[])value.Clone(); }
         }
 
         public Color[] colors
         {
             get { return (Color[])m_Colors.Clone(); }
-            set { m_Colors = (Color[])value.Clone(); }
         }
 
         public BoneWeight[] boneWeights

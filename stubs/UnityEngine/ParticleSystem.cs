@@ -42,7 +42,6 @@ namespace UnityEngine
             public Vector3 box
             {
                 get { return m_System.m_Box; }
-                set { m_System.m_Box = value; }
             }
         }
 

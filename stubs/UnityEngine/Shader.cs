@@ -10,7 +10,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
 
         public int maximumLOD { get; set; }
-        public int renderQueue { get; internal set; } = 2000;
+        public int renderQueue { get; } = 2000;
         public static int globalMaximumLOD { get; set; } = int.MaxValue;
 
         public bool isSupported

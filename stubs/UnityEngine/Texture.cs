@@ -44,13 +44,11 @@ namespace UnityEngine
         public virtual int width
         {
             get { return m_Width; }
-            set { m_Width = value; }
         }
 
         public virtual int height
         {
             get { return m_Height; }
-            set { m_Height = value; }
         }
     }
 

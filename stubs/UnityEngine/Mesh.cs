@@ -8,17 +8,13 @@ namespace UnityEngine
 {
     public enum MeshTopology
     {
-        Triangles = 0,
-        Quads = 2,
-        Lines = 3,
-        LineStrip = 4,
-        Points = 5
+        Triangles = 0
     }
 
     public struct BoneWeight
     {
         public int boneIndex0, boneIndex1, boneIndex2, boneIndex3;
-        public float weight0, weight1, weight2, weight3;
+        public float weight0;
     }
 
     public struct CombineInstance
@@ -41,7 +37,7 @@ namespace UnityEngine
         List<int[]> m_SubMeshes = new List<int[]> { new int[0] };
         Bounds m_Bounds;
 
-        public bool isReadable { get; set; } = true;
+        public bool isReadable { get; } = true;
 
         public int vertexCount
         {
@@ -85,13 +81,11 @@ namespace UnityEngine
         public Vector2[] uv2
         {
             get { return (Vector2[])m_UV2.Clone(); }
-            set { m_UV2 = (Vector2[])value.Clone(); }
         }
 
         public Color[] colors
         {
             get { return (Color[])m_Colors.Clone(); }
-            set { m_Colors = (Color[])value.Clone(); }
         }
 
         public BoneWeight[] boneWeights

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
     public enum ParticleSystemScalingMode
     {
-        Hierarchy = 0,
-        Local = 1,
         Shape = 2
     }
 
@@ -44,7 +42,6 @@ namespace UnityEngine
             public Vector3 box
             {
                 get { return m_System.m_Box; }
-                set { m_System.m_Box = value; }
             }
         }
 

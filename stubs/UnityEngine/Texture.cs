@@ -7,10 +7,8 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
         RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
+        RGBA32 = 4
     }
 
     public enum RenderTextureFormat
@@ -46,13 +44,11 @@ namespace UnityEngine
         public virtual int width
         {
             get { return m_Width; }
-            set { m_Width = value; }
         }
 
         public virtual int height
         {
             get { return m_Height; }
-            set { m_Height = value; }
         }
     }
 
@@ -107,11 +103,6 @@ namespace UnityEngine
         public void SetPixels32(Color32[] colors)
         {
             SetPixels(Array.ConvertAll(colors, c => (Color)c));
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            return m_Pixels[Mathf.Clamp(y, 0, m_Height - 1) * m_Width + Mathf.Clamp(x, 0, m_Width - 1)];
         }
 
         public Color32[] GetPixels32()
@@ -193,11 +184,6 @@ namespace UnityEngine
             get { return new RenderBuffer(this); }
         }
 
-        public bool Create()
-        {
-            return true;
-        }
-
         public void Release()
         {
         }
@@ -223,15 +209,7 @@ namespace UnityEngine
 
     public static class Graphics
     {
-        public static void Blit(Texture source, RenderTexture dest)
-        {
-        }
-
         public static void Blit(Texture source, RenderTexture dest, Material mat)
-        {
-        }
-
-        public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
         {
         }
     }

@@ -9,7 +9,17 @@ function UGameManager.CloseUpdateLoading()
     print("UGameManager.CloseUpdateLoading")
 end
 
+local manifestLoaded = false
+
 function UGameManager.UpdateFinish()
+    local um = PelnoLor.UpdateManager.Instance
+    if not um.curHasUpdate and not manifestLoaded then
+        -- No update brought a manifest: the game loads the one of its data path, which sends UpdateFinish again.
+        manifestLoaded = true
+        local dir = PelnoLor.Define.DownLoadPath
+        SymeVo.ResourcesManager.Instance:LoadMainfest("file://" .. dir, dir)
+        return
+    end
     print("UGameManager.UpdateFinish: version " .. PelnoLor.UpdateManager.Instance:GetCurVersion())
     require("CharacterShow")
 end

@@ -110,6 +110,7 @@ public class AssetNode : MonoBehaviour
             if(m_refSet != null)
             {
                 m_refSet.ReleaseRef();
+                m_refSet = null;
             }
             if(m_namedRef != null)
             {

@@ -118,6 +118,21 @@ public class BlendCamera : MonoBehaviour
         {
             GameObject.Destroy(materialBlend);
         }
+
+        if (commandBuffer != null)
+        {
+            if (blendCamera != null)
+            {
+                blendCamera.RemoveCommandBuffer(CameraEvent.BeforeForwardAlpha, commandBuffer);
+            }
+            commandBuffer.Release();
+        }
+
+        if (renderTextureBlend != null)
+        {
+            renderTextureBlend.Release();
+            GameObject.Destroy(renderTextureBlend);
+        }
     }
 	
     #endregion

@@ -58,6 +58,11 @@ namespace UnityEngine
             m_CommandBuffers.Add(new KeyValuePair<Rendering.CameraEvent, Rendering.CommandBuffer>(evt, buffer));
         }
 
+        public void RemoveCommandBuffer(Rendering.CameraEvent evt, Rendering.CommandBuffer buffer)
+        {
+            m_CommandBuffers.Remove(new KeyValuePair<Rendering.CameraEvent, Rendering.CommandBuffer>(evt, buffer));
+        }
+
         /// <summary>Takes the other camera's settings (its transform too, as Unity does).</summary>
         public void CopyFrom(Camera other)
         {

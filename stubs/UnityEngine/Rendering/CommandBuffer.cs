@@ -37,5 +37,11 @@ namespace UnityEngine.Rendering
         {
             blits.Add(new BlitCommand { source = source, dest = dest, mat = mat });
         }
+
+        /// <summary>Frees the buffer: its commands are gone.</summary>
+        public void Release()
+        {
+            blits.Clear();
+        }
     }
 }

@@ -65,7 +65,12 @@ public class CameraSnow : MonoBehaviour
             Debugger.Log("snowTexture is exist");
         }
 
-        meshRender.materials = new Material[num];
+        Material[] materials = new Material[num];
+        for (int i = 0; i < num; i++)
+        {
+            materials[i] = new Material(snowShader);
+        }
+        meshRender.materials = materials;
         for (int i = 0; i < num; i++)
         {
             meshRender.materials[i].shader = snowShader;

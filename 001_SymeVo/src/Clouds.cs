@@ -59,10 +59,10 @@ public class Clouds : MonoBehaviour
         // Batch count is cloudNum / 240 + 1. For example, 10 clouds give 1 batch.
         int num = cloudNum / maxConstRegister + 1;
         int total = cloudNum;
-        meshRender.materials = new Material[num];
+        Material[] materials = new Material[num];
         for (int i = 0; i < num; i++)
         {
-            Material material = meshRender.materials[i];
+            Material material = materials[i] = new Material(cloudShader);
             material.SetFloat("_Radius", radius);
             material.shader = cloudShader;
             material.mainTexture = cloudTexture;
@@ -76,6 +76,7 @@ public class Clouds : MonoBehaviour
             total -= constlength;
             batches.Add(batch);
         }
+        meshRender.materials = materials;
     }
 
     private void InitMesh()

@@ -168,7 +168,7 @@ public class DlgTips : MonoBehaviour
                                     string okStr = "ok", string cancelStr = "cancel",
                                 System.Action<DlgTipsCSharp.DlgCallBackType> cb = null)
     {
-        ResetBaseData(type, title, desc, okStr, cancelStr);
+        ResetBaseData(type, title, desc, null, okStr, cancelStr);
         // This must follow ResetBaseData, which clears mCB.
         mCB = cb;
     }
@@ -185,7 +185,7 @@ public class DlgTips : MonoBehaviour
                                     string okStr = "ok", string cancelStr = "cancel",
                                     LuaFunction cb = null)
     {
-        ResetBaseData(type, title, desc, okStr, cancelStr);
+        ResetBaseData(type, title, desc, null, okStr, cancelStr);
         // Only the Lua callback is set; mCB stays null.
         mLuaCB = cb;
     }

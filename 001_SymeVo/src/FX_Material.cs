@@ -56,8 +56,14 @@ public class FX_Material : MonoBehaviour
 
     Vector4 m_blockVec;
 
+    /// <summary>
+    /// 开始时间
+    /// </summary>
+    private float m_startTime;
+
     void Start()
     {
+        m_startTime = Time.time;
         m_block = new MaterialPropertyBlock();
         m_blockVec = new Vector4();
         // A life of zero or less keeps the object alive; otherwise it is destroyed after life
@@ -90,9 +96,9 @@ public class FX_Material : MonoBehaviour
         {
             //计算透明度
             Color _c = _TintColor;
-            // Evaluated on Time.time, time since startup rather than since Start. The default
+            // Evaluated on the time since Start. The default
             // curve is 1 everywhere.
-            float _a = alphaCurve.Evaluate(Time.time);
+            float _a = alphaCurve.Evaluate(Time.time - m_startTime);
             // Example: tint alpha 0.5 and curve value 0.4 give 0.2.
             _c.a = _TintColor.a * _a;
 

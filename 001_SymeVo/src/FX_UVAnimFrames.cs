@@ -74,7 +74,7 @@ public class FX_UVAnimFrames : MonoBehaviour
         }
         mRenderer.GetPropertyBlock(m_block);
         // The y offset counts rows from the top. With Row 2, row 0 gives 0.5 and row 1 gives 0.
-        m_block.SetVector(ShaderPropertyMap._MainTex_ST, new Vector4 (1.0f / Col, 1.0f / Row,  localn * 1.0f / Col, (1- rown) * 1.0f/Row));
+        m_block.SetVector(ShaderPropertyMap._MainTex_ST, new Vector4 (1.0f / Col, 1.0f / Row,  localn * 1.0f / Col, (Row - 1 - rown) * 1.0f/Row));
         mRenderer.SetPropertyBlock(m_block);
 
         // On reaching the last cell, the end is triggered at once, and the cell stays shown while

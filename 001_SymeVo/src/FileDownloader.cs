@@ -75,15 +75,28 @@ public class FileDownloader
                 {
                     File.Copy(m_tempPath, m_savePath, true);
                     File.Delete(m_tempPath);
-                    if (m_onCompleted != null)
-                        m_onCompleted(m_userData);
-                    break;
                 }
                 catch (Exception e)
                 {
                     Debugger.Log(e);
+                    if (m_retryTimes >= MaxRetryTimes)
+                    {
+                        if (m_onError != null)
+                            m_onError(m_userData);
+                        break;
+                    }
                     continue;
                 }
+                try
+                {
+                    if (m_onCompleted != null)
+                        m_onCompleted(m_userData);
+                }
+                catch (Exception e)
+                {
+                    Debugger.Log(e);
+                }
+                break;
             }
             else
             {

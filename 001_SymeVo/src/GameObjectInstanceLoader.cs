@@ -81,11 +81,12 @@ public class GameObjectInstanceLoader
             // waiting forever.
             m_isLoaded = true;
 
-            foreach(var info in m_pendingCB)
+            var pending = m_pendingCB.ToArray();
+            m_pendingCB.Clear();
+            foreach(var info in pending)
             {
                 CallBack(info.Parent, info.IsWorldPos, info.RefSet, info.CallBack);
             }
-            m_pendingCB.Clear();
         }
 
         protected override void OnLastDereferenced()

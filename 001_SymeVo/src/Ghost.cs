@@ -297,7 +297,7 @@ public class Ghost : MonoBehaviour
         skinnedMesh.sharedMesh.RecalculateBounds();
 
         // 关闭自身collider
-        var collider = GetComponent<Collider>();
+        var collider = go.GetComponent<Collider>();
         if (collider)
         {
             collider.enabled = false;

@@ -439,6 +439,21 @@ public class GlobalLua : MonoBehaviour
             m_CutsceneManager.Dispose();
             m_CutsceneManager = null;
         }
+        if (m_CameraManager != null)
+        {
+            m_CameraManager.Dispose();
+            m_CameraManager = null;
+        }
+        if (m_OnCameraDistanceChange != null)
+        {
+            m_OnCameraDistanceChange.Dispose();
+            m_OnCameraDistanceChange = null;
+        }
+        if (m_SetTextForLocalize != null)
+        {
+            m_SetTextForLocalize.Dispose();
+            m_SetTextForLocalize = null;
+        }
         if (m_OnLoadFinished != null)
         {
             m_OnLoadFinished.Dispose();

@@ -199,7 +199,10 @@ public class LuaBehaviour : MonoBehaviour
 		
 		foreach(var func in m_funcDict.Values)
 		{
-			func.Dispose();
+			if (func != null)
+			{
+				func.Dispose();
+			}
 		}
 	}
 

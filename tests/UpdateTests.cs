@@ -75,6 +75,8 @@ public class UpdateTests : IDisposable
             Line("note", Note1, Note1.Length, "1.0.0.1"), Line("_64News.lua", News, News.Length + 9, "1.0.0.1"),
             Line("castle", Castle, Castle.Length, "1.0.0.0"), Line("castle_tex", Texture1, Texture1.Length, "1.0.0.1"),
             Line("pkg001.aio", File.ReadAllBytes(aio), (int)new FileInfo(aio).Length, "1.0.0.0"),
+            // The 32-bit build's script, which a 64-bit game leaves out, last and with no newline after it.
+            Line("_32News.lua", News, News.Length + 9, "1.0.0.1"),
         })));
         Write(Path.Combine(m_Root, "server", "ge"), "0");
     }

@@ -61,9 +61,10 @@ public class Md5Data
                 }
                 else
                 {
-                    // Last line with no trailing newline. cur stays -1, and the loop ends after
-                    // this entry.
+                    // Last line with no trailing newline. cur moves to the end, and the loop ends
+                    // after this entry.
                     ver = inJSON.Substring(pos, length - pos);
+                    cur = length;
                 }
 
 

@@ -46,6 +46,21 @@ public class CodecTests
     }
 
     [Fact]
+    public void OpusGivesBackAsManyFramesAsItWasGiven()
+    {
+        OpusCodec codec = new OpusCodec();
+        Assert.True(codec.Init(16000));
+        float[] pcm = new float[2 * codec.OptimalBufferSize];
+        for (int i = 0; i < pcm.Length; i++)
+            pcm[i] = 0.5f * (float)Math.Sin(2 * Math.PI * 440 * i / 16000);
+        byte[] stream;
+        codec.PCMToStreamMedia(pcm, out stream);
+        float[] decoded;
+        codec.StreamMediaToPCM(stream, 0, out decoded);
+        Assert.Equal(pcm.Length, decoded.Length);
+    }
+
+    [Fact]
     public void SpeexGivesBackTheToneItEncoded()
     {
         AssertCloseToTone(new SpeexCodec(), 8000);

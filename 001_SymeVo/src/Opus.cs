@@ -174,6 +174,7 @@ public class Opus
         if (enc != IntPtr.Zero)
         {
             OpusEncoderDispose(enc);
+            enc = IntPtr.Zero;
         }
         // encEnable only reports state. The encode methods check enc, not this flag.
         encEnable = false;
@@ -186,6 +187,7 @@ public class Opus
         if (dec != IntPtr.Zero)
         {
             OpusDecoderDispose(dec);
+            dec = IntPtr.Zero;
         }
         decEnable = false;
     }
@@ -210,12 +212,17 @@ public class Opus
             int _lth = data.Length / FrameSize;
             int _lengthEnc = 0;
             int _outputBytrArrayLth = 0;
-            // Runs _lth + 1 times, so the output always holds one frame more than the whole frames
-            // in data. For example, 3000 samples at FrameSize 1440 give two full frames and a
-            // third from the 120 left over.
+            // Encodes every whole frame in data, plus one more frame, padded with silence, for any
+            // samples left over. For example, 3000 samples at FrameSize 1440 give two full frames
+            // and a third from the 120 left over.
             for (int i = 0; i <= _lth; i++)
             {
-                if (i == _lth) Array.Copy(data, i * FrameSize, shoatDataEnc, 0, data.Length - i * FrameSize);
+                if (i == _lth)
+                {
+                    if (data.Length == i * FrameSize) break;
+                    Array.Clear(shoatDataEnc, 0, shoatDataEnc.Length);
+                    Array.Copy(data, i * FrameSize, shoatDataEnc, 0, data.Length - i * FrameSize);
+                }
                 else Array.Copy(data, i * FrameSize, shoatDataEnc, 0, FrameSize);
                 // The 255-byte output limit keeps every frame length within the one-byte prefix
                 // written below.
@@ -261,7 +268,12 @@ public class Opus
             int _outputBytrArrayLth = 0;
             for (int i = 0; i <= _lth; i++)
             {
-                if (i == _lth) Array.Copy(data, i * FrameSize, floatDataEnc, 0, data.Length - i * FrameSize);
+                if (i == _lth)
+                {
+                    if (data.Length == i * FrameSize) break;
+                    Array.Clear(floatDataEnc, 0, floatDataEnc.Length);
+                    Array.Copy(data, i * FrameSize, floatDataEnc, 0, data.Length - i * FrameSize);
+                }
                 else Array.Copy(data, i * FrameSize, floatDataEnc, 0, FrameSize);
                 _lengthEnc = OpusEncoderFloat(enc, FrameSize, floatDataEnc, encBuffers, maxLength);
                 if (_outputBytrArrayLth + _lengthEnc + 1 > outputBytrArrayLth)

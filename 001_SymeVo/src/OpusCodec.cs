@@ -28,6 +28,7 @@ public class OpusCodec : AudioCodec {
 		// Initialise before SetEncoder; Init always starts in the 3001 mode.
 		opus.InitOpusAll(sampleRate);	
 		opus.SetEncoder(1, AudioConfig.bitrate, 3001, 0);	
+		isSpeech = true;
 		return true;
 	}
 	public override int OptimalBufferSize { get { return opus.FrameSize;} }

@@ -244,7 +244,7 @@ namespace PelnoLor
                 truncationDigits = truncationDigits / 10;
             }
 
-            if (needShowNumCount <= mChildRollList.Count && needShowNumCount > 1)
+            if (needShowNumCount <= mChildRollList.Count && needShowNumCount > 0)
             {
                 // The highest rolling column starts last, so its finish marks the end of the whole
                 // roll.

@@ -143,6 +143,7 @@ namespace PelnoLor
                         outputStream = File.Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                         Debugger.LogError("{0} Open split thread error:{1}", path, ex);
                     }
+                    WaitStream(inputStream, size);
                     WriteStream(outputStream, inputStream, size, tempBuffer);
 
                     // Rewind so the hash covers the bytes just written.

@@ -295,6 +295,12 @@ namespace PelnoLor
         {
             try
             {
+                if (state.ReadWaitHandle != null)
+                {
+                    state.ReadWaitHandle.Unregister(null);
+                    state.ReadWaitHandle = null;
+                }
+
                 var result = state.ResponseStream.BeginRead(state.Buffer, 0, CustomWebRequest.BufferLength, AsyncRead, state);
 
                 // A synchronous completion has already run AsyncRead, so no timeout is registered.
@@ -317,9 +323,9 @@ namespace PelnoLor
                 state.Parent.Finish(new RequestError("Read TimeOut", RequestError.ErrorType.ReadTimeout, null));
             }
 
-            // This also runs with timedOut false when the read completes, releasing the wait
-            // registration.
-            if (state.ReadWaitHandle != null)
+            // This also runs with timedOut false when the read completes; that registration is
+            // released when the next read begins.
+            if (timedOut && state.ReadWaitHandle != null)
             {
                 state.ReadWaitHandle.Unregister(null);
             }

@@ -175,8 +175,7 @@ public class NetTests
     {
         using (GamePeer peer = new GamePeer())
         {
-            // The connection reports its end once its send thread has ended too: at the next heartbeat.
-            NetworkManager network = Connect(peer, true);
+            NetworkManager network = Connect(peer);
             Assert.True(network.IsConnect);
             peer.CloseClient();
             Assert.True(RunUntil(() => Events().Contains("OnSocketError"), 200));

@@ -111,6 +111,7 @@ namespace PelnoLor.Net
             finally
             {
                 stream.Close();
+                m_sendQueue.Enqueue(null);
                 OnDisconnect();
             }
         }

@@ -60,7 +60,7 @@ namespace PelnoLor
                         RuntimeAnimatorController ac = animator.runtimeAnimatorController;
                         AnimationClip[] acs = ac.animationClips;
                         int index = Random.Range(0, acs.Length);
-                        animator.Play(acs[index].name, 0, acs[index].length);
+                        animator.Play(acs[index].name, 0, 0f);
                     }
                 }
             }

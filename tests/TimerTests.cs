@@ -102,6 +102,12 @@ public class TimerTests
         timer.exType = 2;
         PlayerLoop.RunFrames(1, 0.5f);
         Assert.Equal("01:02:04x", text.text);
+
+        // 1:59.6 left rounds up to the next minute.
+        Text minuteText;
+        NewTimer("minute", out minuteText).InitData(minuteText, (int)TimerType.CountDown, 120, 0, 2);
+        PlayerLoop.RunFrames(1, 0.4f);
+        Assert.Equal("02:00", minuteText.text);
     }
 
     [Fact]

@@ -458,6 +458,16 @@ namespace PelnoLor
             var second = timer - hour * 3600 - minute * 60;
             // Math.Round uses banker's rounding by default: 2.5 gives 2.
             var s = (int)Math.Round(second, 0);
+            if (s == 60)
+            {
+                s = 0;
+                minute++;
+                if (minute == 60)
+                {
+                    minute = 0;
+                    hour++;
+                }
+            }
             switch (showType)
             {
             case 1:

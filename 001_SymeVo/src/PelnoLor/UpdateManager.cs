@@ -323,6 +323,7 @@ namespace PelnoLor
                 }
 
                 Debugger.Log(sip);
+                sip = sip.Replace("\r", string.Empty);
                 m_appServerIPArray = sip.Split('\n');
             }
             catch (Exception ex)
@@ -2262,13 +2263,21 @@ namespace PelnoLor
                 try
                 {
                     int index = m_IndexURLArray[m_curIndexURL % m_IndexURLArray.Count];
-                    if (index < _serverControllerData.httpArray.Length)
+                    if (index < _serverControllerData.httpsArray.Length)
                     {
                         m_ControllerServerURL = _serverControllerData.httpsArray[index];
                     }
                     else
                     {
-                        m_ControllerServerIP = _serverControllerData.httpArray[m_appServerIPArray.Length - 1];
+                        m_ControllerServerURL = _serverControllerData.httpsArray[_serverControllerData.httpsArray.Length - 1];
+                    }
+                    if (index < _serverControllerData.httpArray.Length)
+                    {
+                        m_ControllerServerIP = _serverControllerData.httpArray[index];
+                    }
+                    else
+                    {
+                        m_ControllerServerIP = _serverControllerData.httpArray[_serverControllerData.httpArray.Length - 1];
                     }
                     Debugger.Log("m_appServerURL  " + m_ControllerServerURL);
                     Debugger.Log("m_ControllerServerIP  " + m_ControllerServerIP);
@@ -2653,10 +2662,13 @@ namespace PelnoLor
                         else
                         {
                             bCanShowError = true;
-                            fvi.errCount++;
-                            UpdateManager.Instance.mDownloadBytes -= fvi.downloadBytes;
-                            fvi.InitDownloadConf();
-                            mWaitQueue.Enqueue(ei.name);
+                            if (fvi != null)
+                            {
+                                fvi.errCount++;
+                                UpdateManager.Instance.mDownloadBytes -= fvi.downloadBytes;
+                                fvi.InitDownloadConf();
+                                mWaitQueue.Enqueue(ei.name);
+                            }
                         }
                     }
                 }

@@ -19,7 +19,8 @@ public class PlatformShare : MonoBehaviour {
 		{
 			if(mInst == null)
 			{
-				mInst = new PlatformShare ();
+				mInst = new GameObject ("PlatformShare").AddComponent<PlatformShare> ();
+				DontDestroyOnLoad (mInst.gameObject);
 			}
 			return mInst;
 		}

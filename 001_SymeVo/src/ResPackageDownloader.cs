@@ -183,6 +183,13 @@ public class ResPackageDownloader
             {
                 m_request.Send();
             }
+            else if (!NeedDownload)
+            {
+                lock (m_downloadEvent)
+                {
+                    m_downloadEvent.Enqueue(null);
+                }
+            }
         }
 
         private void DeleteFile(string path)
@@ -256,7 +263,14 @@ public class ResPackageDownloader
 				        OnFinish(request);
 				        return;
 				    }
-				
+				    m_retry_times = 0;
+				    Debugger.LogError("copy file failed: " + ex);
+				    lock (m_downloadEvent)
+				    {
+				        m_verifyFailed = true;
+				        m_downloadEvent.Enqueue(null);
+				    }
+				    return;
 				}
 
                 m_retry_times = 0;

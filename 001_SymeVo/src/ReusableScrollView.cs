@@ -589,6 +589,7 @@ public class ReusableScrollView : MonoBehaviour, IDragHandler, IEndDragHandler, 
         if (count < 0)
         {
             // All entries fit, so the end is at 0.
+            m_lastItemStateValue = 0;
             return 0;
         }
 

@@ -104,6 +104,7 @@ public class SceneMask : MonoBehaviour
 
         materials.Clear();
         whitelist.Remove(obj);
+        FlushWhitelist();
     }
 
     public void ClearWhitlist()

@@ -224,9 +224,9 @@ public class ScrollView : ScrollRect
 
     public override void OnEndDrag(PointerEventData eventData)
     {
-        // OnEndDragEx is evaluated first, so its coroutine and Lua calls run even when bOnDragEx
-        // is false.
-        if(!OnEndDragEx(eventData) || !bOnDragEx)
+        // bOnDragEx is evaluated first, so OnEndDragEx and its coroutine and Lua calls run only
+        // when it is true.
+        if(!bOnDragEx || !OnEndDragEx(eventData))
         {
             base.OnEndDrag(eventData);
             ShowMenu(true, false);

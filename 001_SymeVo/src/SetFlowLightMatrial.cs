@@ -75,7 +75,13 @@ public class SetFlowLightMatrial : MonoBehaviour
             mMaterial = new Material(ShaderManager.Find("UI/Unlit/FlowlightY"));
         }
         if (image != null)
+        {
+            if (normalMat == null)
+            {
+                normalMat = image.material;
+            }
             image.material = mMaterial;
+        }
     }
 
     /// <summary>

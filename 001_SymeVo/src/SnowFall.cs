@@ -104,11 +104,14 @@ public class SnowFall : MonoBehaviour {
     private void Start()
     {
         // If the local player is not there yet when the asset arrives, nothing is instantiated and
-        // inited stays false. Update then only keeps looking up followGo.
+        // loading starts again once the local player exists.
         ResourcesManager.Instance.StartLoadResource("SnowFall", m_refSet, (a, b) =>
         {
             if (GlobalLua.Instance.LocalPlayerLua == null)
+            {
+                StartCoroutine(_RestartWhenPlayerReady());
                 return;
+            }
             diaplayObject = GlobalLua.Instance.LocalPlayerLua["DisplayObject"] as LuaTable;
             getGOFun = diaplayObject.GetLuaFunction("GetGameObject");
             followGo = getGOFun.Call(diaplayObject, 1)[0] as GameObject;
@@ -173,6 +176,13 @@ public class SnowFall : MonoBehaviour {
 
             inited = true;
         }, null, AsyncAssetType.Others);
+    }
+
+    private IEnumerator _RestartWhenPlayerReady()
+    {
+        while (GlobalLua.Instance.LocalPlayerLua == null)
+            yield return null;
+        Start();
     }
 
     IEnumerator _DelayRecoverPlaySpeedAll()
@@ -250,11 +260,20 @@ public class SnowFall : MonoBehaviour {
                 for (int iEff = 0; iEff < effArray.Length; ++iEff)
                 {
                     var eff = effArray[iEff];
-                    // Rebuilds the grid from where each emitter actually is. Offsets under 1 unit
-                    // count as 0, and any larger offset maps to ±1 whatever its size.
+                    // Rebuilds the grid from where each emitter actually is, in whole cells. An
+                    // emitter two cells away wraps to the far side and is moved there.
                     var delta2 = eff.transform.position - basePosition;
-                    var deltax = Mathf.Abs(delta2.x) < 1 ? 0 : (delta2.x > 0 ? 1 : -1);
-                    var deltaz = Mathf.Abs(delta2.z) < 1 ? 0 : (delta2.z > 0 ? 1 : -1);
+                    var deltax = Mathf.RoundToInt(delta2.x / emitterSize.x);
+                    var deltaz = Mathf.RoundToInt(delta2.z / emitterSize.z);
+                    if (Mathf.Abs(deltax) > 1 || Mathf.Abs(deltaz) > 1)
+                    {
+                        deltax = (deltax + 4) % 3 - 1;
+                        deltaz = (deltaz + 4) % 3 - 1;
+                        eff.transform.position = new Vector3(basePosition.x + deltax * emitterSize.x, y,
+                            basePosition.z + deltaz * emitterSize.z);
+                        eff.playbackSpeed = 1000;
+                        StartCoroutine(_DelayRecoverPlaySpeed(eff));
+                    }
                     effGrid[deltax + 1][deltaz + 1] = eff;
                     if (deltax == 0 && deltaz == 0)
                     {
@@ -279,12 +298,13 @@ public class SnowFall : MonoBehaviour {
                 var z3 = dz;
 
                 // True means that target cell is empty.
+                bool flag0 = !effGrid[1][1];
                 bool flag1 = !effGrid[x1 + 1][z1 + 1];
                 bool flag2 = !effGrid[x2 + 1][z2 + 1];
                 bool flag3 = !effGrid[x3 + 1][z3 + 1];
 
                 // 有需要填补的块
-                if (flag1 || flag2 || flag3)
+                if (flag0 || flag1 || flag2 || flag3)
                 {
                     for (int i = -1; i <= 1; ++i)
                     {
@@ -301,13 +321,21 @@ public class SnowFall : MonoBehaviour {
                                     if (!(i == x2 && j == z2))
                                     {
                                         // Any filled cell that is neither the center nor a target
-                                        // gives its emitter to the first empty target.
+                                        // gives its emitter to the center if empty, else to the
+                                        // first empty target.
                                         if (!(i == x3 && j == z3)) // 直角点
                                         {
                                             effGrid[i + 1][j + 1] = null;
 
                                             int gx = -2, gz = -2;
-                                            if (flag1)
+                                            if (flag0)
+                                            {
+                                                effGrid[1][1] = eff;
+                                                flag0 = false;
+                                                gx = 0;
+                                                gz = 0;
+                                            }
+                                            else if (flag1)
                                             {
                                                 effGrid[x1 + 1][z1 + 1] = eff;
                                                 flag1 = false;

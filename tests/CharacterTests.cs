@@ -65,7 +65,7 @@ public class CharacterTests
         AudioSource audio = hero.AddComponent<AudioSource>();
         Transform hand = new GameObject("RWeaponPoint").transform;
         hand.SetParent(hero.transform, false);
-        hero.AddComponent<ActionListener>().NoShake = true;
+        hero.AddComponent<ActionListener>();
         PlayerLoop.RunFrames(1, 0.02f);
 
         hero.SendMessage("Sound", "snd_hit");

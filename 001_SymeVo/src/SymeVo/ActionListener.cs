@@ -354,9 +354,9 @@ namespace SymeVo
                 {
 
                         isDead = false;
-                        // Only the local player with NoShake set shakes the main camera. shakeStr
+                        // Only the local player without NoShake set shakes the main camera. shakeStr
                         // must be an integer.
-                        if (GlobalLua.Instance.LocalPlayerGuid == Guid && NoShake)
+                        if (GlobalLua.Instance.LocalPlayerGuid == Guid && !NoShake)
                         {
                                 if (Camera.main && Camera.main.gameObject)
                                         CameraShakeUtil.Instance.DoShake(Camera.main.gameObject, int.Parse(shakeStr), null);
@@ -568,6 +568,7 @@ namespace SymeVo
                                         // BakeMesh freezes the current pose into a new mesh, which
                                         // gives a still copy.
                                         item.BakeMesh(mesh);
+                                        Destroy(mesh, (fadeOutTime + keeptime + fadeInTime) / 1000f);
                                         GameObject shadow = new GameObject(mesh.name);
                                         shadow.name = mesh.name;
                                         shadow.transform.parent = ghost.transform;
@@ -686,9 +687,9 @@ namespace SymeVo
                         AnimatorStateInfo oldstate = animator.GetCurrentAnimatorStateInfo(0);
                         AnimatorStateInfo nextstate = animator.GetNextAnimatorStateInfo(0);
 
-                        // Unlike ShowGhostShadow, a next-state hash of 0 does not count as the
-                        // same state here.
-                        bool bSameState = (nextstate.fullPathHash == oldstate.fullPathHash) ? true : false;
+                        // As in ShowGhostShadow, a next-state hash of 0 counts as the same state
+                        // here.
+                        bool bSameState = ((nextstate.fullPathHash != 0) && (nextstate.fullPathHash != oldstate.fullPathHash)) ? false : true;
                         bool bInit = false;
 
                         while (true)

@@ -6,8 +6,6 @@ UnityEngine.PlayerPrefs.SetInt("SOUND_OPEN", 1)
 
 GameObjectInstanceLoader.LoadGameObjectInstance("Hero", nil, true, function(hero)
     print("CharacterShow: " .. hero.name .. " loaded")
-    local listener = hero:GetComponent(SymeVo.ActionListener.GetClassType())
-    listener.NoShake = true
     hero:SendMessage("Shake", "2")
     local camera = UnityEngine.Camera.main
     local shake = camera:GetComponent(SymeVo.CameraShake.GetClassType())

@@ -299,9 +299,11 @@ namespace SymeVo
 			this.count += count;
 			this.StopAllCoroutines();
 			// this.count - count is the old count, so only the new items are built and refreshed:
-			// 10 items plus AddCount(5) covers indices 10 to 14.
-			this.StartCoroutine(CreateCoroutine(this.count - count));
-			this.StartCoroutine(RefreshCoroutine(this.count - count));
+			// 10 items plus AddCount(5) covers indices 10 to 14. Items of the old count not yet
+			// built are covered as well.
+			int startIndex = Math.Min(this.count - count, m_ListItemObj.Count);
+			this.StartCoroutine(CreateCoroutine(startIndex));
+			this.StartCoroutine(RefreshCoroutine(startIndex));
 		}
 	}
 }

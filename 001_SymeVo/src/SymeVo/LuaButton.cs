@@ -179,6 +179,7 @@ namespace SymeVo
             // Leaving the button counts as a release, so the long-press repeat in Update stops
             // when the pointer drags off.
             m_isPointerDown = false;
+            longPressCount = 0;
             if (press_image != null && normal_image != null)
             {
                 normal_image.overrideSprite = normal_sprite;

@@ -53,7 +53,7 @@ namespace SymeVo.Net
         /// </summary>
         public string IPString {
             get {
-                if (m_clientSocket == null)
+                if (m_clientSocket == null || m_adress == null)
                     return string.Empty;
 
                 string ipStr = string.Empty;

@@ -588,9 +588,11 @@ namespace SymeVo
             }
             else if (uiBlockingDic.ContainsKey(index))
             {
+                bool countedBlocking = uiBlockingDic[index].ShowLayer == _UILayer.Blocking;
                 uiBlockingDic[index].Close_Navigation();
                 uiBlockingDic.Remove(index);
-                SetCloseOnClick(false);
+                if (countedBlocking)
+                    SetCloseOnClick(false);
                 if (blockView.transform.FindChild(UIPnlMask) != null)
                 {
                     GameObject.Destroy(blockView.transform.FindChild(UIPnlMask).gameObject);

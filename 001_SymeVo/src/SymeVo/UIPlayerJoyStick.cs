@@ -52,6 +52,13 @@ namespace SymeVo
             {
                 m_Position = Input.mousePosition;
             }
+            Canvas canvas = m_JoyObject.GetComponentInParent<Canvas>();
+            Camera cam = (canvas == null || canvas.renderMode == RenderMode.ScreenSpaceOverlay) ? null : canvas.worldCamera;
+            Vector3 worldPos;
+            if (RectTransformUtility.ScreenPointToWorldPointInRectangle(m_JoyObject, m_Position, cam, out worldPos))
+            {
+                m_Position = worldPos;
+            }
         }
     }
 }

@@ -42,7 +42,7 @@ public class TweenAniFade : MonoBehaviour {
         mIsDisplay = isDisplay;
         // Each restart waits a random time between Delay1 and Delay2.
         mDelay = Random.Range(Delay1, Delay2);
-        mLeftTime = T1;
+        mLeftTime = mIsDisplay ? 0f : T1;
         if(mCanvasGroup == null)
         {
             return;
@@ -66,7 +66,7 @@ public class TweenAniFade : MonoBehaviour {
 		{
 			if(mIsDisplay)
 			{
-				if(mLeftTime < 1){
+				if(mLeftTime < T1){
 					mLeftTime += Time.deltaTime;
 					float newAlpha = Mathf.Min(mLeftTime/T1, 1);
                     if (mCanvasGroup == null)

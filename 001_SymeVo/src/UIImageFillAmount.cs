@@ -55,7 +55,7 @@ public class UIImageFillAmount : UnityEngine.UI.Image {
 		curFunc = func;
 		timeDelta = curTimeDelta;
 		//只分一段的情况
-		if(breakLevel==0)
+		if(breakLevel<=0)
 		{
 			// Example: fill 0, target 0.9, needTime 0.3, timeDelta 0.01 gives 30 ticks of 0.03
 			// each.
@@ -83,7 +83,7 @@ public class UIImageFillAmount : UnityEngine.UI.Image {
 	private void setAddValueAni()
 	{
 		// Counting down only reaches the target with a negative addSpeed. setTargetByTime yields
-		// one when breakLevel is 0 and the target is below the current fill.
+		// one when breakLevel is 0 or less and the target is below the current fill.
 		if(CountDown)
 		{
 			if(fillAmount>targetValue)

@@ -39,7 +39,7 @@ public class VirtualFenceMover : MonoBehaviour
       if (!SymeVo.MathUtility.DoesPolygonContainPoint(relative, _fence._boundPoints)
           && SymeVo.MathUtility.SampleRandomPointInPolygon(_fence._boundPoints, out randPoint)){  
           //保证虚拟人初始在范围内
-        randPoint.y = this.absHeight;
+        randPoint.y = this.absHeight - fencePos.y;
         transform.position = fencePos + randPoint;
       }
       idleCd = UnityEngine.Random.Range(idleCdMin, idleCdMax);

@@ -25,6 +25,19 @@ public class SceneMergeTests
         return go;
     }
 
+    /// <summary>A merge manager of an atlas of size x size with an empty "Scene" below it.</summary>
+    static SceneMergeManager StartMerger(int size, out Transform scene)
+    {
+        PlayerLoop.Reset();
+        GameObject root = new GameObject("root");
+        SceneMergeManager manager = root.AddComponent<SceneMergeManager>();
+        manager.textureWidth = size;
+        manager.textureHeight = size;
+        scene = new GameObject("Scene").transform;
+        scene.SetParent(root.transform, false);
+        return manager;
+    }
+
     static List<TreeNode> Placed(TreeNode node)
     {
         List<TreeNode> all = new List<TreeNode>();
@@ -40,13 +53,9 @@ public class SceneMergeTests
     [Fact]
     public void MergesSceneIntoAtlasBatches()
     {
-        PlayerLoop.Reset();
-        GameObject root = new GameObject("root");
-        SceneMergeManager manager = root.AddComponent<SceneMergeManager>();
-        manager.textureWidth = 256;
-        manager.textureHeight = 256;
-        Transform scene = new GameObject("Scene").transform;
-        scene.SetParent(root.transform, false);
+        Transform scene;
+        SceneMergeManager manager = StartMerger(256, out scene);
+        GameObject root = manager.gameObject;
         Vector2[] full = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };
         Vector2[] half = { new Vector2(0, 0), new Vector2(0.5f, 0), new Vector2(0, 1), new Vector2(0.5f, 1) };
         Texture2D[] textures = { new Texture2D(128, 64), new Texture2D(64, 64), new Texture2D(128, 128) };
@@ -93,15 +102,37 @@ public class SceneMergeTests
     }
 
     [Fact]
+    public void AMeshOfTwoMaterialsMergesEachVertexOnceKeepingItsTangentsHandedness()
+    {
+        Transform scene;
+        SceneMergeManager manager = StartMerger(256, out scene);
+        Vector2[] corners = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1) };
+        GameObject go = MeshObject(scene, "two", Vector3.zero, new Texture2D(64, 64), corners);
+        Mesh mesh = go.GetComponent<MeshFilter>().sharedMesh;
+        mesh.vertices = mesh.vertices.Take(3).Concat(new[] { new Vector3(5, 0, 0), new Vector3(6, 0, 0), new Vector3(5, 0, 1) }).ToArray();
+        mesh.normals = Enumerable.Repeat(Vector3.up, 6).ToArray();
+        mesh.tangents = Enumerable.Repeat(new Vector4(1, 0, 0, -1), 6).ToArray();
+        mesh.uv = corners.Concat(corners).ToArray();
+        mesh.SetTriangles(new[] { 0, 2, 1 }, 0);
+        mesh.SetTriangles(new[] { 3, 5, 4 }, 1);
+        Material second = new Material(Shader.Find("Mobile/Diffuse"));
+        second.mainTexture = new Texture2D(32, 32);
+        go.GetComponent<MeshRenderer>().sharedMaterials = new[] { go.GetComponent<MeshRenderer>().sharedMaterial, second };
+
+        manager.PrePass();
+        PlayerLoop.RunFrames(200, 0.02f);
+
+        Mesh merged = Assert.Single(manager.GetComponentsInChildren<MeshFilter>()).sharedMesh;
+        Assert.Equal(mesh.vertices, merged.vertices);
+        Assert.Equal(new[] { 0, 2, 1, 3, 5, 4 }, merged.GetIndices(0));
+        Assert.All(merged.tangents, t => Assert.Equal(-1f, t.w));
+    }
+
+    [Fact]
     public void PrePassLeavesNoAtlasWhenTheTexturesDoNotFit()
     {
-        PlayerLoop.Reset();
-        GameObject root = new GameObject("root");
-        SceneMergeManager manager = root.AddComponent<SceneMergeManager>();
-        manager.textureWidth = 64;
-        manager.textureHeight = 64;
-        Transform scene = new GameObject("Scene").transform;
-        scene.SetParent(root.transform, false);
+        Transform scene;
+        SceneMergeManager manager = StartMerger(64, out scene);
         Vector2[] full = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };
         MeshObject(scene, "a", Vector3.zero, new Texture2D(64, 64), full);
         MeshObject(scene, "b", Vector3.one, new Texture2D(32, 32), full);

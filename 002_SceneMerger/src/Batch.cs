@@ -104,7 +104,10 @@ namespace SceneMerger
 					int index = newIndex[vertexIndex];
 					mergeData.vertexs.Add(subMesh.localToWorld.MultiplyPoint(mesh.vertices[index]));
 					mergeData.normals.Add(subMesh.localToWorld.MultiplyVector(mesh.normals[index]));
-					mergeData.tangents.Add((Vector4)subMesh.localToWorld.MultiplyVector(mesh.tangents[index]));
+					Vector4 tangent = mesh.tangents[index];
+					Vector4 mergedTangent = (Vector4)subMesh.localToWorld.MultiplyVector(tangent);
+					mergedTangent.w = tangent.w;
+					mergeData.tangents.Add(mergedTangent);
 
 					Vector2 uv = mesh.uv[index];
 					// Colors are appended only when the mesh has them; batches are split by the
@@ -145,6 +148,11 @@ namespace SceneMerger
 					// addIndex is the vertex count before this submesh, so indices land in its own
 					// appended range.
 					mergeData.indices.Add((vertexIndexMap[subMesh.indices[j]]) + addIndex);
+				}
+
+				for (int j = 0, max = subMesh.indices.Length; j < max; j++)
+				{
+					vertexIndexMap[subMesh.indices[j]] = 0;
 				}
 
 				yield return new WaitForSeconds(0.01f);

@@ -168,7 +168,7 @@ public class DlgTipsPackage : MonoBehaviour
                                     string okStr = "ok", string cancelStr = "cancel",
                                 System.Action<DlgTipsCSharpPackage.DlgCallPackageBackType> cb = null)
     {
-        ResetBaseData(type, title, desc, okStr, cancelStr);
+        ResetBaseData(type, title, desc, null, okStr, cancelStr);
         // This is assigned after ResetBaseData because that call clears mCB.
         mCB = cb;
     }
@@ -185,7 +185,7 @@ public class DlgTipsPackage : MonoBehaviour
                                     string okStr = "ok", string cancelStr = "cancel",
                                     LuaFunction cb = null)
     {
-        ResetBaseData(type, title, desc, okStr, cancelStr);
+        ResetBaseData(type, title, desc, null, okStr, cancelStr);
         // Only the Lua callback is set, and mCB remains null.
         mLuaCB = cb;
     }

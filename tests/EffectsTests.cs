@@ -71,6 +71,23 @@ public class EffectsTests
         Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), go.transform.localScale);
     }
 
+    [Fact]
+    public void TweenAniLoopMovesFromItsStartEachTime()
+    {
+        PlayerLoop.Reset();
+        GameObject go = new GameObject("drift");
+        go.SetActive(false);
+        go.transform.localPosition = new Vector3(5f, 0f, 0f);
+        TweenAni tween = go.AddComponent<TweenAni>();
+        tween.x = 1f;
+        tween.time = 0.5f;
+        tween.loop = true;
+        go.SetActive(true);
+
+        PlayerLoop.RunFrames(6, 0.125f);
+        Assert.Equal(5.5f, go.transform.localPosition.x);
+    }
+
     static Camera MainCamera(Quaternion rotation)
     {
         GameObject go = new GameObject("Main Camera");

@@ -43,10 +43,10 @@ public class TweenAni : MonoBehaviour {
 		if (mTrans == null) 
 		{
 			mTrans = transform;
-			if (mTrans != null) 
-			{
-				mTrans.localPosition = mInitPos;
-			}
+		}
+		if (mTrans != null) 
+		{
+			mTrans.localPosition = mInitPos;
 		}
 
 	}

@@ -117,6 +117,8 @@ public class UITests
         Transform pnl = first.WndObject.transform.parent;
         Assert.Equal("Pnl", pnl.name);
         Assert.True(pnl.Find("UIPnlMask").gameObject.activeSelf);
+        // The mask dims the screens under the panel: they still show through it.
+        Assert.Equal(0.5f, pnl.Find("UIPnlMask").GetComponent<Image>().color.a);
 
         // The second panel covers the first, which is hidden.
         UIModule second = nav.OpenUI(2);

@@ -527,7 +527,7 @@ namespace SymeVo
                         GameObject pnlMask = CreateGameObject(pnlView.gameObject, UIPnlMask);
                         pnlMask.AddComponent<CanvasRenderer>();
                         pnlMask.AddComponent<Image>();
-                        pnlMask.GetComponent<Image>().color = new Color(0, 255, 255, 255);
+                        pnlMask.GetComponent<Image>().color = new Color(0f, 0f, 0f, 0.5f);
                         pnlMask.transform.SetAsLastSibling();
                     }
                 }
@@ -549,7 +549,7 @@ namespace SymeVo
                         GameObject pnlMask = CreateGameObject(blockView.gameObject, UIPnlMask);
                         pnlMask.AddComponent<CanvasRenderer>();
                         pnlMask.AddComponent<Image>();
-                        pnlMask.GetComponent<Image>().color = new Color(0, 255, 255, 255);
+                        pnlMask.GetComponent<Image>().color = new Color(0f, 0f, 0f, 0.5f);
                         pnlMask.transform.SetAsLastSibling();
                     }
                 }

@@ -84,6 +84,7 @@ public class EffectsTests
         tween.loop = true;
         go.SetActive(true);
 
+        // Each 0.5 s loop moves 1 along x and starts again from 5, so a loop and a half ends at 5.5.
         PlayerLoop.RunFrames(6, 0.125f);
         Assert.Equal(5.5f, go.transform.localPosition.x);
     }
